@@ -1,0 +1,62 @@
+using System;
+using System.Data;
+using Dal.Base.HisCfg;
+using Dal.HisCfg;
+using Model.DB.HisCfg; 
+
+namespace Bll.Base.HisCfg
+{
+    /// <summary>
+    /// Base class for record types; members forward to the data layer.
+    /// </summary>
+    public abstract class BllRecType:BaseBll
+    {
+        protected readonly Dal.HisCfg.DalRecType dal = Dal.Base.HisCfg.DalRecType.Instance();
+
+        public BllRecType()
+        {
+        }
+
+        /// <summary>
+        /// Each call builds a new instance along with its own data-layer field.
+        /// </summary>
+        public static Bll.HisCfg.BllRecType Instance()
+        {
+            return new Bll.HisCfg.BllRecType();
+        }
+        public  virtual Int32 Add(String sqlConn, ModRecType model)
+        {
+            return dal.Add(sqlConn,model);
+        }
+        
+
+        public  virtual Boolean AddNoReturn(String sqlConn, ModRecType model)
+        {
+            return dal.AddNoReturn(sqlConn,model);
+        }
+
+        public  virtual Boolean Update(String sqlConn, ModRecType model)
+        {
+            return dal.Update(sqlConn,model);
+        }
+
+        public  virtual Boolean Delete(String sqlConn, Int32 id)
+        {
+            return dal.Delete(sqlConn,id);
+        }
+
+        public  virtual ModRecType GetModel(String sqlConn, Int32 id)
+        {
+            return dal.GetModel(sqlConn,id);
+        }
+
+        /// <summary>
+        /// The top, column, where and order strings go to the data layer untouched.
+        /// </summary>
+        public DataTable GetSelectList(String sqlConn, Int32 top, String col, String where, String orderby)
+        {
+           return dal.GetSelectList(sqlConn,top,col,where,orderby);
+        }
+
+    }
+}

@@ -1,0 +1,71 @@
+using Dal.MeterCfg;
+namespace Bll.Base.MeterCfg
+{
+    #region Add Update Delete
+    /// <summary>
+    /// BllMeDataCfgDtl 的摘要说明
+    /// </summary>
+    public abstract class BllMeDataCfgDtl : BaseBll
+    {
+        protected readonly DalMeDataCfgDtl dal = DalMeDataCfgDtl.Instance();
+        protected BllMeDataCfgDtl()
+        { }
+
+        #region Add Update Delete
+
+        /// <summary>     
+        /// 调用dal添加方法
+        /// </summary>       
+        public virtual int Add(string sqlConn, Model.DB.MeterCfg.ModMeDataCfgDtl model)
+        {
+
+            // The dal's int result is returned unchanged. AddNoReturn is the bool form of the same
+            // call.
+            return dal.Add(sqlConn, model);
+        }
+        /// <summary>     
+        /// 调用dal添加方法
+        /// </summary>       
+        public virtual bool AddNoReturn(string sqlConn, Model.DB.MeterCfg.ModMeDataCfgDtl model)
+        {
+
+            return dal.AddNoReturn(sqlConn, model);
+        }
+        /// <summary>
+        /// 调用dal更新方法
+        /// </summary>       
+        public virtual bool Update(string sqlConn, Model.DB.MeterCfg.ModMeDataCfgDtl model)
+        {
+           
+            return dal.Update(sqlConn, model);
+        }
+
+        /// <summary>
+        /// 调用dal更新方法
+        /// </summary>       
+        public virtual bool UpdateByHisChl(string sqlConn, Model.DB.MeterCfg.ModMeDataCfgDtl model)
+        {
+            // This is a separate dal update from Update. Which row it matches is decided by the
+            // dal.
+            return dal.UpdateByHisChl(sqlConn, model);
+        }
+
+        /// <summary>
+        /// 调用dal删除方法
+        /// </summary>		        
+        public virtual bool Delete(string sqlConn, int id)
+        {
+            
+            // Nothing here checks that id exists. The dal's bool is returned as it is.
+            return dal.Delete(sqlConn, id);
+        }
+        #endregion Add Update Delete
+        public virtual Model.DB.MeterCfg.ModMeDataCfgDtl GetModel(string sqlConn, int id)
+        {
+          
+            return dal.GetModel(sqlConn, id);
+        }
+
+    }
+    #endregion Add Update Delete
+}

@@ -1,0 +1,17 @@
+using Model.DB.DatabaseKeys;
+using Bll.Base.HisCfg;
+using Dal.Base.HisCfg;
+using Basic.Log;
+
+namespace Bll.HisCfg
+{
+    /// <summary>
+    /// Adds nothing to the inherited base class.
+    /// </summary>
+    public class BllCoInfo : Bll.Base.HisCfg.BllCoInfo
+    {
+        public BllCoInfo()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Basic.Log;
+
+namespace Bll.HisCfg
+{
+    /// <summary>
+    /// Adds nothing to the inherited base class.
+    /// </summary>
+    public class BllDataFormType : Bll.Base.HisCfg.BllDataFormType
+    {
+        public BllDataFormType()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Data.OleDb;
+using Dal;
+
+namespace Bll.HisCfg
+{
+    /// <summary>
+    /// 业务逻辑类于HiRecSchCodecfg 的摘要说明。
+    /// </summary>
+    public class BllSchCodeType : Base.HisCfg.BllSchCodeType
+    {
+        //建议采用单例模式获取BLL类（也可以直接new，但不建议）
+		public BllSchCodeType()
+		{
+		}
+    }
+}

@@ -1,0 +1,14 @@
+using Basic.Log;
+
+namespace Bll.MeterCfg
+{
+    /// <summary>
+    /// Adds nothing to the inherited base class.
+    /// </summary>
+    public  class BllMeGroupDtl:Bll.Base.MeterCfg.BllMeGroupDtl
+    {
+        public BllMeGroupDtl()
+        {
+        }
+    }
+}

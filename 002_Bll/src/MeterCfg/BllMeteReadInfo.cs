@@ -1,0 +1,16 @@
+using Model.DB.MeterCfg;
+using Dal.Base.MeterCfg;
+using Basic.Log;
+
+namespace Bll.MeterCfg
+{
+    /// <summary>
+    /// Adds nothing to the inherited base class.
+    /// </summary>
+    public class BllMeteReadInfo : Bll.Base.MeterCfg.BllMeteReadInfo
+    {
+        public BllMeteReadInfo()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Model.DB.MeterCfg;
+using Dal.Base.MeterCfg;
+using Basic.Log;
+
+namespace Bll.MeterCfg
+{
+    /// <summary>
+    /// Adds nothing to the inherited base class.
+    /// </summary>
+    public  class BllViewModMeterInfo:Bll.Base.MeterCfg.BllViewModMeterInfo
+    {
+        public BllViewModMeterInfo()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Model.DB.ProjectCfg;
+using Model.DB.BaseModel;
+using Basic.Assistant;
+
+using Dal.Base;
+using Dal.Base.ProjectCfg;
+using Dal.Base.MeterCfg;
+using Bll.Base;
+using Basic.Log;
+
+namespace Bll.ProjectCfg
+{
+    /// <summary>
+    /// Adds nothing to the inherited base class.
+    /// </summary>
+    public class BllProSchInfo : Bll.Base.ProjectCfg.BllProSchInfo
+    {
+        public BllProSchInfo()
+        {
+        }
+    }
+}

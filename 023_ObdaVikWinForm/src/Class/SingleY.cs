@@ -1,0 +1,15 @@
+using System.Resources;
+using Graph;
+using UIManage;
+using ObdaVik.WinForm.Class;
+using ObdaVik.WinForm.SolutionForms;
+
+namespace ObdaVik.WinForm.Class
+{
+    /// <summary>
+    /// 单y值逻辑处理
+    /// </summary>
+    public class SingleY
+    {
+    } 
+}
