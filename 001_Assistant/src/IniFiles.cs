@@ -1,0 +1,15 @@
+namespace Assistant
+{
+    /// <summary>
+    /// INI 配置文件
+    /// </summary>
+    public class IniFiles
+    {
+        private string _fileName;
+
+        public IniFiles(string fileName)
+        {
+            _fileName = fileName;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs the tests under Mono (inside Xvfb when there is no
+# display) and prints a closing line "N passed, N failed".
+set -eo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/Tests.csproj -nologo -v q
+export MONO_IOMAP=all
+RUNNER=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+XVFB=""
+[ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"
+set +e
+$XVFB mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee /tmp/xunit-out.txt
+rc=${PIPESTATUS[0]}
+set -e
+line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-out.txt | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+if [ -z "$line" ]; then echo "0 passed, 1 failed"; exit 1; fi
+echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
+exit $rc
