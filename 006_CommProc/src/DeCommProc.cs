@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using Device;
 using General;
+using XMLConfig = General.XMLConfig;
 using Comm.Media;
 using Assistant;
 using LOG_LEVEL = Assistant.Syslog.LOG_LEVEL;
@@ -34,7 +35,16 @@ namespace CommProc
         WAIT_RESPONSE = 5,
         SEND_NEXT = 6,
         WAIT_NEXT_CYCLE = 7,
-        NONE = 8
+        NONE = 8,
+        /// <summary>
+        /// Manager and meter states: SUSPENDED stopped, IDLE running, RESUMING a good reply was
+        /// parsed and the next frame goes out (the loop treats it as SEND_NEXT), NONE_STATE paused.
+        /// </summary>
+        SUSPENDED = 9,
+        IDLE = 10,
+        RESUMING = 11,
+        NONE_STATE = 12,
+        CP_WREQUEST_NOD = 13
     }
 
 
@@ -287,6 +297,7 @@ namespace CommProc
                             break;
 
                         case COMM_THREAD_STATE.SEND_NEXT:
+                        case COMM_THREAD_STATE.RESUMING:
                             _procInfo.span = DateTime.Now - _procInfo.sendTime;
                             //设置每个表之间的发送时间
                             if (_CurFrame.commDevice.viewModMeterInfo.CommTypeId == 0)
@@ -714,7 +725,13 @@ namespace CommProc
             CONCENTRATOR = 2,
             RTDATA = 3,
             HISDATA = 4,
-            WRITEDATA = 5
+            WRITEDATA = 5,
+            /// <summary>
+            /// Frame kinds of the route engine: history reads, one-off commands, real-time reads.
+            /// </summary>
+            HIS_DATA_FRAME = 6,
+            NORMAL_CMD_FRAME = 7,
+            RT_DATA_FRAME = 8
         }
  
         protected Thread _CommThread;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using Device;
 using General;
+using XMLConfig = General.XMLConfig;
 using Comm.Media;
 using Assistant;
 using LOG_LEVEL = Assistant.Syslog.LOG_LEVEL;

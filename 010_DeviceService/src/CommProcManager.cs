@@ -5,6 +5,7 @@ using Device;
 using System.Windows.Forms;
 using Comm.Media;
 using General;
+using XMLConfig = General.XMLConfig;
 using CommProc;
 using Protocol.Modbus;
 using Assistant;
@@ -361,7 +362,7 @@ namespace DeviceService
         public void AddReadHISDataFrame(Frame frame)
         {
             Meter meter = (Meter)frame.commDevice;
-            if (meter.media is EthernetMedia)
+            if (meter.media is EthernetMedia || meter.media is UDPMedia)
             {
                 _hisDataCommProc.AddReadHISDataFrame(frame);
             }

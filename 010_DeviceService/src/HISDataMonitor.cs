@@ -6,6 +6,7 @@ using Assistant;
 using Device;
 using Protocol.Rbus;
 using General;
+using XMLConfig = General.XMLConfig;
 using Comm.Media;
 using Model.Meter;
 
@@ -73,7 +74,7 @@ namespace DeviceService
                     commMedia = commDevice.media;
                     break;
 
-                case XMLConfig.Comm_Media_Type.ETHERNET:
+                case XMLConfig.Comm_Media_Type.Ethernet:
                     commMedia = GetEthernetMedia(commDevice.viewModMeterInfo.IPAddress, commDevice.viewModMeterInfo.RBusPort);
                     break;
 

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CommProc;
 using General;
+using XMLConfig = General.XMLConfig;
 using Device;
 using Manager;
 using Assistant;

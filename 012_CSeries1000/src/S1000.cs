@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using General;
+using XMLConfig = General.XMLConfig;
 using Device;
 using Manager;
 using Assistant;

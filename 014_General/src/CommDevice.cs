@@ -2,6 +2,7 @@ using System;
 using Assistant;
 using Comm.Media;
 using Model.DB;
+using MeterCfg = Model.DB.MeterCfg;
 using Protocol;
 
 namespace General

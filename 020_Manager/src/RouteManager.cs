@@ -5,6 +5,7 @@ using Comm.Media;
 using Protocol;
 using CommProc;
 using General;
+using XMLConfig = General.XMLConfig;
 using Assistant;
 using System.IO.Ports;
 using System.Threading;

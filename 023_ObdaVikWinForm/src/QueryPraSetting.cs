@@ -11,6 +11,7 @@ using Assistant;
 using Model.DB;
 using Model.DB.HisCfg;
 using General;
+using XMLConfig = General.XMLConfig;
 using System.Timers;
 using ObdaVik.BusinessLogic;
 using ObdaVik.SupportingBLL;

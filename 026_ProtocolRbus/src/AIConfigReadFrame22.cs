@@ -7,7 +7,7 @@ using Model.DB;
 using Model.DB.MeterCfg;
 using Assistant;
 using Bll.MeterCfg;
-using Graph;
+using ZedGraph;
 
 namespace Protocol.Rbus
 {

@@ -2,7 +2,7 @@ using Assistant;
 using Bll.MeterCfg;
 using Device;
 using General;
-using Graph;
+using ZedGraph;
 using Model.DB;
 using Model.DB.MeterCfg;
 using System;

@@ -4,7 +4,7 @@ using System.Text;
 using Assistant;
 using Model.DB;
 using System.Windows.Forms;
-using Graph;
+using ZedGraph;
 
 namespace Protocol.Rbus
 {

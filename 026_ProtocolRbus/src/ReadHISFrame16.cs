@@ -1,6 +1,7 @@
 using System;
 using CommProc;
 using General;
+using XMLConfig = General.XMLConfig;
 using Model.Meter;
 using Assistant;
 

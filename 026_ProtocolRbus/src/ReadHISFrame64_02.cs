@@ -4,6 +4,7 @@ using System.Text;
 using Model.DB;
 using CommProc;
 using General;
+using XMLConfig = General.XMLConfig;
 using Bll.MeterCfg;
 using Model.DB.MeterCfg;
 using Model.Meter;

@@ -3,7 +3,6 @@ using System.Text;
 using Device;
 using General;
 using Model.Meter;
-using Protocol.Rbus.Base;
 
 namespace Protocol.Rbus
 {

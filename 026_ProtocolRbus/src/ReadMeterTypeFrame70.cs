@@ -1,7 +1,6 @@
 using System;
 using Device;
 using General;
-using Protocol.Rbus.Base;
 
 namespace Protocol.Rbus
 {

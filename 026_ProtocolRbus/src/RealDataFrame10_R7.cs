@@ -1,6 +1,5 @@
 using System;
 using General;
-using Protocol.Rbus.Base;
 
 namespace Protocol.Rbus
 {

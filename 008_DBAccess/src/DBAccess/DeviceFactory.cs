@@ -30,7 +30,7 @@ namespace DBAccess
                     // Assembly.Load resolves the name through the probing path, so the driver DLL
                     // must be deployable beside the application; the class name is matched
                     // ignoring case.
-                    meter = (Meter)System.Reflection.Assembly.Load("CSeries1000").CreateInstance("CSeries1000.S1000",
+                    meter = (Meter)typeof(DeviceFactory).Assembly.CreateInstance("CSeries1000.S1000",
                        true,
                        System.Reflection.BindingFlags.Default,
                        null,
@@ -42,7 +42,7 @@ namespace DBAccess
                 case "R3100":
                 case "R4100":
                 case "R4500":
-                    meter = (Meter)System.Reflection.Assembly.Load("CSeriesC3000").CreateInstance("CSeriesC3000.C3000",
+                    meter = (Meter)typeof(DeviceFactory).Assembly.CreateInstance("CSeriesC3000.C3000",
                        true,
                        System.Reflection.BindingFlags.Default,
                        null,
@@ -85,7 +85,7 @@ namespace DBAccess
                 case "F1500":
                     // Most models share this one driver; adding a model that behaves like these
                     // only needs a new case label here.
-                    meter = (Meter)System.Reflection.Assembly.Load("CSeriesC3000E").CreateInstance("CSeriesC3000E.C3000E",
+                    meter = (Meter)typeof(DeviceFactory).Assembly.CreateInstance("CSeriesC3000E.C3000E",
                        true,
                        System.Reflection.BindingFlags.Default,
                        null,
@@ -96,7 +96,7 @@ namespace DBAccess
                 case "AR7000":
                 case "C7000":
                 case "AR7500":
-                    meter = (Meter)System.Reflection.Assembly.Load("CSeriesR7").CreateInstance("CSeriesR7.R7000",
+                    meter = (Meter)typeof(DeviceFactory).Assembly.CreateInstance("CSeriesR7.R7000",
                        true,
                        System.Reflection.BindingFlags.Default,
                        null,
@@ -106,7 +106,7 @@ namespace DBAccess
                     break;
                 case "R3000":
                 case "R4000":
-                    meter = (Meter)System.Reflection.Assembly.Load("CSeriesR3000").CreateInstance("CSeriesR3000.R3000",
+                    meter = (Meter)typeof(DeviceFactory).Assembly.CreateInstance("CSeriesR3000.R3000",
                        true,
                        System.Reflection.BindingFlags.Default,
                        null,
@@ -115,7 +115,7 @@ namespace DBAccess
                        null);
                     break;
                 case "R5000":
-                    meter = (Meter)System.Reflection.Assembly.Load("CSeriesR5000").CreateInstance("CSeriesR5000.R5000",
+                    meter = (Meter)typeof(DeviceFactory).Assembly.CreateInstance("CSeriesR5000.R5000",
                        true,
                        System.Reflection.BindingFlags.Default,
                        null,

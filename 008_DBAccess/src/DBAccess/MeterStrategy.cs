@@ -8,6 +8,7 @@ using System.Data;
 using Model.DB.ProjectCfg;
 using Bll.ProjectCfg;
 using General;
+using XMLConfig = General.XMLConfig;
 using Model.DB;
 using Assistant;
 using Model.DB.MeterCfg;

@@ -9,6 +9,7 @@ using ADODB;
 using Assistant;
 using Device;
 using General;
+using XMLConfig = General.XMLConfig;
 using Model.DB;
 using Model.DB.MeterCfg;
 using Model.DB.ProjectCfg;

@@ -7,6 +7,7 @@ using System.Threading;
 
 using DeviceService;
 using General;
+using XMLConfig = General.XMLConfig;
 using Manager;
 using Transform;
 using Assistant;

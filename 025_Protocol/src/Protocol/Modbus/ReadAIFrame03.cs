@@ -1,4 +1,5 @@
 using General;
+using XMLConfig = General.XMLConfig;
 using Device;
 using Assistant;
 using Model.Meter;

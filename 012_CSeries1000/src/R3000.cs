@@ -1,0 +1,16 @@
+using Device;
+using Model.Meter;
+
+namespace CSeriesR3000
+{
+    /// <summary>
+    /// R3000、R4000 记录仪：与 S1000 相同的命令(08 配置、22 通道配置、10 实时、16 历史)
+    /// </summary>
+    public class R3000 : CSeries1000.S1000
+    {
+        public R3000(DeviceInfo info)
+            : base(info)
+        {
+        }
+    }
+}
