@@ -18,6 +18,10 @@ namespace Model.DB
          /// </summary>
          public static int RANDOM_METER_LENGTH = 16;
          public static int RANDOM_METER_DB_LENGTH = 50;
+         /// <summary>
+         /// 工程文件夹下的工程配置库路径(同HIS_DB.PROJECT_CONFIG_PATH)
+         /// </summary>
+         public static string HIS_PROJECT_CONFIG_PATH = "\\ProjectConfig.mdb";
         
     }
 }

@@ -75,32 +75,4 @@ namespace ADODB {
         }
     }
     #endregion
-
-    #region Library ADODB._Recordset
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
-    [System.Runtime.InteropServices.GuidAttribute("00000556-0000-0010-8000-00AA006D2EA4")]
-    [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Reflection.DefaultMemberAttribute("Fields")]
-
-    public interface _Recordset : Recordset21
-    {
-
-        [System.Runtime.InteropServices.DispIdAttribute(0)]
-        Fields Fields
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            [System.Runtime.InteropServices.DispId(0)]
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "ADODB.FieldsToInternalFieldsMarshaler")]
-            get ;
-        }
-
-        /// <summary>
-        /// AddNew is dispatched as DispId 1012. Both arguments are marshalled as VARIANTs and may
-        /// be omitted.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.InteropServices.DispId(1012)]
-        void AddNew([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object FieldList, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object Values);
-    }
-    #endregion
 }

@@ -1,4 +1,3 @@
-using Basic.Log;
 
 namespace Bll.HisCfg
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Basic.Log;
 using Model.DB.HisCfg;
 
 namespace Bll.HisCfg

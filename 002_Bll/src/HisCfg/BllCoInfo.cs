@@ -1,7 +1,5 @@
-using Model.DB.DatabaseKeys;
 using Bll.Base.HisCfg;
 using Dal.Base.HisCfg;
-using Basic.Log;
 
 namespace Bll.HisCfg
 {

@@ -1,7 +1,6 @@
 using Model.DB.HisCfg;
 using Bll.Base.HisCfg;
 using Dal.Base.HisCfg;
-using Basic.Log;
 
 namespace Bll.HisCfg
 {

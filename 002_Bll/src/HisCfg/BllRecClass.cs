@@ -1,5 +1,3 @@
-using Model.DB.DatabaseKeys;
-using Basic.Log;
 
 namespace Bll.HisCfg
 {

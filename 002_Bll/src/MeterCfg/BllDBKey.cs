@@ -1,6 +1,5 @@
 using Dal.Base.MeterCfg;
 using Model.DB.MeterCfg;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {

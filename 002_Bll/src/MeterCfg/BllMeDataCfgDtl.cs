@@ -1,6 +1,5 @@
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {
@@ -26,7 +25,7 @@ namespace Bll.MeterCfg
             }
             return bllMeDataCfgDtl;
         }
-        public override bool UpdateFileName(string sqlConn, int id, int meDataId, string UserDef)
+        public bool UpdateFileName(string sqlConn, int id, int meDataId, string UserDef)
         {
             return dal.UpdateFileName(sqlConn, id, meDataId, UserDef);
         }
@@ -35,15 +34,15 @@ namespace Bll.MeterCfg
         /// Casts dal to DalMeDataCfgDtl to reach GetCfgNumber; takes no connection string, only the
         /// view model.
         /// </summary>
-        public override int GetCfgNumber(ViewMeDataMain viewMod)
+        public int GetCfgNumber(ViewMeDataMain viewMod)
         {
             return ((DalMeDataCfgDtl)dal).GetCfgNumber(viewMod);
         }
-        public override bool UpdateVacId(string sqlcon, int id, int meDataId, int vacID, string vacpath, bool isShowVac)
+        public bool UpdateVacId(string sqlcon, int id, int meDataId, int vacID, string vacpath, bool isShowVac)
         {
             return dal.UpdateVacId(sqlcon, id, meDataId, vacID, vacpath, isShowVac);
         }
-        public override bool DeleteByMeDataCfgId(string sqlConn, int meDataCfgId)
+        public bool DeleteByMeDataCfgId(string sqlConn, int meDataCfgId)
         {
             return dal.DeleteByMeDataCfgId(sqlConn, meDataCfgId);
         }

@@ -1,6 +1,5 @@
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {
@@ -26,7 +25,7 @@ namespace Bll.MeterCfg
             }
             return bllMeDataCfgMain;
         }
-        public override int GetMaxID(string sqlConn)
+        public int GetMaxID(string sqlConn)
         {
             return dal.GetMaxID(sqlConn);
         }

@@ -1,7 +1,6 @@
 using System;
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
-using Basic.Log;
 using System.Data;
 
 namespace Bll.MeterCfg
@@ -28,7 +27,7 @@ namespace Bll.MeterCfg
             }
             return bllMeDataMain;
         }
-        public override int GetMaxID(string sqlConn)
+        public int GetMaxID(string sqlConn)
         {
             return dal.GetMaxID(sqlConn);
         }
@@ -75,15 +74,15 @@ namespace Bll.MeterCfg
         /// Parameter order is meDataId then id, the reverse of the detail class overload; the dal
         /// gets them in this order.
         /// </summary>
-        public override bool UpdateFileName(string sqlConn, int meDataId, int id, string UserDef)
+        public bool UpdateFileName(string sqlConn, int meDataId, int id, string UserDef)
         {
             return dal.UpdateFileName(sqlConn, meDataId, id, UserDef);
         }
-        public override bool UpdateFileName(string sqlConn, int Id, string FileName)
+        public bool UpdateFileName(string sqlConn, int Id, string FileName)
         {
             return dal.UpdateFileName(sqlConn, Id, FileName);
         }
-        public override bool UpdateState(string sqlConn, int Id, int AMState)
+        public bool UpdateState(string sqlConn, int Id, int AMState)
         {
             return dal.UpdateState(sqlConn, Id, AMState);
         }
@@ -102,12 +101,12 @@ namespace Bll.MeterCfg
         /// <summary>
         /// One overload passes only an Id and a state; the other also passes the end time to write.
         /// </summary>
-        public override bool updateEndTime(string sqlConn, int Id, int AMState)
+        public bool updateEndTime(string sqlConn, int Id, int AMState)
         {
             return dal.updateEndTime(sqlConn, Id, AMState);
         }
 
-        public override bool updateEndTime(string sqlConn, int Id, DateTime DateTime, int AMState)
+        public bool updateEndTime(string sqlConn, int Id, DateTime DateTime, int AMState)
         {
             return dal.updateEndTime(sqlConn, Id, DateTime, AMState);
         }

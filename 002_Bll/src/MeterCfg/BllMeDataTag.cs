@@ -1,7 +1,6 @@
 using System;
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {

@@ -1,7 +1,6 @@
 using Bll.Base.Meter;
 using Dal.Base.Meter;
 using Model.DB.Meter;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {

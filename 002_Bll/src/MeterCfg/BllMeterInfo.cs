@@ -1,6 +1,5 @@
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {
@@ -29,7 +28,7 @@ namespace Bll.MeterCfg
         /// <param name="sqlConn"></param>
         /// <param name="ChNumber"></param>
         /// <returns></returns>
-        public override int UpdateMeterInfoSate(string sqlConn, int ChNumber)
+        public int UpdateMeterInfoSate(string sqlConn, int ChNumber)
         {
             return dal.UpdateMeterInfoSate(sqlConn, ChNumber);
         }
@@ -39,7 +38,7 @@ namespace Bll.MeterCfg
         /// <param name="sqlConn"></param>
         /// <param name="MeterName"></param>
         /// <returns></returns>
-        public override int GetAINum(string sqlConn, string MeterName)
+        public int GetAINum(string sqlConn, string MeterName)
         {
             return dal.GetAINum(sqlConn, MeterName);
         }
@@ -50,7 +49,7 @@ namespace Bll.MeterCfg
         /// <param name="sqlConn"></param>
         /// <param name="MeterName"></param>
         /// <returns></returns>
-        public override int UpDateMeterName(string sqlConn, string MeterName)
+        public int UpDateMeterName(string sqlConn, string MeterName)
         {
             return dal.UpDateMeterName(sqlConn, MeterName);
         }
@@ -60,7 +59,7 @@ namespace Bll.MeterCfg
         /// </summary>
         /// <param name="sqlConn"></param>
         /// <returns></returns>
-        public override int GetMaxID(string sqlConn)
+        public int GetMaxID(string sqlConn)
         {
             return dal.GetMaxID(sqlConn);
         }
@@ -70,7 +69,7 @@ namespace Bll.MeterCfg
         /// <param name="sqlConn"></param>
         /// <param name="MeterName"></param>
         /// <returns>获取通苏方式 ：1、串口数据  ；2、网络数据 </returns>
-        public override int GetMeterComType(string sqlConn, string MeterName)
+        public int GetMeterComType(string sqlConn, string MeterName)
         {
             return dal.GetMeterComType(sqlConn, MeterName);
         }

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
 using BasicFile.HISFile;
-using Basic.Log;
 using System.Data;
 using System.Data.OleDb;
 using Model.DB;
 using ADODB;
-using Model.DB.MeasCfg;
 
 namespace Bll.MeterCfg
 {

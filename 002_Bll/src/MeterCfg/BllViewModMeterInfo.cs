@@ -1,6 +1,5 @@
 using Model.DB.MeterCfg;
 using Dal.Base.MeterCfg;
-using Basic.Log;
 
 namespace Bll.MeterCfg
 {

@@ -63,7 +63,7 @@ namespace Bll.ProjectCfg
         /// Casts dal to DalModbusServerConfig to reach its Add; an InvalidCastException is thrown
         /// if dal is any other type.
         /// </summary>
-        public override bool Add(string sqlConn, ModModbusServerConfig model)
+        public bool Add(string sqlConn, ModModbusServerConfig model)
         {
             return ((DalModbusServerConfig)dal).Add(sqlConn, model);
         }

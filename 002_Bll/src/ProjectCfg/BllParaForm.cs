@@ -1,13 +1,10 @@
 using Model.DB.ProjectCfg;
-using Basic.Assistant;
 
 using Dal.Base;
 using Dal.Base.ProjectCfg;
 using Dal.Base.MeterCfg;
 using Bll.Base;
 using System.Data;
-using Basic.ControlPro;
-using Basic.Log;
 
 namespace Bll.ProjectCfg
 {

@@ -1,12 +1,9 @@
 using Model.DB.ProjectCfg;
-using Model.DB.BaseModel;
-using Basic.Assistant;
 
 using Dal.Base;
 using Dal.Base.ProjectCfg;
 using Dal.Base.MeterCfg;
 using Bll.Base;
-using Basic.Log;
 
 namespace Bll.ProjectCfg
 {

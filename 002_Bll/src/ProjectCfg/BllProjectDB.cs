@@ -33,7 +33,7 @@ namespace Bll.ProjectCfg
         /// <param name="DBAbsPath">绝对路径</param>
         /// <param name="DBDiscPath">库名称</param>
         /// <returns></returns>
-        public override bool updateProDBDBName(string Con, string MeterName, string DBDiscPath, string DBAbsPath, int Id)
+        public bool updateProDBDBName(string Con, string MeterName, string DBDiscPath, string DBAbsPath, int Id)
         {
             return dal.updateProDBDBName(Con, MeterName, DBDiscPath, DBAbsPath, Id);
         }
@@ -44,7 +44,7 @@ namespace Bll.ProjectCfg
         /// <param name="sqlConn">连接字符串</param>
         /// <param name="dBKey">关键字</param>
         /// <returns></returns>
-        public override bool DeleteByDBKey(string sqlConn, string dBKey)
+        public bool DeleteByDBKey(string sqlConn, string dBKey)
         {
             return dal.DeleteByDBKey(sqlConn, dBKey);
         }
@@ -56,22 +56,22 @@ namespace Bll.ProjectCfg
         /// <param name="DBName"></param>
         /// <param name="sate"></param>
         /// <returns></returns>
-        public override bool updateProDBState(string Con, string DBName, int sate)
+        public bool updateProDBState(string Con, string DBName, int sate)
         {
             return dal.updateProDBState(Con, DBName, sate);
         }
 
-        public override bool updateProModbusAddress(string Con, string DBName, int AddressID)
+        public bool updateProModbusAddress(string Con, string DBName, int AddressID)
         {
             return dal.updateProModbusAddress(Con, DBName, AddressID);
         }
 
-        public override bool updateProDBID(string Conn, int ID)
+        public bool updateProDBID(string Conn, int ID)
         {
             return dal.updateProDBID(Conn, ID);
         }
 
-        public override bool GetRecName(string Conn, string RecName)
+        public bool GetRecName(string Conn, string RecName)
         {
             return dal.GetRecName(Conn, RecName);
         }
@@ -84,12 +84,12 @@ namespace Bll.ProjectCfg
             return dal.GetAnPerfectAddressID(sqlConn);
         }
 
-        public override bool IsExistField(string sqlConn, string FieldName)
+        public bool IsExistField(string sqlConn, string FieldName)
         {
             return dal.IsExistField(sqlConn, FieldName);
         }
 
-        public override bool InitModbusAddressIDs(string sqlConn)
+        public bool InitModbusAddressIDs(string sqlConn)
         {
             return dal.InitModbusAddressIDs(sqlConn);
         }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Model.DB.ProjectCfg;
-using Basic.Assistant;
 
 using Dal.Base;
 using Dal.Base.ProjectCfg;
@@ -8,8 +7,6 @@ using Dal.Base.MeterCfg;
 using Bll.Base;
 
 
-using Basic.ControlPro;
-using Basic.Log;
 
 
 namespace Bll.ProjectCfg
@@ -42,7 +39,7 @@ namespace Bll.ProjectCfg
             return dal.BoolisExitDef(sqlConn);
         }
 
-        public override int getCountByShmKeyAndShmPath(string sqlConn, string shmKey, string shmPath)
+        public int getCountByShmKeyAndShmPath(string sqlConn, string shmKey, string shmPath)
         {
             return dal.getCountByShmKeyAndShmPath(sqlConn, shmKey, shmPath);
         }
@@ -53,7 +50,7 @@ namespace Bll.ProjectCfg
         {
             return dal.IsExsitRecord(sqlConn,id);
         }
-        public override int AddProMainInfo(string sqlConn, ModProjectMain model)
+        public int AddProMainInfo(string sqlConn, ModProjectMain model)
         {
             return dal.AddProMainInfo(sqlConn, model);
         }
@@ -63,7 +60,7 @@ namespace Bll.ProjectCfg
         /// <param name="sqlConn"></param>
         /// <param name="shmKey"></param>
         /// <returns></returns>
-        public override bool DeleteByShmKey(string sqlConn, string shmKey)
+        public bool DeleteByShmKey(string sqlConn, string shmKey)
         {
             return dal.DeleteByShmKey(sqlConn, shmKey);
         }
@@ -72,14 +69,14 @@ namespace Bll.ProjectCfg
         /// </summary>
         /// <param name="sqlConn"></param>
         /// <returns></returns>
-        public override List<ModProjectMain> getListByStateBigThanNotEnable(string sqlConn)
+        public List<ModProjectMain> getListByStateBigThanNotEnable(string sqlConn)
         {
             return dal.getListByStateBigThanNotEnable(sqlConn);
         }
         /// <summary>
         /// model is passed by ref, so the dal may replace the caller's object as well as fill it.
         /// </summary>
-        public override bool GetTop1Model(string sqlConn, ref ModProjectMain model)
+        public bool GetTop1Model(string sqlConn, ref ModProjectMain model)
         {
             return dal.GetTop1Model(sqlConn, ref model);
         }
@@ -90,11 +87,11 @@ namespace Bll.ProjectCfg
         /// <param name="sqlConn"></param>
         /// <param name="shmKey"></param>
         /// <returns></returns>
-        public override int GetProId(string sqlConn, string shmKey, string shmPath)
+        public int GetProId(string sqlConn, string shmKey, string shmPath)
         {
             return dal.GetProId(sqlConn, shmKey, shmPath);
         }
-        public override int GetMaxId(string sqlConn)
+        public int GetMaxId(string sqlConn)
         {
             return dal.GetMaxId(sqlConn);
         }
@@ -105,7 +102,7 @@ namespace Bll.ProjectCfg
         /// <param name="id"></param>
         /// <param name="state"></param>
         /// <returns></returns>
-        public override bool UpdateStateById(string sqlConn, int id, int state)
+        public bool UpdateStateById(string sqlConn, int id, int state)
         {
             return dal.UpdateStateById(sqlConn, id, state);
         }

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Data;
 using Model.DB.ProjectCfg;
-using Model.DB.BaseModel;
 
 using Dal.Base;
 using Dal.Base.ProjectCfg;
 using Dal.Base.MeterCfg;
 using Bll.Base;
-using Basic.Log;
 
 namespace Bll.ProjectCfg
 {

@@ -8,7 +8,6 @@ using Dal.Base;
 using Model.DB;
 using Model.DB.MeterCfg;
 using Model.Meter;
-using Model.Meter.MeterCfg;
 
 namespace Dal.MeterCfg
 {

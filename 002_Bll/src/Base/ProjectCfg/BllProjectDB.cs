@@ -73,7 +73,7 @@ namespace Bll.Base.ProjectCfg
             return dal.GetSelectList(sqlConn, top, col, where, orderby);
         }
 
-        public int GetAnPerfectAddressID(string sqlConn)
+        public virtual int GetAnPerfectAddressID(string sqlConn)
         {
             // The dal's GetAnPerfectAddressID result is passed back unchanged.
             return dal.GetAnPerfectAddressID(sqlConn);

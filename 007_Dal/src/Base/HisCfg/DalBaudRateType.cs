@@ -79,14 +79,14 @@ namespace Dal.Base.HisCfg
         {
             string strSql = "update BaudRateType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[BaudRateName] = @BaudRateName  where [Id]=@Id";
             OleDbParameter[] myInParm = {
-				new OleDbParameter("@Id", OleDbType.Integer,4),
 				new OleDbParameter("@LanguageId", OleDbType.Integer,4),
 				new OleDbParameter("@TypeId", OleDbType.Integer,4),
-				new OleDbParameter("@BaudRateName", OleDbType.VarChar,100)};
-            myInParm[0].Value = model.Id;
-            myInParm[1].Value = model.LanguageId;
-            myInParm[2].Value = model.TypeId;
-            myInParm[3].Value = model.BaudRateName;
+				new OleDbParameter("@BaudRateName", OleDbType.VarChar,100),
+				new OleDbParameter("@Id", OleDbType.Integer,4)};
+            myInParm[0].Value = model.LanguageId;
+            myInParm[1].Value = model.TypeId;
+            myInParm[2].Value = model.BaudRateName;
+            myInParm[3].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, myInParm) > 0)
                 return true;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.OleDb;
-using StaticMethod;
 
 using Dal.HisCfg;
 using Model.DB.HisCfg;
@@ -99,15 +98,15 @@ namespace Dal.Base.HisCfg
 			strSql.Append("[CodeFormName] = @CodeFormName "); 
 			strSql.Append(" where [Id]=@Id");
             OleDbParameter[] cmdParameters = new OleDbParameter[4];
-            cmdParameters[0] = new OleDbParameter("@Id",OleDbType.Integer,4);
-            cmdParameters[1] = new OleDbParameter("@LanguageId",OleDbType.SmallInt,2);
-            cmdParameters[2] = new OleDbParameter("@TypeId",OleDbType.SmallInt,2);
-            cmdParameters[3] = new OleDbParameter("@CodeFormName",OleDbType.VarChar,100);
+            cmdParameters[0] = new OleDbParameter("@LanguageId",OleDbType.SmallInt,2);
+            cmdParameters[1] = new OleDbParameter("@TypeId",OleDbType.SmallInt,2);
+            cmdParameters[2] = new OleDbParameter("@CodeFormName",OleDbType.VarChar,100);
+            cmdParameters[3] = new OleDbParameter("@Id",OleDbType.Integer,4);
             
-            cmdParameters[0].Value = model.Id;
-             cmdParameters[1].Value = model.LanguageId;
-             cmdParameters[2].Value = model.TypeId;
-             cmdParameters[3].Value = model.CodeFormName;
+             cmdParameters[0].Value = model.LanguageId;
+             cmdParameters[1].Value = model.TypeId;
+             cmdParameters[2].Value = model.CodeFormName;
+             cmdParameters[3].Value = model.Id;
 
 			int rows= this.ExecuteNonQuery(sqlConn,strSql.ToString(),DB.ReadAndWrite,cmdParameters);
 			if (rows > 0)

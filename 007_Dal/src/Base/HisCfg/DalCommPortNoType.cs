@@ -3,7 +3,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.OleDb;
-using StaticMethod;
 
 using Dal.HisCfg;
 using Model.DB.HisCfg;
@@ -98,15 +97,15 @@ namespace Dal.Base.HisCfg
 			strSql.Append("[CommPortNoName] = @CommPortNoName "); 
 			strSql.Append(" where [Id]=@Id");
             OleDbParameter[] cmdParameters = new OleDbParameter[4];
-			cmdParameters[0] = new OleDbParameter("@Id", OleDbType.Integer,4);
-			cmdParameters[1] = new OleDbParameter("@LanguageId", OleDbType.Integer,4);
-			cmdParameters[2] = new OleDbParameter("@TypeId", OleDbType.Integer,4);
-			cmdParameters[3] = new OleDbParameter("@CommPortNoName", OleDbType.VarChar,100);
+			cmdParameters[0] = new OleDbParameter("@LanguageId", OleDbType.Integer,4);
+			cmdParameters[1] = new OleDbParameter("@TypeId", OleDbType.Integer,4);
+			cmdParameters[2] = new OleDbParameter("@CommPortNoName", OleDbType.VarChar,100);
+			cmdParameters[3] = new OleDbParameter("@Id", OleDbType.Integer,4);
             
-            cmdParameters[0].Value = model.Id;
-            cmdParameters[1].Value = model.LanguageId;
-            cmdParameters[2].Value = model.TypeId;
-            cmdParameters[3].Value = model.CommPortNoName;
+            cmdParameters[0].Value = model.LanguageId;
+            cmdParameters[1].Value = model.TypeId;
+            cmdParameters[2].Value = model.CommPortNoName;
+            cmdParameters[3].Value = model.Id;
 
 			int rows= this.ExecuteNonQuery(sqlConn,strSql.ToString(),DB.ReadAndWrite,cmdParameters);
 			if (rows > 0)

@@ -95,14 +95,14 @@ namespace Dal.Base.HisCfg
             string sql = "update CommRednyType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[CommRednyName] = @CommRednyName " +
                     " where [Id]=@Id";
             OleDbParameter[] parm = new OleDbParameter[]{
-					new OleDbParameter("@Id",OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId",OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId",OleDbType.SmallInt,2),
-					new OleDbParameter("@CommRednyName",OleDbType.VarChar,100)};
-            parm[0].Value = model.Id;
-            parm[1].Value = model.LanguageId;
-            parm[2].Value = model.TypeId;
-            parm[3].Value = model.CommRednyName;
+					new OleDbParameter("@CommRednyName",OleDbType.VarChar,100),
+					new OleDbParameter("@Id",OleDbType.Integer,4)};
+            parm[0].Value = model.LanguageId;
+            parm[1].Value = model.TypeId;
+            parm[2].Value = model.CommRednyName;
+            parm[3].Value = model.Id;
             if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parm) > 0)
             {
                 return true;

@@ -95,14 +95,14 @@ namespace Dal.Base.HisCfg
             string sql = "update FaceTimeType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[FaceTime] = @FaceTime " +
                     " where [Id]=@Id";
             OleDbParameter[] parm = new OleDbParameter[]{
-					new OleDbParameter("@Id",OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId",OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId",OleDbType.SmallInt,2),
-					new OleDbParameter("@FaceTime",OleDbType.VarChar,50)};
-            parm[0].Value = model.Id;
-            parm[1].Value = model.LanguageId;
-            parm[2].Value = model.TypeId;
-            parm[3].Value = model.FaceTime;
+					new OleDbParameter("@FaceTime",OleDbType.VarChar,50),
+					new OleDbParameter("@Id",OleDbType.Integer,4)};
+            parm[0].Value = model.LanguageId;
+            parm[1].Value = model.TypeId;
+            parm[2].Value = model.FaceTime;
+            parm[3].Value = model.Id;
             if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parm) > 0)
             {
                 return true;

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.OleDb;
 using Dal.Base.HisCfg;
-using DB = Assistant.DBSwitcher;
 using Model.DB.HisCfg;
 using Model.DB;
 

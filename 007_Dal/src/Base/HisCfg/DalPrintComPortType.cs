@@ -44,7 +44,7 @@ namespace Dal.Base.HisCfg
             parameters[0].Value = model.LanguageId;
             parameters[1].Value = model.TypeId;
             parameters[2].Value = model.PrintComPortName;
-            object obj = this.ExecuteScalar(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters);
+            object obj = this.ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -71,7 +71,7 @@ namespace Dal.Base.HisCfg
             parameters[1].Value = model.TypeId;
             parameters[2].Value = model.PrintComPortName;
 
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -90,16 +90,16 @@ namespace Dal.Base.HisCfg
         
             string sql = "update PrintComPortType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[PrintComPortName] = @PrintComPortName  where [Id]=@Id";
             OleDbParameter[] parameters = new OleDbParameter[]{
-                new OleDbParameter("@Id", OleDbType.Integer,4),
                 new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
                 new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
-                new OleDbParameter("@PrintComPortName", OleDbType.VarChar,100)};
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.LanguageId;
-            parameters[2].Value = model.TypeId;
-            parameters[3].Value = model.PrintComPortName;
+                new OleDbParameter("@PrintComPortName", OleDbType.VarChar,100),
+                new OleDbParameter("@Id", OleDbType.Integer,4)};
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.TypeId;
+            parameters[2].Value = model.PrintComPortName;
+            parameters[3].Value = model.Id;
  
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -128,7 +128,7 @@ namespace Dal.Base.HisCfg
             parameters[0].Value = setValue;
             parameters[1].Value = id;
         
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -153,7 +153,7 @@ namespace Dal.Base.HisCfg
                         };
             parameters[0].Value = id;
 
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }

@@ -52,7 +52,7 @@ namespace Dal.Base.HisCfg
             parameters[4].Value = model.MeasureUpper;
             parameters[5].Value = model.MeasureLower;
             parameters[6].Value = model.State;
-            object obj = this.ExecuteScalar(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters);
+            object obj = this.ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -87,7 +87,7 @@ namespace Dal.Base.HisCfg
             parameters[5].Value = model.MeasureLower;
             parameters[6].Value = model.State;
 
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -106,24 +106,24 @@ namespace Dal.Base.HisCfg
         
             string sql = "update RecClass set [LanguageId] = @LanguageId ,[ClassName] = @ClassName ,[ClassCode] = @ClassCode ,[ClassDesc] = @ClassDesc ,[MeasureUpper] = @MeasureUpper ,[MeasureLower] = @MeasureLower ,[State] = @State  where [Id]=@Id";
             OleDbParameter[] parameters = new OleDbParameter[]{
-                new OleDbParameter("@Id", OleDbType.Integer,4),
                 new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
                 new OleDbParameter("@ClassName", OleDbType.VarChar,50),
                 new OleDbParameter("@ClassCode", OleDbType.VarChar,50),
                 new OleDbParameter("@ClassDesc", OleDbType.VarChar,200),
                 new OleDbParameter("@MeasureUpper", OleDbType.SmallInt,2),
                 new OleDbParameter("@MeasureLower", OleDbType.Integer,4),
-                new OleDbParameter("@State", OleDbType.SmallInt,2)};
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.LanguageId;
-            parameters[2].Value = model.ClassName;
-            parameters[3].Value = model.ClassCode;
-            parameters[4].Value = model.ClassDesc;
-            parameters[5].Value = model.MeasureUpper;
-            parameters[6].Value = model.MeasureLower;
-            parameters[7].Value = model.State;
+                new OleDbParameter("@State", OleDbType.SmallInt,2),
+                new OleDbParameter("@Id", OleDbType.Integer,4)};
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.ClassName;
+            parameters[2].Value = model.ClassCode;
+            parameters[3].Value = model.ClassDesc;
+            parameters[4].Value = model.MeasureUpper;
+            parameters[5].Value = model.MeasureLower;
+            parameters[6].Value = model.State;
+            parameters[7].Value = model.Id;
  
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -152,7 +152,7 @@ namespace Dal.Base.HisCfg
             parameters[0].Value = setValue;
             parameters[1].Value = id;
         
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -177,7 +177,7 @@ namespace Dal.Base.HisCfg
                         };
             parameters[0].Value = id;
 
-            if (this.ExecuteNonQuery(sqlConn, sql, ESqlConnCompleteType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
 
-using Common;
-using DB;
 using Model.DB;
 using Model.DB.HisCfg;
 
@@ -153,7 +151,6 @@ namespace Dal.Base.HisCfg
 		{
 			string cmdText = @"update RecInfo set [ClassId] = @ClassId ,[LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[VersionId] = @VersionId ,[Name] = @Name ,[Code] = @Code ,[Desc] = @Desc ,[AIMax] = @AIMax ,[AOMax] = @AOMax ,[DIMax] = @DIMax ,[DOMax] = @DOMax ,[VAMax] = @VAMax ,[VDMax] = @VDMax ,[FIMax] = @FIMax ,[FOMax] = @FOMax ,[PWMMax] = @PWMMax ,[HISMax] = @HISMax ,[DevImage] = @DevImage ,[State] = @State  where [Id]=@Id";
 			OleDbParameter[] oleDbParameters = { 
-			new OleDbParameter("@Id", OleDbType.Integer, 4),
 			new OleDbParameter("@ClassId", OleDbType.Integer, 2),
 			new OleDbParameter("@LanguageId", OleDbType.Integer, 2),
 			new OleDbParameter("@TypeId", OleDbType.Integer, 2),
@@ -172,27 +169,28 @@ namespace Dal.Base.HisCfg
 			new OleDbParameter("@PWMMax", OleDbType.Integer, 2),
 			new OleDbParameter("@HISMax", OleDbType.Integer, 2),
 			new OleDbParameter("@DevImage", OleDbType.VarChar,100),
-			new OleDbParameter("@State", OleDbType.Integer, 2)};
-			oleDbParameters[0].Value = model.Id;
-			oleDbParameters[1].Value = model.ClassId;
-			oleDbParameters[2].Value = model.LanguageId;
-			oleDbParameters[3].Value = model.TypeId;
-			oleDbParameters[4].Value = model.VersionId;
-			oleDbParameters[5].Value = model.Name;
-			oleDbParameters[6].Value = model.Code;
-			oleDbParameters[7].Value = model.Desc;
-			oleDbParameters[8].Value = model.AIMax;
-			oleDbParameters[9].Value = model.AOMax;
-			oleDbParameters[10].Value = model.DIMax;
-			oleDbParameters[11].Value = model.DOMax;
-			oleDbParameters[12].Value = model.VAMax;
-			oleDbParameters[13].Value = model.VDMax;
-			oleDbParameters[14].Value = model.FIMax;
-			oleDbParameters[15].Value = model.FOMax;
-			oleDbParameters[16].Value = model.PWMMax;
-			oleDbParameters[17].Value = model.HISMax;
-			oleDbParameters[18].Value = model.DevImage;
-			oleDbParameters[19].Value = model.State;
+			new OleDbParameter("@State", OleDbType.Integer, 2),
+			new OleDbParameter("@Id", OleDbType.Integer, 4)};
+			oleDbParameters[0].Value = model.ClassId;
+			oleDbParameters[1].Value = model.LanguageId;
+			oleDbParameters[2].Value = model.TypeId;
+			oleDbParameters[3].Value = model.VersionId;
+			oleDbParameters[4].Value = model.Name;
+			oleDbParameters[5].Value = model.Code;
+			oleDbParameters[6].Value = model.Desc;
+			oleDbParameters[7].Value = model.AIMax;
+			oleDbParameters[8].Value = model.AOMax;
+			oleDbParameters[9].Value = model.DIMax;
+			oleDbParameters[10].Value = model.DOMax;
+			oleDbParameters[11].Value = model.VAMax;
+			oleDbParameters[12].Value = model.VDMax;
+			oleDbParameters[13].Value = model.FIMax;
+			oleDbParameters[14].Value = model.FOMax;
+			oleDbParameters[15].Value = model.PWMMax;
+			oleDbParameters[16].Value = model.HISMax;
+			oleDbParameters[17].Value = model.DevImage;
+			oleDbParameters[18].Value = model.State;
+			oleDbParameters[19].Value = model.Id;
             if (ExecuteNonQuery(sqlConn, cmdText, DB.ReadAndWrite, oleDbParameters) > 0)
             {
                 return true;

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
 
-using Common;
-using DB;
 using Model.DB;
 using Model.DB.HisCfg;
 
@@ -93,16 +91,16 @@ namespace Dal.Base.HisCfg
 		{
 			string cmdText = @"update RecType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[TypeCode] = @TypeCode ,[TypeName] = @TypeName  where [Id]=@Id";
 			OleDbParameter[] oleDbParameters = { 
-			new OleDbParameter("@Id", OleDbType.Integer, 4),
 			new OleDbParameter("@LanguageId", OleDbType.Integer, 2),
 			new OleDbParameter("@TypeId", OleDbType.Integer, 4),
 			new OleDbParameter("@TypeCode", OleDbType.VarChar,50),
-			new OleDbParameter("@TypeName", OleDbType.VarChar,100)};
-			oleDbParameters[0].Value = model.Id;
-			oleDbParameters[1].Value = model.LanguageId;
-			oleDbParameters[2].Value = model.TypeId;
-			oleDbParameters[3].Value = model.TypeCode;
-			oleDbParameters[4].Value = model.TypeName;
+			new OleDbParameter("@TypeName", OleDbType.VarChar,100),
+			new OleDbParameter("@Id", OleDbType.Integer, 4)};
+			oleDbParameters[0].Value = model.LanguageId;
+			oleDbParameters[1].Value = model.TypeId;
+			oleDbParameters[2].Value = model.TypeCode;
+			oleDbParameters[3].Value = model.TypeName;
+			oleDbParameters[4].Value = model.Id;
             if (ExecuteNonQuery(sqlConn, cmdText, DB.ReadAndWrite, oleDbParameters) > 0)
             {
                 return true;

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
 
-using Common;
-using DB;
 using Model.DB;
 using Model.DB.HisCfg;
 
@@ -89,14 +87,14 @@ namespace Dal.Base.HisCfg
 		{
 			string cmdText = @"update RecVersion set [LanguageId] = @LanguageId ,[VersionCode] = @VersionCode ,[VersionName] = @VersionName  where [Id]=@Id";
 			OleDbParameter[] oleDbParameters = { 
-			new OleDbParameter("@Id", OleDbType.SmallInt, 2),
 			new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
 			new OleDbParameter("@VersionCode", OleDbType.VarChar,50),
-			new OleDbParameter("@VersionName", OleDbType.VarChar,100)};
-			oleDbParameters[0].Value = model.Id;
-			oleDbParameters[1].Value = model.LanguageId;
-			oleDbParameters[2].Value = model.VersionCode;
-			oleDbParameters[3].Value = model.VersionName;
+			new OleDbParameter("@VersionName", OleDbType.VarChar,100),
+			new OleDbParameter("@Id", OleDbType.SmallInt, 2)};
+			oleDbParameters[0].Value = model.LanguageId;
+			oleDbParameters[1].Value = model.VersionCode;
+			oleDbParameters[2].Value = model.VersionName;
+			oleDbParameters[3].Value = model.Id;
             if (ExecuteNonQuery(sqlConn, cmdText, DB.ReadAndWrite, oleDbParameters) > 0)
             {
                 return true;

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.OleDb;
 
-using DB.Base;
 using Model.DB.HisCfg;
 
 namespace Dal.Base.HisCfg
@@ -48,7 +47,7 @@ namespace Dal.Base.HisCfg
 			parameters[1].Value = model.TypeId;
 			parameters[2].Value = model.StopBitName;
 
-            object obj = ExecuteScalar(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            object obj = ExecuteScalar(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -76,7 +75,7 @@ namespace Dal.Base.HisCfg
 			parameters[1].Value = model.TypeId;
 			parameters[2].Value = model.StopBitName;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -107,16 +106,16 @@ namespace Dal.Base.HisCfg
             }
 			strSql.Append(" where [Id]=@Id");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
-					new OleDbParameter("@StopBitName", OleDbType.VarChar,100)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.LanguageId;
-			parameters[2].Value = model.TypeId;
-			parameters[3].Value = model.StopBitName;
+					new OleDbParameter("@StopBitName", OleDbType.VarChar,100),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.LanguageId;
+			parameters[1].Value = model.TypeId;
+			parameters[2].Value = model.StopBitName;
+			parameters[3].Value = model.Id;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -144,7 +143,7 @@ namespace Dal.Base.HisCfg
 			parameters[0].Value = setValue;
 			parameters[1].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -168,7 +167,7 @@ namespace Dal.Base.HisCfg
 					new OleDbParameter("@Id", OleDbType.Integer)};
 			parameters[0].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.OleDb;
 
-using DB.Base;
 using Model.DB.HisCfg;
 
 namespace Dal.Base.HisCfg
@@ -50,7 +49,7 @@ namespace Dal.Base.HisCfg
 			parameters[2].Value = model.TimeCode;
 			parameters[3].Value = model.TimeName;
 
-            object obj = ExecuteScalar(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            object obj = ExecuteScalar(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -80,7 +79,7 @@ namespace Dal.Base.HisCfg
 			parameters[2].Value = model.TimeCode;
 			parameters[3].Value = model.TimeName;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -115,18 +114,18 @@ namespace Dal.Base.HisCfg
             }
 			strSql.Append(" where [Id]=@Id");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TimeCode", OleDbType.VarChar,50),
-					new OleDbParameter("@TimeName", OleDbType.VarChar,50)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.LanguageId;
-			parameters[2].Value = model.TypeId;
-			parameters[3].Value = model.TimeCode;
-			parameters[4].Value = model.TimeName;
+					new OleDbParameter("@TimeName", OleDbType.VarChar,50),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.LanguageId;
+			parameters[1].Value = model.TypeId;
+			parameters[2].Value = model.TimeCode;
+			parameters[3].Value = model.TimeName;
+			parameters[4].Value = model.Id;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -154,7 +153,7 @@ namespace Dal.Base.HisCfg
 			parameters[0].Value = setValue;
 			parameters[1].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -178,7 +177,7 @@ namespace Dal.Base.HisCfg
 					new OleDbParameter("@Id", OleDbType.Integer)};
 			parameters[0].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.OleDb;
 
-using DB.Base;
 using Model.DB.HisCfg;
 
 namespace Dal.Base.HisCfg
@@ -97,7 +96,7 @@ namespace Dal.Base.HisCfg
             }
             strSql.Append(" where [Id]=@Id");
 
-            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadOp.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.OleDb;
 
-using DB.Base;
 using Model.DB.HisCfg;
 namespace Dal.Base.HisCfg
 {

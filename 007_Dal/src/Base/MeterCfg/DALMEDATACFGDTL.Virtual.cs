@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 
-using Model.COMM;
 using Model.DB;
 using Model.DB.MeterCfg;
 using System.Data.SqlClient;

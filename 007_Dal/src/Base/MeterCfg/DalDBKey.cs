@@ -103,15 +103,14 @@ namespace Dal.Base.MeterCfg
             String strSql = "update DBKey set ";
             strSql += "[KeyCode] = @KeyCode ,[CreateTime] = @CreateTime  ";
             strSql += " where [Id]=@Id";
-            // The Id parameter comes first but its placeholder is last in the SQL; because binding
-            // is positional, the values reach the wrong placeholders.
+            // Binding is positional, so the Id parameter comes last, like its placeholder in the SQL.
             OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.SmallInt,2),
 					new OleDbParameter("@KeyCode", OleDbType.VarChar,100),
-					new OleDbParameter("@CreateTime", OleDbType.Date)};
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.KeyCode;
-            parameters[2].Value = model.CreateTime;
+					new OleDbParameter("@CreateTime", OleDbType.Date),
+					new OleDbParameter("@Id", OleDbType.SmallInt,2)};
+            parameters[0].Value = model.KeyCode;
+            parameters[1].Value = model.CreateTime;
+            parameters[2].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
             {

@@ -14,7 +14,7 @@ namespace Dal.Base.MeterCfg
 
         }
 
-        public DalMeDBInfo(Assistant.Database.ESqlConnType eSqlConnType)
+        public DalMeDBInfo(ESqlConnType eSqlConnType)
             : base(eSqlConnType)
         {
 
@@ -53,7 +53,7 @@ namespace Dal.Base.MeterCfg
             parameters[3].Value = model.DBAbsPath;
             parameters[4].Value = model.DBState;
 
-            object obj = ExecuteScalar(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters);
+            object obj = ExecuteScalar(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -89,7 +89,7 @@ namespace Dal.Base.MeterCfg
             parameters[3].Value = model.DBAbsPath;
             parameters[4].Value = model.DBState;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -114,22 +114,22 @@ namespace Dal.Base.MeterCfg
 
 
             OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),//Id
 					new OleDbParameter("@DBName", OleDbType.VarChar,100),//数据库名称
 					new OleDbParameter("@DBKey", OleDbType.VarChar,50),//数据库KEY
 					new OleDbParameter("@DBDiscPath", OleDbType.VarChar,200),//数据库地址
 					new OleDbParameter("@DBAbsPath", OleDbType.VarChar,-1),//数据库绝对地址
-					new OleDbParameter("@DBState", OleDbType.SmallInt,2)};//数据库状态
+					new OleDbParameter("@DBState", OleDbType.SmallInt,2),//数据库状态
+					new OleDbParameter("@Id", OleDbType.Integer,4)};//Id
 
 
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.DBName;
-            parameters[2].Value = model.DBKey;
-            parameters[3].Value = model.DBDiscPath;
-            parameters[4].Value = model.DBAbsPath;
-            parameters[5].Value = model.DBState;
+            parameters[0].Value = model.DBName;
+            parameters[1].Value = model.DBKey;
+            parameters[2].Value = model.DBDiscPath;
+            parameters[3].Value = model.DBAbsPath;
+            parameters[4].Value = model.DBState;
+            parameters[5].Value = model.Id;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -155,7 +155,7 @@ namespace Dal.Base.MeterCfg
             parameters[0].Value = setValue;
             parameters[1].Value = id;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -178,7 +178,7 @@ namespace Dal.Base.MeterCfg
 
             parameters[0].Value = id;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }

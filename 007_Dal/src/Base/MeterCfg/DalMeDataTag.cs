@@ -14,7 +14,7 @@ namespace Dal.Base.MeterCfg
 
         }
 
-        public DalMeDataTag(Assistant.Database.ESqlConnType eSqlConnType)
+        public DalMeDataTag(ESqlConnType eSqlConnType)
             : base(eSqlConnType)
         {
 
@@ -54,7 +54,7 @@ namespace Dal.Base.MeterCfg
             parameters[4].Value = model.StartCount;
             parameters[5].Value = model.EndCount;
            
-            object obj = ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters);
+            object obj = ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -92,7 +92,7 @@ namespace Dal.Base.MeterCfg
             parameters[4].Value = model.StartCount;
             parameters[5].Value = model.EndCount;
           
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -117,20 +117,20 @@ namespace Dal.Base.MeterCfg
 
 
             OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),//Id
 					new OleDbParameter("@MeDataMainId", OleDbType.Integer,4),//零序或突变量数据
 					new OleDbParameter("@TagInfo", OleDbType.VarChar,100),//标记名称
 					new OleDbParameter("@TagTime", OleDbType.VarChar,50),//标记时间
-					new OleDbParameter("@IsShowValue", OleDbType.SmallInt,2)};//是否显示在列表中的值
+					new OleDbParameter("@IsShowValue", OleDbType.SmallInt,2),//是否显示在列表中的值
+					new OleDbParameter("@Id", OleDbType.Integer,4)};//Id
 
 
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.MeDataMainId;
-            parameters[2].Value = model.TagInfo;
-            parameters[3].Value = model.TagTime;
-            parameters[4].Value = model.IsShowValue;
+            parameters[0].Value = model.MeDataMainId;
+            parameters[1].Value = model.TagInfo;
+            parameters[2].Value = model.TagTime;
+            parameters[3].Value = model.IsShowValue;
+            parameters[4].Value = model.Id;
            
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -156,7 +156,7 @@ namespace Dal.Base.MeterCfg
             parameters[0].Value = setValue;
             parameters[1].Value = id;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -181,7 +181,7 @@ namespace Dal.Base.MeterCfg
             parameters[0].Value = id;
             parameters[1].Value = MeDataMainId;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }

@@ -12,7 +12,7 @@ namespace Dal.Base.MeterCfg
 
         }
 
-        public DalMeGroupDtl(Assistant.Database.ESqlConnType eSqlConnType)
+        public DalMeGroupDtl(ESqlConnType eSqlConnType)
             : base(eSqlConnType)
         {
 
@@ -75,7 +75,7 @@ namespace Dal.Base.MeterCfg
 
             parameters[0].Value = id;
 
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -111,7 +111,10 @@ namespace Dal.Base.MeterCfg
 					new OleDbParameter("@RecName", OleDbType.VarChar),
 					new OleDbParameter("@FileId", OleDbType.Integer),
 					new OleDbParameter("@MeDataCfgId", OleDbType.Integer),
-					new OleDbParameter("@GroupMainId", OleDbType.Integer)};
+					new OleDbParameter("@GroupMainId", OleDbType.Integer),
+					new OleDbParameter("@GroupMainId", OleDbType.Integer),
+					new OleDbParameter("@FileId", OleDbType.Integer),
+					new OleDbParameter("@MeDataCfgId", OleDbType.Integer)};
              
 
                     parameters[0].Value = model.HisChlNum;
@@ -134,8 +137,11 @@ namespace Dal.Base.MeterCfg
                     parameters[17].Value = model.FileID;
                     parameters[18].Value = model.MeDataCfgId;
                     parameters[19].Value = model.GroupMainId;
+                    parameters[20].Value = model.GroupMainId;
+                    parameters[21].Value = model.FileID;
+                    parameters[22].Value = model.MeDataCfgId;
                    
-            if (ExecuteNonQuery(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
             }
@@ -202,7 +208,7 @@ namespace Dal.Base.MeterCfg
                     parameters[19].Value = model.GroupMainId;
                     parameters[20].Value = model.MeGroupDataMainID;
 
-            object obj = ExecuteScalar(sqlConn, strSql.ToString(), Assistant.Database.DB.ReadAndWrite, parameters);
+            object obj = ExecuteScalar(sqlConn, strSql.ToString(), DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;

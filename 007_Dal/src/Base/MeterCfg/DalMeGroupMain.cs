@@ -137,7 +137,6 @@ namespace Dal.Base.MeterCfg
                             + " where [Id]=@Id";
             OleDbParameter[] paraArray = new OleDbParameter[]
             {
-                new OleDbParameter("@Id",OleDbType.Integer,4),
                     new OleDbParameter("@GroupName",OleDbType.VarChar,100),
                     new OleDbParameter("@MeDataMainId",OleDbType.Integer,4),
                     new OleDbParameter("@ShowBeginTime",OleDbType.Date),
@@ -145,7 +144,8 @@ namespace Dal.Base.MeterCfg
                     new OleDbParameter("@SpanTime",OleDbType.SmallInt,2),
                     new OleDbParameter("@SpanTimeTypeId",OleDbType.Integer,4),
                     new OleDbParameter("@IntervalMult",OleDbType.Integer,4),
-                    new OleDbParameter("@ShowYModel",OleDbType.SmallInt,2)
+                    new OleDbParameter("@ShowYModel",OleDbType.SmallInt,2),
+                    new OleDbParameter("@Id",OleDbType.Integer,4)
                                  
             };
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paraArray) > 0)

@@ -176,7 +176,8 @@ namespace Dal.Base.MeterCfg
                     new OleDbParameter("@ModifyTime",OleDbType.Date),
                     new OleDbParameter("@MeterState",OleDbType.Integer,2),
                     new OleDbParameter("@CommTypeId",OleDbType.Integer,2),
-                    new OleDbParameter("@ChNumber",OleDbType.Integer,2)
+                    new OleDbParameter("@ChNumber",OleDbType.Integer,2),
+                    new OleDbParameter("@MeterName",OleDbType.VarChar,100)
                                  
             };
             
@@ -201,6 +202,7 @@ namespace Dal.Base.MeterCfg
             paraArray[18].Value = model.MeterState;
             paraArray[19].Value = model.CommTypeId;
             paraArray[20].Value = model.ChNumber;           
+            paraArray[21].Value = model.MeterName;
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paraArray) > 0)
             {
                 return true;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using Share;
-using Share.Extensions;
 using Model.DB.ProjectCfg;
 
 namespace Dal.Base.ProjectCfg
@@ -86,23 +84,23 @@ namespace Dal.Base.ProjectCfg
         {
             string strsql = "update ProCompMain set [CMName] = @CMName ,[DaySpan] = @DaySpan ,[HourSpan] = @HourSpan ,[MinuteSpan] = @MinuteSpan ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[CMState] = @CMState  where [Id]=@Id";
             OleDbParameter[] param = new OleDbParameter[8]{
-				new OleDbParameter("@Id", OleDbType.Integer,4),
 				new OleDbParameter("@CMName", OleDbType.VarChar,100),
 				new OleDbParameter("@DaySpan", OleDbType.SmallInt,2),
 				new OleDbParameter("@HourSpan", OleDbType.SmallInt,2),
 				new OleDbParameter("@MinuteSpan", OleDbType.Integer,4),
 				new OleDbParameter("@CreateTime", OleDbType.Date),
 				new OleDbParameter("@ModifyTime", OleDbType.Date),
-				new OleDbParameter("@CMState", OleDbType.SmallInt,2)
+				new OleDbParameter("@CMState", OleDbType.SmallInt,2),
+				new OleDbParameter("@Id", OleDbType.Integer,4)
 			};
-            param[0].Value = model.Id;
-            param[1].Value = model.CMName;
-            param[2].Value = model.DaySpan;
-            param[3].Value = model.HourSpan;
-            param[4].Value = model.MinuteSpan;
-            param[5].Value = model.CreateTime;
-            param[6].Value = model.ModifyTime;
-            param[7].Value = model.CMState;
+            param[0].Value = model.CMName;
+            param[1].Value = model.DaySpan;
+            param[2].Value = model.HourSpan;
+            param[3].Value = model.MinuteSpan;
+            param[4].Value = model.CreateTime;
+            param[5].Value = model.ModifyTime;
+            param[6].Value = model.CMState;
+            param[7].Value = model.Id;
             if (this.ExecuteNonQuery(sqlConn, strsql, DB.ReadAndWrite, param) > 0)
             {
                 return true;

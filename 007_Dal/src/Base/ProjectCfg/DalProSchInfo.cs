@@ -53,7 +53,7 @@ namespace Dal.Base.ProjectCfg
 			parameters[10].Value = model.ModifyTime;
 			parameters[11].Value = model.SchState;
 
-            object obj = ExecuteScalar(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            object obj = ExecuteScalar(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
 			if (obj == null)
 			{
 				return 0;
@@ -93,7 +93,7 @@ namespace Dal.Base.ProjectCfg
             parameters[10].Value = model.ModifyTime;
             parameters[11].Value = model.SchState;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -110,7 +110,6 @@ namespace Dal.Base.ProjectCfg
 		{
 			string sqlStr=@"update ProSchInfo set [SchName] = @SchName ,[ProjectMainId] = @ProjectMainId ,[SchTimeTypeId] = @SchTimeTypeId ,[BeginTime] = @BeginTime ,[EndTime] = @EndTime ,[FaceTimeValue] = @FaceTimeValue ,[FaceTimeTypeId] = @FaceTimeTypeId ,[SchCodeTypeId] = @SchCodeTypeId ,[SchCode] = @SchCode ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[SchState] = @SchState  where [Id]=@Id";
 			OleDbParameter[] parameters={
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@SchName", OleDbType.VarChar,100),
 					new OleDbParameter("@ProjectMainId", OleDbType.Integer,4),
 					new OleDbParameter("@SchTimeTypeId", OleDbType.SmallInt,2),
@@ -122,22 +121,23 @@ namespace Dal.Base.ProjectCfg
 					new OleDbParameter("@SchCode", OleDbType.VarChar,50),
 					new OleDbParameter("@CreateTime", OleDbType.Date),
 					new OleDbParameter("@ModifyTime", OleDbType.Date),
-					new OleDbParameter("@SchState", OleDbType.SmallInt,2)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.SchName;
-			parameters[2].Value = model.ProjectMainId;
-			parameters[3].Value = model.SchTimeTypeId;
-			parameters[4].Value = model.BeginTime;
-			parameters[5].Value = model.EndTime;
-			parameters[6].Value = model.FaceTimeValue;
-			parameters[7].Value = model.FaceTimeTypeId;
-			parameters[8].Value = model.SchCodeTypeId;
-			parameters[9].Value = model.SchCode;
-			parameters[10].Value = model.CreateTime;
-			parameters[11].Value = model.ModifyTime;
-			parameters[12].Value = model.SchState;
+					new OleDbParameter("@SchState", OleDbType.SmallInt,2),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.SchName;
+			parameters[1].Value = model.ProjectMainId;
+			parameters[2].Value = model.SchTimeTypeId;
+			parameters[3].Value = model.BeginTime;
+			parameters[4].Value = model.EndTime;
+			parameters[5].Value = model.FaceTimeValue;
+			parameters[6].Value = model.FaceTimeTypeId;
+			parameters[7].Value = model.SchCodeTypeId;
+			parameters[8].Value = model.SchCode;
+			parameters[9].Value = model.CreateTime;
+			parameters[10].Value = model.ModifyTime;
+			parameters[11].Value = model.SchState;
+			parameters[12].Value = model.Id;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -159,7 +159,7 @@ namespace Dal.Base.ProjectCfg
 			parameters[0].Value = setValue;
 			parameters[1].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -180,7 +180,7 @@ namespace Dal.Base.ProjectCfg
 					new OleDbParameter("@Id", OleDbType.Integer)			};
 			parameters[0].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using Share;
-using Share.Extensions;
 using Model.DB.ProjectCfg;
 
 namespace Dal.Base.ProjectCfg
@@ -107,7 +105,6 @@ namespace Dal.Base.ProjectCfg
             string strsql = "update ProjectDB set [ProjectMainId] = @ProjectMainId ,[DBName] = @DBName ,[DBDiscPath] = @DBDiscPath,[DBAbsPath] = @DBAbsPath, [DBKey] = @DBKey ,[DBType] = @DBType ,[DBCreateTime] = @DBCreateTime ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[DBState] = @DBState ,[ModbusSTAdrressID] = @ModbusSTAdrressID where [Id]=@Id";
 
             OleDbParameter[] param = new OleDbParameter[12]{
-				new OleDbParameter("@Id", OleDbType.Integer,4),
 				new OleDbParameter("@ProjectMainId", OleDbType.Integer,4),
 				new OleDbParameter("@DBName", OleDbType.VarChar,100),
 				new OleDbParameter("@DBDiscPath",OleDbType.VarChar,200),
@@ -118,20 +115,21 @@ namespace Dal.Base.ProjectCfg
 				new OleDbParameter("@CreateTime", OleDbType.VarChar,50),
 				new OleDbParameter("@ModifyTime", OleDbType.VarChar,50),
 				new OleDbParameter("@DBState", OleDbType.SmallInt,2),
-				new OleDbParameter("@ModbusSTAdrressID", OleDbType.Integer,4)
+				new OleDbParameter("@ModbusSTAdrressID", OleDbType.Integer,4),
+				new OleDbParameter("@Id", OleDbType.Integer,4)
 			};
-            param[0].Value = model.Id;
-            param[1].Value = model.ProjectMainId;
-            param[2].Value = model.DBName;
-            param[3].Value = model.DBDiscPath;
-            param[4].Value = model.DBAbsPath;
-            param[5].Value = model.DBKey;
-            param[6].Value = model.DBType;
-            param[7].Value = model.DBCreateTime;
-            param[8].Value = model.CreateTime;
-            param[9].Value = model.ModifyTime;
-            param[10].Value = model.DBState;
-            param[11].Value = model.ModbusSTAddressID;
+            param[0].Value = model.ProjectMainId;
+            param[1].Value = model.DBName;
+            param[2].Value = model.DBDiscPath;
+            param[3].Value = model.DBAbsPath;
+            param[4].Value = model.DBKey;
+            param[5].Value = model.DBType;
+            param[6].Value = model.DBCreateTime;
+            param[7].Value = model.CreateTime;
+            param[8].Value = model.ModifyTime;
+            param[9].Value = model.DBState;
+            param[10].Value = model.ModbusSTAddressID;
+            param[11].Value = model.Id;
             if (this.ExecuteNonQuery(sqlConn, strsql, DB.ReadAndWrite, param) > 0)
             {
                 return true;

@@ -42,7 +42,7 @@ namespace Dal.Base.ProjectCfg
 			parameters[4].Value = model.ModifyTime;
 			parameters[5].Value = model.State;
 
-            object obj = ExecuteScalar(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            object obj = ExecuteScalar(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
 			if (obj == null)
 			{
 				return 0;
@@ -70,7 +70,7 @@ namespace Dal.Base.ProjectCfg
             parameters[4].Value = model.ModifyTime;
             parameters[5].Value = model.State;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -88,22 +88,22 @@ namespace Dal.Base.ProjectCfg
 		{
 			string sqlStr=@"update ProjectMain set [ProName] = @ProName , [ShmPath] = @ShmPath ,[ShmKey] = @ShmKey ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[State] = @State  where [Id]=@Id";
 			OleDbParameter[] parameters={
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@ProName", OleDbType.VarChar,100),
 					new OleDbParameter("@ShmPath", OleDbType.VarChar,-1),
 					new OleDbParameter("@ShmKey", OleDbType.VarChar,100),
 					new OleDbParameter("@CreateTime", OleDbType.VarChar,50),
 					new OleDbParameter("@ModifyTime", OleDbType.VarChar,50),
-					new OleDbParameter("@State", OleDbType.Integer,2)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.ProName;
-			parameters[2].Value = model.ShmPath;
-			parameters[3].Value = model.ShmKey;
-			parameters[4].Value = model.CreateTime;
-			parameters[5].Value = model.ModifyTime;
-			parameters[6].Value = model.State;
+					new OleDbParameter("@State", OleDbType.Integer,2),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.ProName;
+			parameters[1].Value = model.ShmPath;
+			parameters[2].Value = model.ShmKey;
+			parameters[3].Value = model.CreateTime;
+			parameters[4].Value = model.ModifyTime;
+			parameters[5].Value = model.State;
+			parameters[6].Value = model.Id;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -124,7 +124,7 @@ namespace Dal.Base.ProjectCfg
 					new OleDbParameter("@ID", OleDbType.Integer,4)			};
             parameters[0].Value = Sate;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -145,7 +145,7 @@ namespace Dal.Base.ProjectCfg
 					new OleDbParameter("@ID", OleDbType.Integer,4)			};
 			parameters[0].Value = id;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -253,7 +253,7 @@ namespace Dal.Base.ProjectCfg
             parameters[7].Value = (object)model.ShmPath ?? string.Empty;
             parameters[8].Value = (object)model.ShmKey ?? string.Empty;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, parameters);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters);
             if (rows > 0)
             {
                 return true;
@@ -271,7 +271,7 @@ namespace Dal.Base.ProjectCfg
         {
             string sqlStr = @"update ProjectMain set SelectState = " + SelectState;
 
-            int rows = ExecuteNonQuery(sqlConn, sqlStr, ECreateDBCommondType.ReadAndWrite, null);
+            int rows = ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, null);
             if (rows > 0)
             {
                 return true;
