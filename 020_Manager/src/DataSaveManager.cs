@@ -194,7 +194,7 @@ namespace Manager
                     meDataDtl.EndTime = MeDataMainEnd.AllEndTime;
                     meDataDtl.SaveDBInfoId = _meterList[i].MeDBInfoId;
                     meDataDtl.TableName = _meterList[i].controlerInfo.MeterDBName;
-                    meDataDtl.FileGetTypeId = (short)FIlE_GET_TYPE.READ_HISDATA;
+                    meDataDtl.FileGetTypeId = (short)FILE_GET_TYPE.HIS_COMM;
                     // The detail state follows the same rule as the main state above.
                     if ((_meterList[i].commStatistic.ReceivePercent == 100) && (MeDataMainEnd.AllBeginTime != DateTime.MinValue) && (MeDataMainEnd.AllEndTime != DateTime.MinValue))
                     {
@@ -322,7 +322,7 @@ namespace Manager
                                 {
                                     // The shared detail object is marked real-time before any
                                     // record is added from it.
-                                    meDataDtl.FileGetTypeId = (short)FIlE_GET_TYPE.READ_REALDATA;
+                                    meDataDtl.FileGetTypeId = (short)FILE_GET_TYPE.REAL_COMM;
                                     _dbAdapter.SaveRTData(meter.M_MyCom_MeterConfig, meter, meter.controlerInfo.MeterDBPath, meter.controlerInfo.MeterDBName);
                                     if (!meter.AddRet)
                                     {

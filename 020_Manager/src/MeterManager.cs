@@ -5,6 +5,7 @@ using DBAccess;
 using Device;
 using CommProc;
 using General;
+using XMLConfig = General.XMLConfig;
 using Assistant;
 using Protocol;
 using Model.DB;

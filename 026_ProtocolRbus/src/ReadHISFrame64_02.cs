@@ -197,7 +197,7 @@ namespace Protocol.Rbus
              {
                  cc -= 8;
              }
-             meDataCfgDtl.ChlColor = Graph.ColorSymbolRotator.COLORS[cc].ToArgb().ToString() ;
+             meDataCfgDtl.ChlColor = ZedGraph.ColorSymbolRotator.COLORS[cc].ToArgb().ToString() ;
              meDataCfgDtl.MeDataCfgId = (int)Bll.MeterCfg.BllMeDataCfgMain.Instance().GetMaxID(HIS_DB.GetSqlConn(meterCfg + HIS_DB.METER_CONFIG));
              // A configuration row is added only during the first pass, and only when this channel
              // differs from the last one recorded in ConfigNum, so a repeated reply for the same

@@ -4,7 +4,6 @@ using ADODB;
 using Device;
 using Model.DB;
 using Assistant;
-using AssistantMsgDeal;
 using Bll.ProjectCfg;
 using Model.DB.ProjectCfg;
 using Model.Meter;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model.Meter;
-using Bll.Base.MeterCfg;
 using Device;
 using System.Data;
 using Model.DB.ProjectCfg;

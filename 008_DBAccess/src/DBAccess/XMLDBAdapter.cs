@@ -15,7 +15,6 @@ using Model.DB.MeterCfg;
 using Model.DB.ProjectCfg;
 using Model.Meter;
 using Bll.MeterCfg;
-using Bll.Base.MeterCfg;
 using Bll.ProjectCfg;
 using System.Windows.Forms;
 
