@@ -5,7 +5,12 @@ set -eo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj -nologo -v q
 export MONO_IOMAP=all
-RUNNER=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+# The runner starts from a fresh program folder, bin/testrun: the code finds its AccessDB templates
+# and settings files under Application.StartupPath, the folder of the entry exe.
+rm -rf bin/testrun && mkdir -p bin/testrun
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/testrun/
+cp -r bin/AccessDB bin/*.xml bin/testrun/
+RUNNER=bin/testrun/xunit.console.exe
 XVFB=""
 [ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"
 set +e

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Velmeto.Instrument.Manage;
 using System.IO;
 using UpdateDatabase;
 using System.Xml;
@@ -13,7 +12,6 @@ using Model.DB;
 using Model.DB.ProjectCfg;
 using Assistant;
 using ObdaVik.WinForm.SolutionForms;
-using Bll.Base.ProjectCfg;
 using Bll.ProjectCfg;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -6,13 +6,9 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
-using Commons;
 using Model.DB.MeterCfg;
-using Model.DB.HisFileCfg;
 using Bll.Base.MeterCfg;
-using Bll.Base.HISFile;
 using Bll.Base.Meter;
-using ObdaVik.Language;
 
 namespace ObdaVik.WinForm
 {
@@ -47,7 +43,7 @@ namespace ObdaVik.WinForm
         { 
             // Only groups whose ShowYModel equals the current global display mode are listed.
             DataTable dtable = BllMeGroupMain.Instance().GetSelectList(Model.DB.HIS_DB.ACCESS_DB_DEFCONN  + tbProLocation.Text + Model.DB.HIS_DB.PROJECT_CONFIG_PATH, 0, "",
-                                    "ShowYModel=" + Commons.Globle._ShowModel,"");
+                                    "ShowYModel=" + Globle._ShowModel,"");
             // When the query returns no rows the list is not cleared, so any items already shown
             // stay.
             if (dtable.Rows.Count > 0)
@@ -133,9 +129,9 @@ namespace ObdaVik.WinForm
                             // first, and the data rows only when the details went too. A false
                             // return at either step leaves the later tables untouched and the list
                             // item still shown.
-                            if (BllMeGroupDtl.Instance().Delete(Commons.Globle.ConstrTemp + tbProLocation.Text + Model.DB.HIS_DB.PROJECT_CONFIG_PATH, nid))
+                            if (BllMeGroupDtl.Instance().Delete(Globle.ConstrTemp + tbProLocation.Text + Model.DB.HIS_DB.PROJECT_CONFIG_PATH, nid))
                             {
-                                BllMeGroupDataMain.Instance().Delete(Commons.Globle.ConstrTemp + tbProLocation.Text + Model.DB.HIS_DB.PROJECT_CONFIG_PATH, nid);
+                                BllMeGroupDataMain.Instance().Delete(Globle.ConstrTemp + tbProLocation.Text + Model.DB.HIS_DB.PROJECT_CONFIG_PATH, nid);
                                 ///重新加载显示组单曲列表
                                 GroupListView.SelectedItems[0].Remove();
                             }

@@ -9,9 +9,7 @@ using Bll.MeterCfg;
 using Model.DB.MeterCfg;
 using System.Text.RegularExpressions;
 using Bll.ProjectCfg;
-using Assistant.File;
 using BasicFile;
-using Assistant.File.Xml;
 
 
 namespace ObdaVik.WinForm

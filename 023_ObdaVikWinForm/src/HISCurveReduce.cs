@@ -13,7 +13,7 @@ namespace ObdaVik.WinForm
     /// Thins a data table to a limited set of row ids: first and last rows, turning points of each
     /// curve, then random fill up to the target count.
     /// </summary>
-    public class HISCurveReduce : Assistant.Disposable
+    public class HISCurveReduce : BasicFile.Disposable
     {
         /// <summary>
         /// Minimum run length of one direction before a turn is kept as a point.

@@ -26,8 +26,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using Model.DB.ProjectCfg;
 using Protocol.Rbus;
 using Bll.HisCfg;
-using Bll.Sql;
-using Graph;
+using ZedGraph;
 using General;
 using CommProc;
 using ObdaVik.WinForm.SolutionForms;
@@ -80,6 +79,7 @@ namespace ObdaVik.WinForm
         {
             //创建窗口
             InitializeComponent();
+            DockPanelMain.Theme = new DockTheme();
             //初始化g_AppPara
             InitAppPara();
             //获取缓存中存储的语言类别,设定此线程的区域性

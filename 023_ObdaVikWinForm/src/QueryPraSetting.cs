@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using ObdaVik;
-using ObdaVik.Manage;
 using System.Xml;
 using Assistant;
 using Model.DB;
@@ -13,8 +12,6 @@ using Model.DB.HisCfg;
 using General;
 using XMLConfig = General.XMLConfig;
 using System.Timers;
-using ObdaVik.BusinessLogic;
-using ObdaVik.SupportingBLL;
 
 namespace ObdaVik.WinForm
 {

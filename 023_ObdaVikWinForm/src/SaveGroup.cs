@@ -7,19 +7,13 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using Bll.ProjectCfg;
-using Bll.Rbus;
-using Comm.Protocol.Rbus;
 using Device;
 using UIManage;
 using Bll.MeterCfg;
 using Model.DB.MeterCfg;
-using Comm.Protocol.Modbus;
 using Model.DB;
-using Bll.Meter;
 using Model.DB.Meter;
 using System.IO;
-using Bll.Base.MeterCfg;
-using Bll.Base.Meter;
 
 namespace ObdaVik.WinForm
 {

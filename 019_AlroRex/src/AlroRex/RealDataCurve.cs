@@ -8,7 +8,7 @@ using Device;
 using Bll.ProjectCfg;
 using General;
 using System.Text;
-using Graph;
+using ZedGraph;
 using DeviceService;
 using System.Resources;
 using System.Drawing;
@@ -63,7 +63,7 @@ namespace AlroRex
         private ToolStripStatusLabel toolInterVal;
         private SplitContainer splitContainer1;
         private ZedGraphControl zedGraphControl1;
-        private Velmeto_RT.ListViewUser listView1;
+        private ObdaVik.WinForm.SolutionForms.ListViewUser listView1;
         string Chl = "通道";
         string Inteval = "采样间隔:";
         string listchanel = "通道";
@@ -744,8 +744,8 @@ namespace AlroRex
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.zedGraphControl1 = new Graph.ZedGraphControl();
-            this.listView1 = new Velmeto_RT.ListViewUser();
+            this.zedGraphControl1 = new ZedGraph.ZedGraphControl();
+            this.listView1 = new ObdaVik.WinForm.SolutionForms.ListViewUser();
             this.statusStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();

@@ -189,7 +189,7 @@ namespace ObdaVik
                             {
                                 XlsItem item = new XlsItem();
                                 item.ItemName = DBName + ".AI" + (j + 1).ToString("00");
-                                item.ItemType = ItemType.Single;
+                                item.ItemType = ItemType.Float;
                                 item.RegIndex = BaseAddress[testid] + (j * 2);
                                 dataList.Add(item);
                             }

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Graph;
+using ZedGraph;
 using UIManage;
 using System.Data;
 using Model.DB;
@@ -103,7 +103,7 @@ namespace ObdaVik.WinForm.Class
         /// 清除曲线
         /// </summary>
         /// <param name="zgc"></param>
-        public static void CurveClear(Graph.ZedGraphControl zgc)
+        public static void CurveClear(ZedGraph.ZedGraphControl zgc)
         {
             // Nothing is cleared when there are no curves, so graph objects are kept in that case
             // too.

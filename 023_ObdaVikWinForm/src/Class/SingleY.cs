@@ -1,6 +1,5 @@
 using System.Resources;
-using Graph;
-using UIManage;
+using ZedGraph;
 using ObdaVik.WinForm.Class;
 using ObdaVik.WinForm.SolutionForms;
 

@@ -5,7 +5,7 @@ using Model.DB;
 using Model.DB.MeterCfg;
 using UIManage;
 using System.Collections;
-using Graph;
+using ZedGraph;
 using ObdaVik.WinForm.Properties;
 using Bll.HisCfg;
 using System.Data;

@@ -69,7 +69,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 IsOverLapName = true;
                 return;
             }
-            if (ObdaVik.Bll.ProjectCfg.BllProjectDB.Instance().GetRecName(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH, this.txtDbName.Text))
+            if (Bll.ProjectCfg.BllProjectDB.Instance().GetRecName(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH, this.txtDbName.Text))
             {
                 MessageBox.Show(this, m_R.GetString("MsgInfo2"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.txtDbName.Focus();
@@ -100,7 +100,7 @@ namespace ObdaVik.WinForm.SolutionForms
             _ProjectDb.DBState = (short)DBState.停止;
             _ProjectDb.DBDiscPath = @"\" + txtDbName.Text+HIS_DB.METER_CONFIG_PATH;
             _ProjectDb.DBAbsPath = txtshmPath.Text + _ProjectDb.DBDiscPath;
-            int ModbusSTAddressID = ObdaVik.Bll.ProjectCfg.BllProjectDB.Instance().GetAnPerfectAddressID(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH);
+            int ModbusSTAddressID = Bll.ProjectCfg.BllProjectDB.Instance().GetAnPerfectAddressID(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH);
             _ProjectDb.ModbusSTAddressID = ModbusSTAddressID;
             if (_RectInfo == null || _RectInfo.IsDisposed)
             {
@@ -119,7 +119,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <param name="_ProjectDb"></param>
         public void CreatRec(Model.DB.ProjectCfg.ModProjectDB _ProjectDb)
         {
-            ObdaVik.Bll.ProjectCfg.BllProjectDB.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH, _ProjectDb);
+            Bll.ProjectCfg.BllProjectDB.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH, _ProjectDb);
             CopyToFile(RectPath + HIS_DB.METER_CONFIG_PATH, true);
             HISCurrFun.CreatShjXmlFile(this.tbShmKey.Text, this.txtDbName.Text, _ProjectDb.DBKey, RectPath+@"\"+this.txtDbName.Text+".shj");         
 

@@ -6,7 +6,7 @@ using System.Data.OleDb;
 using System.Data;
 using Model.DB;
 using Model.DB.MeterCfg;
-using ObdaVik.Bll.MeterCfg;
+using Bll.MeterCfg;
 using UIManage;
 namespace ObdaVik.WinForm.SolutionForms
 {

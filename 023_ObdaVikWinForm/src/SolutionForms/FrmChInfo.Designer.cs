@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using UIManage;
-using Graph;
 using ObdaVik.WinForm.Class;
 
 namespace ObdaVik.WinForm.SolutionForms

@@ -5,7 +5,7 @@ using System.Resources;
 using System.Drawing;
 
 using UIManage;
-using Graph;
+using ZedGraph;
 using ObdaVik.WinForm.Class;
 using ObdaVik.WinForm.Properties;
 

@@ -12,7 +12,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using BasicFile.HDGFFile;
 using Model.DB.MeterCfg;
-using ObdaVik.WinForm.Language;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
@@ -824,7 +823,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
-                Graph.ColorSymbolRotator csr = new Graph.ColorSymbolRotator();
+                ZedGraph.ColorSymbolRotator csr = new ZedGraph.ColorSymbolRotator();
 
                 meDataCfgMain.Desc = Model.DB.HIS_DB.METER_DB_TEMP_CODE;
                 meDataCfgMain.IntervalTime = (int)theHDGFHeader.LogInterval;
@@ -1239,7 +1238,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
-                Graph.ColorSymbolRotator csr = new Graph.ColorSymbolRotator();
+                ZedGraph.ColorSymbolRotator csr = new ZedGraph.ColorSymbolRotator();
 
                 meDataCfgMain.Desc = Model.DB.HIS_DB.METER_DB_TEMP_CODE;
                 meDataCfgMain.IntervalTime = (int)theHIS.FileHeader.RecTimeInv;
@@ -1344,7 +1343,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
-                Graph.ColorSymbolRotator csr = new Graph.ColorSymbolRotator();
+                ZedGraph.ColorSymbolRotator csr = new ZedGraph.ColorSymbolRotator();
                 meDataCfgMain.Desc = Model.DB.HIS_DB.METER_DB_TEMP_CODE;
                 // The interval is read from the last index block. The file must have at least one
                 // block, or IndexNum - 1 is out of range.

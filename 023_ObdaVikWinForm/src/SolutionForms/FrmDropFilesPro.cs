@@ -3,17 +3,9 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ObdaVik.Assistant;
-using  ObdaVik.MyPublic.Message;
-using Model.DB.String;
 using Model.DB;
-using ObdaVik.Bll.Base.MeterReg.MeterCfg;
-using Model.DB.MeterReg;
+using Assistant;
 using Model.DB.ProjectCfg;
-using ObdaVik.Bll.Base.BasePublic;
-using ObdaVik.UIManage.Public;
-using Model.DB.HISFILE;
-using Model.Assistant;
 
 namespace ObdaVik.WinForm.SolutionForms 
 {
@@ -63,7 +55,7 @@ namespace ObdaVik.WinForm.SolutionForms
             { 
                 return false;
             }
-            DataTable dt = ObdaVik.Bll.ProjectCfg.BllProjectDB.Instance().GetSelectList(HIS_DB.ACCESS_DB_DEFCONN + shmpath + HIS_DB.PROJECT_CONFIG_PATH, 0, "", "ProjectMainId=" + proId.ToString(), "");
+            DataTable dt = Bll.ProjectCfg.BllProjectDB.Instance().GetSelectList(HIS_DB.ACCESS_DB_DEFCONN + shmpath + HIS_DB.PROJECT_CONFIG_PATH, 0, "", "ProjectMainId=" + proId.ToString(), "");
             if (dt == null)
             {
                 return false;
@@ -96,7 +88,7 @@ namespace ObdaVik.WinForm.SolutionForms
             try
             {
                 TreeViewSolution.Nodes.Clear();
-                DataTable dt = ObdaVik.Bll.ProjectCfg.BllProjectMain.Instance().GetSelectList(HIS_DB.GetHisSqlConn(), 0, "", "state<>" + STATE.TEMP_PR0.ToString() + " and state<>" + STATE.BRAK_PRO.ToString(), "");
+                DataTable dt = Bll.ProjectCfg.BllProjectMain.Instance().GetSelectList(HIS_DB.GetHisSqlConn(), 0, "", "state<>" + STATE.TEMP_PR0.ToString() + " and state<>" + STATE.BRAK_PRO.ToString(), "");
                 if (dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)
@@ -152,7 +144,7 @@ namespace ObdaVik.WinForm.SolutionForms
             //显示当前选择的仪表列表
             this.TreeViewRect.Nodes.Clear();
             
-            DataTable dt = ObdaVik.Bll.ProjectCfg.BllProjectDB.Instance().GetSelectList(Constr, 0, "", "ProjectMainId=" + Int32.Parse(ProId).ToString(), "");
+            DataTable dt = Bll.ProjectCfg.BllProjectDB.Instance().GetSelectList(Constr, 0, "", "ProjectMainId=" + Int32.Parse(ProId).ToString(), "");
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)

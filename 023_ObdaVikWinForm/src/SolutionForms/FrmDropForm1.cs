@@ -819,7 +819,7 @@ namespace ObdaVik.WinForm.SolutionForms
             //每一条记录的通道个数
             int numAI = (short)theHDGFHeader.REC_NUM;
             //曲线的颜色这边插入每次都保存成一种,并不是每一通道都是一种颜色
-            Graph.ColorSymbolRotator col = new Graph.ColorSymbolRotator();
+            ZedGraph.ColorSymbolRotator col = new ZedGraph.ColorSymbolRotator();
             m_ListDataCfgDtl.Clear();
             for (int c = 0; c < numAI; c++)
             {
@@ -1111,7 +1111,7 @@ namespace ObdaVik.WinForm.SolutionForms
             try
             {
                 //要保证不同通道颜色有区别就不能放在多类外，如果不这样的话所有的通道都将是一样的颜色
-                Graph.ColorSymbolRotator col = new Graph.ColorSymbolRotator();
+                ZedGraph.ColorSymbolRotator col = new ZedGraph.ColorSymbolRotator();
                 //插入仪表配置信息
                 meDataCfgMain.Desc = HIS_DB.METER_DB_TEMP_CODE;
                 meDataCfgMain.IntervalTime = (int)theHIS.FileHeader.RecTimeInv;
@@ -1219,7 +1219,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
-                Graph.ColorSymbolRotator col = new Graph.ColorSymbolRotator();
+                ZedGraph.ColorSymbolRotator col = new ZedGraph.ColorSymbolRotator();
                 //插入仪表配置信息
                 meDataCfgMain.Desc = HIS_DB.METER_DB_TEMP_CODE;
                 meDataCfgMain.IntervalTime = (int)theHDGFHeader.LogInterval;
@@ -1265,7 +1265,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
-                Graph.ColorSymbolRotator col = new Graph.ColorSymbolRotator();
+                ZedGraph.ColorSymbolRotator col = new ZedGraph.ColorSymbolRotator();
                 //插入仪表配置信息
                 meDataCfgMain.Desc = HIS_DB.METER_DB_TEMP_CODE;
 

@@ -1,16 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ObdaVik.Assistant;
-using  ObdaVik.MyPublic.Message;
-using Model.DB.String;
 using Model.DB;
-using ObdaVik.Bll.Base.MeterReg.MeterCfg;
-using Model.DB.MeterReg;
 using Model.DB.ProjectCfg;
-using ObdaVik.Bll.Base.BasePublic;
-using ObdaVik.UIManage.Public;
-using Model.DB.HISFILE;
-using Model.Assistant;
 namespace ObdaVik.WinForm.SolutionForms 
 {
 ///

@@ -1,9 +1,7 @@
 namespace ObdaVik.WinForm.SolutionForms
 {
-    using HISFile.Model;
-    using ObdaVik.BLL;
-    using ObdaVik.Model.DB;
-    using ObdaVik.Model.DB.MeterCfg;
+    using Model.DB;
+    using Model.DB.MeterCfg;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 using Model.DB;
+using MeterCfg = Model.DB.MeterCfg;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

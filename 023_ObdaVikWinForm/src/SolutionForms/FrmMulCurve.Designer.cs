@@ -16,7 +16,7 @@ namespace ObdaVik.WinForm.SolutionForms
         private System.Windows.Forms.ToolStripButton toolRight;
         private System.Windows.Forms.ToolStripButton toolEnd;
         private System.Windows.Forms.ToolStripButton toolPrint;
-        public Graph.ZedGraphControl zedGraphSingelY;
+        public ZedGraph.ZedGraphControl zedGraphSingelY;
         private System.Windows.Forms.ToolStripButton toolCurveSetting;
         private System.Windows.Forms.ToolStripButton toolShowSet;
         private System.Windows.Forms.ToolStripButton toolLeftCursor;
@@ -60,7 +60,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.toolRightCorsor = new System.Windows.Forms.ToolStripButton();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStaTip = new System.Windows.Forms.ToolStripStatusLabel();
-            this.zedGraphSingelY = new Graph.ZedGraphControl();
+            this.zedGraphSingelY = new ZedGraph.ZedGraphControl();
             this.panel2.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
@@ -228,9 +228,9 @@ namespace ObdaVik.WinForm.SolutionForms
             this.zedGraphSingelY.ScrollMinY2 = 0D;
             this.zedGraphSingelY.Size = new System.Drawing.Size(1158, 454);
             this.zedGraphSingelY.TabIndex = 11;
-            this.zedGraphSingelY.MouseDownEvent += new Graph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseDownEvent);
-            this.zedGraphSingelY.MouseUpEvent += new Graph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseUpEvent);
-            this.zedGraphSingelY.MouseMoveEvent += new Graph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseMoveEvent);
+            this.zedGraphSingelY.MouseDownEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseDownEvent);
+            this.zedGraphSingelY.MouseUpEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseUpEvent);
+            this.zedGraphSingelY.MouseMoveEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseMoveEvent);
             this.zedGraphSingelY.Leave += new System.EventHandler(this.zedGraphSingelY_Leave);
             this.zedGraphSingelY.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.zedGraphSingelY_MouseDoubleClick);
             this.zedGraphSingelY.MouseLeave += new System.EventHandler(this.zedGraphSingelY_MouseLeave);

@@ -7,11 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using Assistant;
-using Graph;
+using ZedGraph;
 using WeifenLuo.WinFormsUI.Docking;
 using UIManage;
 using ObdaVik.WinForm.SolutionForms;
-using ObdaVik.WinForm.Class.CurveFuc;
+using static ObdaVik.WinForm.Class.CurveFuc;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

@@ -7,8 +7,7 @@ using System.Windows.Forms;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
-    using Class;
-    using Class.CurveFuc;
+    using static ObdaVik.WinForm.Class.CurveFuc;
     using ObdaVik.WinForm.Properties;
     using Model.DB;
     using Model.DB.HisCfg;
@@ -72,7 +71,7 @@ namespace ObdaVik.WinForm.SolutionForms
             if (!(mList.Count > 0))
                 return;
             FlatList.Items.Clear();
-            Graph.ColorSymbolRotator rotator = new Graph.ColorSymbolRotator();
+            ZedGraph.ColorSymbolRotator rotator = new ZedGraph.ColorSymbolRotator();
             ListViewItem[] LviArray = new ListViewItem[mList.Count];
             for (int i = 0; i < mList.Count; i++)
             {

@@ -7,10 +7,10 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using Bll.HisCfg;
-using ObdaVik.Model.DB;
-using ObdaVik.Model.DB.MeterCfg;
-using ObdaVik.WinForm.UIManage;
-using ObdaVik.Model.DB.HisCfg;
+using Model.DB;
+using Model.DB.MeterCfg;
+using UIManage;
+using Model.DB.HisCfg;
 
 #endregion
 

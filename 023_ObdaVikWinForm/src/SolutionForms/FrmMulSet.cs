@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using ObdaVik.WinForm.UIManage;
+using UIManage;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

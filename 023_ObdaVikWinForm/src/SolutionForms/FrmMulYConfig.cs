@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Bll.HisData.BllGlobles;
-using Model.DB.HisData;
 using Bll;
 using Model.DB.HisCfg;
 using Assistant;

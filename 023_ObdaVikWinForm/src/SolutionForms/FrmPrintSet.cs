@@ -10,8 +10,6 @@ using UIManage;
 using Model.DB;
 using Model.DB.MeterCfg;
 using Assistant;
-using ValdaNiaPrint;
-using Model.DB.UIData;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

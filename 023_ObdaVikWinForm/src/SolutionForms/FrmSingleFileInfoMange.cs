@@ -8,11 +8,9 @@ using UIManage;
 using Bll;
 using Bll.MeterCfg;
 using Assistant;
-using Device.UICtl;
 using WeifenLuo.WinFormsUI.Docking;
 using Model.DB.MeterCfg;
 using Model.DB;
-using HISFile.ctl;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
@@ -774,7 +772,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.Close();
         }
 
-        private VACDLL2._0.vac _vac = new VACDLL2._0.vac();
+        private VACDLL2._0.VacParser _vac = new VACDLL2._0.VacParser();
 
         string VacPath = Application.StartupPath + "\\ExcelTable\\";
 

@@ -9,7 +9,6 @@ using Model.DB.MeterCfg;
 using System.IO;
 using System.Security.Principal;
 using ObdaVik.WinForm.Class;
-using HISFile;
 using Model.DB.HisCfg;
 using Bll;
 using System.Data;
@@ -44,7 +43,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// Ends in a backslash so a file name can be appended directly.
         /// </summary>
         private String VacPath = Application.StartupPath + "\\ExcelTable\\";
-        private VACDLL2._0.vac _vac = new VACDLL2._0.vac();
+        private VACDLL2._0.VacParser _vac = new VACDLL2._0.VacParser();
         /// <summary>
         /// Builds one grid row per entry of Mange.ListRect[0].mRectInfoList, so row index i and
         /// list index i refer to the same channel throughout this form.
