@@ -14,10 +14,10 @@ RUNNER=bin/testrun/xunit.console.exe
 XVFB=""
 [ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"
 set +e
-$XVFB mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee /tmp/xunit-out.txt
+$XVFB mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee bin/testrun/xunit-out.txt
 rc=${PIPESTATUS[0]}
 set -e
-line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-out.txt | tail -1)
+line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" bin/testrun/xunit-out.txt | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
