@@ -26,6 +26,8 @@ namespace DeviceService
         {
             _route = route;
             _readHISDataFrameManager = new HISFrameManager();
+            // SendNextFrame sends a meter's command frames only in this state: a route starts in it.
+            _procInfo.curFrameType = FRAME_TYPE.NORMAL_CMD_FRAME;
         }
 
         public Route route
