@@ -32,6 +32,8 @@ namespace Tests
             probe.Stop();
             _trans.SetServerPara("127.0.0.1", _port);
             new Thread(_trans.StartModbusTcpSlave) { IsBackground = true }.Start();
+            // A first answer means the slave listens with its data store, as RealDataCurve meets it.
+            Read03(0, 2);
         }
 
         public void Dispose()
