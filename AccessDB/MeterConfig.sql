@@ -144,18 +144,4 @@ CREATE TABLE MeteReadInfo (
     RecState INTEGER
 );
 
--- Saved query settings (DalQueryCondition, DalQuerycondition).
-CREATE TABLE QueryCondition (
-    Id INTEGER PRIMARY KEY AUTOINCREMENT,
-    SaveName TEXT,
-    SaveTime TEXT,
-    CurrentProject TEXT,
-    CurrentProLocation TEXT,
-    CurrentRect TEXT,
-    CurrentStartTime TEXT,
-    CurrentEndTime TEXT,
-    CurrentText TEXT,
-    CurrentForms INTEGER
-);
-
 INSERT INTO MeteReadInfo (Id, ReadStartTime, ReadEndTime, RecState) VALUES (1, '', '', 0);

@@ -166,6 +166,20 @@ CREATE TABLE ProCompDtl (
     InfoState SMALLINT
 );
 
+-- Saved query conditions of the group (Querycondition, FrmSaveQueryCondition: the group's ProjectConfig.mdb).
+CREATE TABLE QueryCondition (
+    Id INTEGER PRIMARY KEY AUTOINCREMENT,
+    SaveName TEXT,
+    SaveTime TEXT,
+    CurrentProject TEXT,
+    CurrentProLocation TEXT,
+    CurrentRect TEXT,
+    CurrentStartTime TEXT,
+    CurrentEndTime TEXT,
+    CurrentText TEXT,
+    CurrentForms INTEGER
+);
+
 -- 1 s: the default FrmGetRealData.GetReadInterVal uses when there is no project database.
 INSERT INTO ReadRealTask (Id, ReadRealVal) VALUES (1, 1);
 

@@ -9,7 +9,10 @@ export MONO_IOMAP=all
 # and settings files under Application.StartupPath, the folder of the entry exe.
 rm -rf bin/testrun && mkdir -p bin/testrun
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/testrun/
-cp -r bin/AccessDB bin/*.xml bin/testrun/
+cp bin/*.xml bin/testrun/
+# Fresh template databases: the program uses bin/AccessDB/HisConfig.mdb in place.
+mkdir -p bin/testrun/AccessDB
+for f in AccessDB/*.sql; do sqlite3 -bail "bin/testrun/AccessDB/$(basename "$f" .sql).mdb" < "$f"; done
 RUNNER=bin/testrun/xunit.console.exe
 XVFB=""
 [ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"

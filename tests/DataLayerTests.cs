@@ -16,13 +16,11 @@ namespace Tests
     /// <summary>
     /// The data layer as the program calls it (Bll classes, connection strings made with
     /// HIS_DB.ACCESS_DB_DEFCONN/GetSqlConn and backslash paths), on copies of the template
-    /// databases bin/AccessDB/*.mdb in a temp folder.
+    /// databases in a temp folder (the runner's program folder holds fresh ones: build/test.sh).
     /// </summary>
     public class DataLayerTests : IDisposable
     {
-        // CodeBase, not Location: the xunit runner runs a shadow copy of the assembly.
-        private static readonly string Templates = Path.Combine(
-            Path.GetDirectoryName(new Uri(typeof(DataLayerTests).Assembly.CodeBase).LocalPath), "..", "AccessDB");
+        private static readonly string Templates = Path.Combine(System.Windows.Forms.Application.StartupPath, "AccessDB");
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "dlt" + Guid.NewGuid().ToString("N"));
 
         public DataLayerTests()

@@ -93,6 +93,9 @@ namespace Assistant
         FilePath,
         Cancel,
         RecoveryData = 11,
+        // 导航树用的名称：各取图标列表中同一序号的图标
+        project_view = APLICATION, data = ALL_Data, repository_view = Rec, delete = Delte_Data, report = Query,
+        SQLsearch = FileCfg, repository_step = Group, file = File, master_view = Cancel, undo = RecoveryData,
     }
     public enum CHECK_STATE
     {
@@ -135,6 +138,7 @@ namespace Assistant
         TEMP = 0,        //临时状态
         LEFT_Q = 1,      //左一次瞬时值状态
         RIGHT_Q = 2,     //右一次瞬时值状态
+        Default = TEMP, PrevPage = LEFT_Q, NextPage = RIGHT_Q,   //翻页：本页、上一页、下一页
     }
     /// <summary>
     /// SINGLE_Y matches CurveShowMode, but the two multi-channel values are reversed.

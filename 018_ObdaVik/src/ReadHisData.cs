@@ -12,6 +12,7 @@ using Assistant;
 using DeviceService;
 using System.Text.RegularExpressions;
 using System.Resources;
+using ObdaVik.WinForm;
 using ObdaVik.WinForm.SolutionForms;
 using System.Threading;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace ObdaVik.WinForm
@@ -10,6 +11,23 @@ namespace ObdaVik.WinForm
     /// </summary>
     internal class DockTheme : ThemeBase
     {
+        /// <summary>
+        /// 设置主题。自动隐藏标签条占满整个 DockPanel，而 Mono 不按其区域裁剪，会盖住停靠在两侧的窗体，
+        /// 所以放到最底层。
+        /// </summary>
+        public static void SetTo(DockPanel dockPanel)
+        {
+            dockPanel.Theme = new DockTheme();
+            foreach (Control control in dockPanel.Controls)
+            {
+                if (control is AutoHideStripBase)
+                {
+                    control.SendToBack();
+                    break;
+                }
+            }
+        }
+
         public DockTheme()
         {
             ThemeBase def = (ThemeBase)Activator.CreateInstance(

@@ -79,7 +79,7 @@ namespace ObdaVik.WinForm
         {
             //创建窗口
             InitializeComponent();
-            DockPanelMain.Theme = new DockTheme();
+            DockTheme.SetTo(DockPanelMain);
             //初始化g_AppPara
             InitAppPara();
             //获取缓存中存储的语言类别,设定此线程的区域性
@@ -672,10 +672,18 @@ namespace ObdaVik.WinForm
         /// </summary>
         private void KillMessageBox()
         {
-            IntPtr ptr = FindWindow(null, m_Rm.GetString("MsgTip"));
-            if (ptr != IntPtr.Zero)
+            // FindWindow and PostMessage come from user32, a Windows library. Where it is missing,
+            // as under Mono, the call throws a TypeLoadException and there is no box to close.
+            try
             {
-                PostMessage(ptr, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                IntPtr ptr = FindWindow(null, m_Rm.GetString("MsgTip"));
+                if (ptr != IntPtr.Zero)
+                {
+                    PostMessage(ptr, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                }
+            }
+            catch (TypeLoadException)
+            {
             }
         }
         //判断文件名及后缀名

@@ -82,10 +82,6 @@ namespace Bll.MeterCfg
         {
             return dal.UpdateFileName(sqlConn, Id, FileName);
         }
-        public bool UpdateState(string sqlConn, int Id, int AMState)
-        {
-            return dal.UpdateState(sqlConn, Id, AMState);
-        }
 
         /// <summary>
         /// 数据恢复 -- 获取恢复的表

@@ -247,6 +247,26 @@ namespace AlroRex
             }
         }
         /// <summary>
+        /// 列表中显示各通道最新的百分比和工程量。第 k 行对应第 k 条曲线，工程量由百分比和行中
+        /// 保存的上下限(Tag、Name)及小数位(ImageIndex)换算。
+        /// </summary>
+        private void InitListData(List<PointPairList> list)
+        {
+            for (int k = 0; k < listView1.Items.Count && k < list.Count; k++)
+            {
+                ListViewItem item = listView1.Items[k];
+                if (list[k].Count == 0 || double.IsNaN(list[k][list[k].Count - 1].Y))
+                {
+                    continue;
+                }
+                double percent = list[k][list[k].Count - 1].Y;
+                double hi = Convert.ToDouble(item.Tag);
+                double lo = Convert.ToDouble(item.Name);
+                item.SubItems[2].Text = percent.ToString("F1") + "%";
+                item.SubItems[3].Text = (lo + percent / 100 * (hi - lo)).ToString("F" + item.ImageIndex.ToString());
+            }
+        }
+        /// <summary>
         /// 初始化列表通道头信息
         /// </summary>
         public void InitChListHead()

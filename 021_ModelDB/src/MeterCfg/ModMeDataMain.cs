@@ -90,6 +90,26 @@ namespace Model.DB.MeterCfg
             set { this._ProPath = value; }
             get { return this._ProPath; }
         }
+        private string _tableName;
+        /// <summary>
+        /// 数据表名（MeDataDtl.TableName）
+        /// </summary>
+        public string TableName
+        {
+            set { this._tableName = value; }
+            get { return this._tableName; }
+        }
+
+        private int _ShowModel = 0;
+        /// <summary>
+        /// 用于更加细致的控制曲线控件的显示
+        /// 数值区间很大时，显示有点乱，因此需要进行处理
+        /// </summary>
+        public int ShowModel
+        {
+            set { this._ShowModel = value; }
+            get { return this._ShowModel; }
+        }
         public int Id
         {
             set { this._id = value; }

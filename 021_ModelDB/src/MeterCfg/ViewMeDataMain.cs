@@ -25,7 +25,6 @@ namespace Model.DB.MeterCfg
         private DateTime _schBeginTime;
         private DateTime _schEndTime;
         private string _recName;
-        private string _tableName;
         private string _dBName;
         private string _DBDiscPath;
         private int _tag;
@@ -35,12 +34,11 @@ namespace Model.DB.MeterCfg
         //时长单位ID（秒，分，小时，天）
         private int _intervalTimeTypeId;
         /// <summary>
-        /// ViewModel and ShowModel default to 0, the plain live-query and default display cases for
-        /// callers that never set them.
+        /// ViewModel and ShowModel (the latter in ModMeDataMain) default to 0, the plain live-query
+        /// and default display cases for callers that never set them.
         /// </summary>
         private int _ViewModel = 0;
 
-        private int _ShowModel = 0;
         public string DBDiscPath
         {
             set { this._DBDiscPath = value; }
@@ -50,12 +48,6 @@ namespace Model.DB.MeterCfg
         {
             set { this._dBAbsPath = value; }
             get { return this._dBAbsPath; }
-        }
-
-        public string TableName
-        {
-            set { this._tableName = value; }
-            get { return this._tableName; }
         }
 
         /// <summary>
@@ -138,16 +130,6 @@ namespace Model.DB.MeterCfg
         {
             set { this._ViewModel = value; }
             get { return this._ViewModel; }
-        }
-
-        /// <summary>
-        /// 用于更加细致的控制曲线控件的显示
-        /// 数值区间很大时，显示有点乱，因此需要进行处理
-        /// </summary>
-        public int ShowModel
-        {
-            set { this._ShowModel = value; }
-            get { return this._ShowModel; }
         }
 
     }

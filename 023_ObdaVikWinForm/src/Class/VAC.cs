@@ -35,14 +35,14 @@ namespace ObdaVik.WinForm.Class
                 { 
                     switch(item.FormulaType)
                     {
-                        case FormulaType.Ten:
-                            strResult = (item.D * Math.Pow(10, item.A * (singV + item.B) + item.C)).ToString("E1");
+                        case FormulaType.FormulaType1:
+                            strResult = (item.ParamD * Math.Pow(10, item.ParamA * (singV + item.ParamB) + item.ParamC)).ToString("E1");
                             break;
-                        case FormulaType.Normal:
-                            strResult = (item.A * (singV + item.B) + item.C).ToString("E1");
+                        case FormulaType.FormulaType2:
+                            strResult = (item.ParamA * (singV + item.ParamB) + item.ParamC).ToString("E1");
                             break;
-                        case FormulaType.NormalP:
-                            strResult = ((item.A+item.B * (singV + item.C))*item.D).ToString("E1");
+                        case FormulaType.FormulaType3:
+                            strResult = ((item.ParamA+item.ParamB * (singV + item.ParamC))*item.ParamD).ToString("E1");
                             break;
                     }
                     return strResult;

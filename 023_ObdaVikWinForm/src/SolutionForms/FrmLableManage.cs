@@ -160,7 +160,7 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             catch
             {
-                MessageBox.Show(m_Rm.GetString("MsgBreak"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(m_Rm.GetString("MsgBreak"), m_Rm.GetString("msgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 

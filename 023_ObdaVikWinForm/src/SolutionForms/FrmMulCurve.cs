@@ -115,7 +115,9 @@ namespace ObdaVik.WinForm.SolutionForms
 
             DockAreas = DockAreas.Document;
 
-            zedGraphSingelY.Language = 1;
+            // Stock ZedGraph has no Language switch: its context menu texts follow the thread's
+            // CurrentUICulture, which is set at the top of this constructor (ZedGraph's Chinese
+            // texts are under zh-CN, which zh-CHS does not fall back to).
         }
 
 
@@ -910,14 +912,18 @@ Color.FromArgb(Int32.Parse(((Model.DB.MeterCfg.ModMeDataCfgDtl)mList[i]).ChlColo
         }
 
 
+        /// <summary>
+        /// Leaving the chart ends the point-value tooltip; it comes back when "Show Point Values"
+        /// is chosen again from the chart's context menu.
+        /// </summary>
         private void zedGraphSingelY_Leave(object sender, EventArgs e)
         {
-            zedGraphSingelY.toopTip.Dispose();
+            zedGraphSingelY.IsShowPointValues = false;
         }
 
         private void zedGraphSingelY_MouseLeave(object sender, EventArgs e)
         {
-            zedGraphSingelY.toopTip.Dispose();
+            zedGraphSingelY.IsShowPointValues = false;
         }
 
 

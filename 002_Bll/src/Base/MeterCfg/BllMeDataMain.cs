@@ -59,6 +59,10 @@ namespace Bll.Base.MeterCfg
             
             return dal.Delete(sqlConn, id);
         }
+        public virtual bool UpdateState(string sqlConn, int Id, int AMState)
+        {
+            return dal.UpdateState(sqlConn, Id, AMState);
+        }
         #endregion Add Update Delete
         public virtual Model.DB.MeterCfg.ModMeDataMain GetModel(string sqlConn, int id)
         {
