@@ -47,7 +47,7 @@ namespace ObdaVik
 
              // The language is chosen once, at construction. Button texts are compared against
              // these strings later, so they must not change while the form is open.
-             if (Program.LangId == "zh-CHS")
+             if (Program.LangId == "1")
             {
                 Title = "历史数据读取";
                 Compelet = "完成";
@@ -185,7 +185,7 @@ namespace ObdaVik
                                 if (crl.Name == route.RouteName + "lbcommDesc" + j.ToString())
                                 {
                                     Label lb = (Label)crl;
-                                    if (Program.LangId == "zh-CHS")
+                                    if (Program.LangId == "1")
                                     {
                                         if (route.MeterList[j].commStatistic.CommDesc == "Exception")
                                         {
@@ -253,7 +253,7 @@ namespace ObdaVik
                                 if (crl.Name == route.RouteName + "lbcommDesc" + j.ToString())
                                 {
                                     Label lb = (Label)crl;
-                                    if (Program.LangId == "zh-CHS")
+                                    if (Program.LangId == "1")
                                     {
                                         if (route.MeterList[j].commStatistic.CommDesc == "Exception")
                                         {
@@ -381,7 +381,7 @@ namespace ObdaVik
                     lbdesc.Left = 200;
                     lbdesc.AutoSize = (true);
                     lbdesc.Name = routeList[i].RouteName + "lbcommDesc" + j.ToString();
-                    if (Program.LangId == "zh-CHS")
+                    if (Program.LangId == "1")
                     {
                         if (routeList[i].MeterList[j].commStatistic.CommDesc == "Exception")
                         {

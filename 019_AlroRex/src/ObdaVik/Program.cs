@@ -230,7 +230,15 @@ namespace ObdaVik
                     {
                         MessageBox.Show(Msg8, Msg7, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    Application.Run(new RealDataCurve(MeterManager.Instance.MeterList, _Trans));
+                    // HIS mode shows the history progress with pause and resume; RT mode the live curve.
+                    if (HIS_DB.ReadType == 0)
+                    {
+                        Application.Run(new ReadHisData(RouteManager.Instance.RouteList));
+                    }
+                    else
+                    {
+                        Application.Run(new RealDataCurve(MeterManager.Instance.MeterList, _Trans));
+                    }
                 }
             }
             else
