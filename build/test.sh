@@ -10,9 +10,11 @@ export MONO_IOMAP=all
 rm -rf bin/testrun && mkdir -p bin/testrun
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/testrun/
 cp bin/*.xml bin/testrun/
-# Fresh template databases: the program uses bin/AccessDB/HisConfig.mdb in place.
-mkdir -p bin/testrun/AccessDB
-for f in AccessDB/*.sql; do sqlite3 -bail "bin/testrun/AccessDB/$(basename "$f" .sql).mdb" < "$f"; done
+# Fresh template databases: the program uses AccessDB/HisConfig.mdb in place, so tests that want
+# the untouched templates copy them from bin/testrun/Templates.
+mkdir -p bin/testrun/Templates
+for f in AccessDB/*.sql; do sqlite3 -bail "bin/testrun/Templates/$(basename "$f" .sql).mdb" < "$f"; done
+cp -r bin/testrun/Templates bin/testrun/AccessDB
 RUNNER=bin/testrun/xunit.console.exe
 XVFB=""
 [ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"

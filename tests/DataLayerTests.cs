@@ -16,11 +16,11 @@ namespace Tests
     /// <summary>
     /// The data layer as the program calls it (Bll classes, connection strings made with
     /// HIS_DB.ACCESS_DB_DEFCONN/GetSqlConn and backslash paths), on copies of the template
-    /// databases in a temp folder (the runner's program folder holds fresh ones: build/test.sh).
+    /// databases in a temp folder (build/test.sh puts fresh ones in the runner's folder).
     /// </summary>
     public class DataLayerTests : IDisposable
     {
-        private static readonly string Templates = Path.Combine(System.Windows.Forms.Application.StartupPath, "AccessDB");
+        private static readonly string Templates = Path.Combine(System.Windows.Forms.Application.StartupPath, "Templates");
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "dlt" + Guid.NewGuid().ToString("N"));
 
         public DataLayerTests()
