@@ -275,7 +275,7 @@ namespace ObdaVik.WinForm
             // A null resolver keeps the load from fetching any external DTD or entity named in the
             // file.
             xDoc.XmlResolver = null;
-            xDoc.Load(m_App.DirectoryPath + "\\config.xml");                                            //加载XML文档
+            xDoc.Load(m_App.DirectoryPath + "\\Config.xml");                                            //加载XML文档
             // The root element must be named Config, or SelectSingleNode returns null and this
             // line throws.
             XmlNodeList xnl = xDoc.SelectSingleNode("Config").ChildNodes;                                // 获取根节点下面的所有子节点
@@ -351,7 +351,7 @@ namespace ObdaVik.WinForm
                 }
             }
             // The file is saved in place under the same path it was loaded from.
-            xDoc.Save(m_App.DirectoryPath + "\\config.xml");
+            xDoc.Save(m_App.DirectoryPath + "\\Config.xml");
 
         }
 
