@@ -294,8 +294,8 @@ namespace ObdaVik.WinForm
                             m_ModMeterInfo.MeterState = 1;          //新建时该值为0，成功连接后改为1（正常考仪表）
 
                             //往仪表配置表加一条记录
-                            if (BllMeterInfo.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + TreeViewSolution.SelectedNode.ToolTipText + "\\" +
-                                TreeViewSerch.Nodes[i].Text + HIS_DB.METER_CONFIG_PATH, m_ModMeterInfo) > 0)
+                            if (BllMeterInfo.Instance().AddNoReturn(HIS_DB.ACCESS_DB_DEFCONN + TreeViewSolution.SelectedNode.ToolTipText + "\\" +
+                                TreeViewSerch.Nodes[i].Text + HIS_DB.METER_CONFIG_PATH, m_ModMeterInfo))
                             {
                                 MessageBox.Show(m_R.GetString("MsgInfo5"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);                               
                             }
@@ -448,8 +448,7 @@ namespace ObdaVik.WinForm
         /// <param name="e"></param>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Disposes the form directly rather than closing it.
-            Dispose();
+            Close();
         }
 
         /// <summary>
