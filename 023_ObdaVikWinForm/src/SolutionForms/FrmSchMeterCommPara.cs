@@ -618,13 +618,14 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
                 media.Open();
                 FrameCommProc proc_modbus = new FrameCommProc(modbusFrame, media);
-                // The meter type comes from the register read if that read answers. Otherwise it
+                // The meter type comes from the register read if that read answers and names it
+                // (ReadAIFrame03 names it only when Config.xml has HISCommEnable 2). Otherwise it
                 // falls back to the series text plus the type text from the configuration reply.
                 if (proc_modbus.Send(m_SchPara.BaudRate))
                 {
                     searchMeter.MeterType = meter.viewModMeterInfo.RecInfoName;
                 }
-                else
+                if (string.IsNullOrEmpty(searchMeter.MeterType))
                 {
                     searchMeter.MeterType = meter.generalInfo.seriesDesc + meter.generalInfo.typeDesc;
                 }
