@@ -33,6 +33,10 @@ namespace ObdaVik.WinForm.SolutionForms
         public FrmModbusServerAddr(ModProjectMain mpMain)
         {
             InitializeComponent();
+            // Under Mono the grid makes its BindingContext on first asking, when a combo cell
+            // begins its first edit, and making it ends that edit at once (empty, so the address
+            // is refused and cleared): the grid gets its own before any edit.
+            this.dataGridViewAddr.BindingContext = new BindingContext();
             this.m_mpMain = mpMain;
             this.Text = m_R.GetString("this");
             this.btnExportAddr.Text = m_R.GetString("btnExportAddr");
