@@ -13,8 +13,21 @@ namespace Tests
     /// The start of the window program (job 1) under Xvfb, in the runner's program folder whose
     /// HisConfig.mdb is fresh: the main window makes the default meter group and opens it in the tree.
     /// </summary>
-    public class WindowProgramTests
+    public class WindowProgramTests : IDisposable
     {
+        // The program folder is shared by the tests: its list of groups and a Project folder made
+        // here are put back as found afterwards (DataLayerTests copies that HisConfig.mdb as a template).
+        private static readonly string Groups = Path.Combine(Application.StartupPath, "AccessDB", "HisConfig.mdb");
+        private static readonly string Projects = Path.Combine(Application.StartupPath, "Project");
+        private readonly byte[] _groups = File.ReadAllBytes(Groups);
+        private readonly bool _projects = Directory.Exists(Projects);
+
+        public void Dispose()
+        {
+            File.WriteAllBytes(Groups, _groups);
+            if (!_projects && Directory.Exists(Projects)) Directory.Delete(Projects, true);
+        }
+
         [Fact]
         public void FirstStartMakesTheDefaultGroupAndShowsItInTheTree()
         {
