@@ -55,6 +55,12 @@ namespace Tests
             // AddProMainInfo with that Id into the project's own ProjectConfig.
             string his = HIS_DB.GetSqlConn(Copy("HisConfig", _dir));
             var bll = BllProjectMain.Instance();
+            // The runner's HisConfig.mdb is the program's own, used in place by the window-program
+            // tests: the copy starts without the groups they made.
+            foreach (ModProjectMain made in bll.getListByStateBigThanNotEnable(his))
+            {
+                bll.Delete(his, made.Id);
+            }
             int[] ids = new int[2];
             for (int i = 0; i < 2; i++)
             {
