@@ -26,6 +26,12 @@ namespace ObdaVik.WinForm
                     break;
                 }
             }
+            // 新建的停靠窗格先按 200x100 排一次版，Mono 会把 AutoScroll 窗体滚动，锚定的控件停在滚动后的位置、
+            // 之后不再复原(文件信息窗体的列表因此不见)。所以在 Mono 下停靠的窗体不用 AutoScroll。
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dockPanel.ContentAdded += (sender, e) => ((Form)e.Content).AutoScroll = false;
+            }
         }
 
         public DockTheme()

@@ -1127,14 +1127,14 @@ namespace ObdaVik.WinForm
                 FileInfo[] infos = dri.GetFiles("*.HDA");//查找文件夹中*.HDA的文件  
                 foreach (FileInfo file in infos)
                 {
-                    // A FileInfo converts to its file name here, so the full path is rebuilt from
-                    // the folder name.
-                    filenames.Add(FolderName + "\\" + file);
+                    // The full path is rebuilt from the folder name and the file's name (a FileInfo
+                    // converts to its name on .NET Framework, to its full path under Mono).
+                    filenames.Add(FolderName + "\\" + file.Name);
                 }
                 FileInfo[] hisfiles = dri.GetFiles("*.HIS");//查找文件夹中*.HIS的文件  
                 foreach (FileInfo file in hisfiles)
                 {
-                    filenames.Add(FolderName + "\\" + file);
+                    filenames.Add(FolderName + "\\" + file.Name);
                 }
                 if (filenames.Count > 0)
                 {

@@ -305,9 +305,11 @@ namespace ObdaVik.WinForm.SolutionForms
             this.m_drop1.btnBrowse.Enabled = false;
             this.m_drop1.btnNext.Enabled = true;
             isBtnOK = true;
-            // isBtnOK must be set before this Dispose, because disposing raises FormClosed and
-            // that handler reads the flag to decide whether to undo the choice.
-            this.Dispose();
+            // isBtnOK must be set before this Close, because closing raises FormClosed and that
+            // handler reads the flag to decide whether to undo the choice. The dialog is closed,
+            // not only disposed: a modal dialog that is disposed leaves the forms it disabled
+            // disabled under Mono (the docked windows stay grey).
+            this.Close();
         }
         /// <summary>
         /// 关闭窗体
@@ -317,7 +319,6 @@ namespace ObdaVik.WinForm.SolutionForms
             this.m_drop1.rdbJoin.Checked = false;
             this.m_drop1.rdbTemp.Checked = true;
             this.m_drop1.Show();
-            this.Dispose();
             this.Close();
         }
 
