@@ -10,6 +10,7 @@ export MONO_IOMAP=all
 rm -rf bin/testrun && mkdir -p bin/testrun
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/testrun/
 cp bin/*.xml bin/testrun/
+mkdir -p bin/testrun/ExcelTable
 # Fresh template databases: the program uses bin/AccessDB/HisConfig.mdb in place.
 mkdir -p bin/testrun/AccessDB
 for f in AccessDB/*.sql; do sqlite3 -bail "bin/testrun/AccessDB/$(basename "$f" .sql).mdb" < "$f"; done

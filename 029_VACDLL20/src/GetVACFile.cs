@@ -22,7 +22,7 @@ namespace VACDLL2._0
            {
                DataRow dw = dt.NewRow();
                dw["Id"] = (i);
-               string name = f.ToString();
+               string name = f.Name;
                int dot = name.LastIndexOf(".");
                // Only the last extension is dropped, so "a.b.xls" yields "a.b"; a name without a
                // dot is kept whole.

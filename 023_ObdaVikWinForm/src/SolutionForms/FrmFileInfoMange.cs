@@ -233,12 +233,13 @@ namespace ObdaVik.WinForm.SolutionForms
 
             this.txtRectName.Text = m_Tep.CurrentRect;
             this.txtProLocation.Text = m_Tep.CurrentProLocation;
-            // The date and time pickers both take the whole saved "yyyy-MM-dd HH:mm:ss" string;
-            // each picker shows only its own part because of its custom format.
-            this.dtEndDate.Text = m_Tep.CurrentEndTime;
-            this.dtEndTime.Text = m_Tep.CurrentEndTime;
-            this.dtStartDate.Text = m_Tep.CurrentStartTime;
-            this.dtStartTime.Text = m_Tep.CurrentStartTime;
+            // The date and time pickers both take the whole saved "yyyy-MM-dd HH:mm:ss" time as
+            // their Value; each picker shows only its own part because of its custom format.
+            // (Mono's picker parses Text with that custom format only, and throws on the string.)
+            this.dtEndDate.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            this.dtEndTime.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            this.dtStartDate.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
+            this.dtStartTime.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
             this.txtFile.Text = m_Tep.CurrentText;
             GetListViewHeader();
             // An empty meter name means nothing to search, so the list stays empty and no query

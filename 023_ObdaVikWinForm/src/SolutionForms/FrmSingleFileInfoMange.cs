@@ -54,7 +54,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// Column positions used when reading sub-items back from the two list views.
         /// </summary>
         private int FileNameIndex = 0;
-        private int CfgUserDefIndex = 7;
+        private int CfgUserDefIndex = 6;
         /// <summary>
         /// Number of leading channels that DefSelect8Chl checks when no curve view is open.
         /// </summary>
@@ -144,10 +144,12 @@ namespace ObdaVik.WinForm.SolutionForms
             txtRectName.Text = m_Tep.CurrentRect;
             txtProName.Text = m_Tep.CurrentProject;
             txtProLocation.Text = m_Tep.CurrentProLocation;
-            dtEndDate.Text = m_Tep.CurrentEndTime;
-            dtEndTime.Text = m_Tep.CurrentEndTime;
-            dtStartDate.Text = m_Tep.CurrentStartTime;
-            dtStartTime.Text = m_Tep.CurrentStartTime;
+            // The saved "yyyy-MM-dd HH:mm:ss" text is set as the pickers' Value: Mono's picker
+            // parses Text with its own custom format only, and throws on the whole string.
+            dtEndDate.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            dtEndTime.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            dtStartDate.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
+            dtStartTime.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
             txtFile.Text = m_Tep.CurrentText;
 
             if (m_Tep.CurrentRect != "")
@@ -492,7 +494,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         }
                         if (System.IO.File.Exists(vacFiles + ".xls"))
                         {                          
-                            mrect.VacMod = _vac.ImportExcel(vacFiles);
+                            mrect.VacMod = _vac.ImportExcel(vacFiles + ".xls");
                             if (mrect.VacMod == null)
                             {
                                 mrect.VACChecked = false;
@@ -1015,8 +1017,6 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             if (ChCfgListView.SelectedItems.Count > 0)
             {
-                // CfgUserDefIndex is 7, while the channel rows are built with the note as sub-item
-                // 6.
                 FrmReNameFile f = new FrmReNameFile(ChCfgListView.SelectedItems[0].SubItems[CfgUserDefIndex].Text);
                 if (f.ShowDialog() == DialogResult.OK)
                 {
