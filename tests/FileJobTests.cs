@@ -365,10 +365,18 @@ namespace Tests
             Import(His("A.HIS"), meter).Dispose();
             Import(Hda("B.HDA"), meter).Dispose();
             File.WriteAllBytes(Application.StartupPath + "\\ExcelTable\\VACTAB01.xls", new byte[512]);
+            // At a start the group opens with a meter's file view docked in a new pane: under Mono
+            // its lists keep their height.
+            using (var again = new MainForm())
+            {
+                again.Show();
+                Pump(() => again._FirstForm != null && again._FirstForm.m_instru != null && again._FirstForm.m_instru._SingelFileInfo != null, 20);
+                Pump(() => false, 1);
+                Assert.True(again._FirstForm.m_instru._SingelFileInfo.ChCfgListView.Height > 100);
+                again.Hide();
+            }
             FrmSingleFileInfoMange view = FileView("J24");
             Assert.Equal(2, view.FileListView.Items.Count);
-            // Docked in a new pane under Mono, the lists keep their height.
-            Assert.True(view.ChCfgListView.Height > 100);
 
             view.txtFile.Text = "B";
             Click(view, "btnSerch_Click");
