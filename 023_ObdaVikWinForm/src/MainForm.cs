@@ -7,8 +7,11 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;
+using System.Net;
+using System.Net.Sockets;
 using System.Resources;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Bll.MeterCfg;
@@ -578,6 +581,10 @@ namespace ObdaVik.WinForm
             InitComputerDef();
             this.ControlBox = true;
             this.Hide();
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                ListenForFiles();
+            }
         }
         //将本机串口信息加入HIS数据库的串口类型表
         public void InitComputerDef()
@@ -976,6 +983,77 @@ namespace ObdaVik.WinForm
                     break;
             }
         }
+        /// <summary>
+        /// Under Mono no window message passes between processes (user32's FindWindow and
+        /// SendMessage are absent, and a named mutex is seen only inside its own process), so a
+        /// loopback port stands in for the window and for WM_COPYDATA: its number is written to
+        /// &lt;app&gt;\HIS.port, and each connection carries the path of a second start's file (UTF-8),
+        /// opened as DefWndProc opens it.
+        /// </summary>
+        private void ListenForFiles()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            File.WriteAllText(ForwardPortFile, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            Disposed += delegate { listener.Stop(); };
+            Thread thread = new Thread(delegate ()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.UTF8))
+                        {
+                            string path = reader.ReadToEnd();
+                            if (path.Length > 0)
+                            {
+                                BeginInvoke((MethodInvoker)delegate { XcfFilePath = path; OpenFile(); });
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // The window is gone: Stop ended AcceptTcpClient, or BeginInvoke found no window.
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        /// <summary>
+        /// A second start's part under Mono (see ListenForFiles): true when a running window
+        /// answers on the port in &lt;app&gt;\HIS.port; like the FindWindow path, only a single
+        /// argument (args[1]) is handed over.
+        /// </summary>
+        public static bool SendToRunning(string[] args)
+        {
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, int.Parse(File.ReadAllText(ForwardPortFile)));
+                    if (args.Length == 2)
+                    {
+                        byte[] path = Encoding.UTF8.GetBytes(args[1]);
+                        client.GetStream().Write(path, 0, path.Length);
+                    }
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                // No port file, or no window listening on it any more: this is the first start.
+                return false;
+            }
+        }
+
+        private static string ForwardPortFile
+        {
+            get { return Application.StartupPath + "\\HIS.port"; }
+        }
+
         /// <summary>
         /// This layout must match the native COPYDATASTRUCT field for field, because the LParam is
         /// marshalled straight into it. lpData is read as an ANSI string, so the sender has to pass

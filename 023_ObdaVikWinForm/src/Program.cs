@@ -47,6 +47,12 @@ namespace ObdaVik.WinForm
             // The named mutex permits one running instance; PRun is false when another process
             // already owns it.
             Run = new Mutex(true, "HIS", out PRun);
+            // Under Mono the mutex is seen only inside its own process and user32 is absent: a
+            // running window is found, and given the file, through MainForm.SendToRunning.
+            if (Type.GetType("Mono.Runtime") != null && MainForm.SendToRunning(System.Environment.GetCommandLineArgs()))
+            {
+                return;
+            }
             if (!PRun)
             {
                 string[] strargs = System.Environment.GetCommandLineArgs();
