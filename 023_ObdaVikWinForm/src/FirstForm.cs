@@ -331,9 +331,9 @@ namespace ObdaVik.WinForm
 
         public bool FileDropShm(string strPath, bool isFirstDef)
         {
-            // The project folder is the folder of the dropped file. The path must contain a
-            // backslash, because LastIndexOf would otherwise give -1.
-            string path = strPath.Substring(0, strPath.LastIndexOf("\\"));
+            // The project folder is the folder of the dropped file. Paths from Mono's file
+            // dialogs, drops and command lines use '/', so either separator ends the folder.
+            string path = strPath.Substring(0, strPath.LastIndexOfAny(new char[] { '\\', '/' }));
 
             _ShmPath = path;
             Updatebase up = new Updatebase();
@@ -461,8 +461,9 @@ namespace ObdaVik.WinForm
                     if (fd.DisplayDialog() == DialogResult.OK)
                     {
                         // The restore folder is named after the archive up to its first dot. For
-                        // example, "GroupA.v1.zip" gives "GroupA".
-                        ObstinateFileName = FileSource.Substring(FileSource.LastIndexOf("\\") + 1);
+                        // example, "GroupA.v1.zip" gives "GroupA". Mono's file dialog gives a
+                        // path with '/', so either separator ends the folder part.
+                        ObstinateFileName = FileSource.Substring(FileSource.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                         ObstinateFileName = ObstinateFileName.Substring(0, ObstinateFileName.IndexOf("."));
                         // A drive root such as "C:\" already ends in a backslash and has length 3,
                         // so no separator is added: "C:\" becomes "C:\GroupA", while "D:\Data"
