@@ -10,6 +10,7 @@ export MONO_IOMAP=all
 rm -rf bin/testrun && mkdir -p bin/testrun
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/testrun/
 cp bin/*.xml bin/testrun/
+cp -r bin/DevImg bin/testrun/
 # Fresh template databases: the program uses AccessDB/HisConfig.mdb in place, so tests that want
 # the untouched templates copy them from bin/testrun/Templates.
 mkdir -p bin/testrun/Templates

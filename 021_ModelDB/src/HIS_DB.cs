@@ -144,8 +144,9 @@ namespace Model.DB
             else
                 HIS_CONFIG_STRATUP_PATH = HIS_CONFIG_STRATUP_PATH.Substring(0, 2);
             // With a startup path of "C:\App" and an image name "a.png", the result is
-            // "C:\App\DevImg\a.png".
-            return HIS_CONFIG_STRATUP_PATH+DEV_IMG_FILE+"\\"+ImgName;
+            // "C:\App\DevImg\a.png". Image.FromFile hands the path to GDI+ as it is, which under
+            // Mono takes only '/' (MONO_IOMAP does not reach it), so the system's separator is used.
+            return (HIS_CONFIG_STRATUP_PATH+DEV_IMG_FILE+"\\"+ImgName).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             
         }
         public static string SHM_FILE = "\\icon\\shm.ico";

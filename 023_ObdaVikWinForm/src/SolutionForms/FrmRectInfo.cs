@@ -310,7 +310,10 @@ namespace ObdaVik.WinForm.SolutionForms
             }
 
             //仪表系列
-            this.cmbSeriesRect.SelectedValue = mrec.ClassId;//显示仪表系列；
+            // ClassId is a short and the list's Id column an Int32: .NET's DataView converts the
+            // value while finding it, Mono's ListControl compares with Equals and finds nothing,
+            // so the value is given as the column's type.
+            this.cmbSeriesRect.SelectedValue = (int)mrec.ClassId;//显示仪表系列；
             this.cmbRecVertion.Text = mrec.Name;//显示仪表版本；
             //仪表地址
             this.txtrectAddr.Text = ModMeterInfo.RecAddress.ToString();
