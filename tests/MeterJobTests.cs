@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Assistant;
+using Model.DB;
+using ObdaVik.WinForm.SolutionForms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Meters as a user runs them (issue 7, jobs 11-14), in the default group that the window
+    /// program opens at start, through the navigation tree's handlers and the meter dialogs
+    /// (FrmAddInstrument, FrmRectInfo), answered as JobUi describes.
+    /// </summary>
+    public class MeterJobTests : JobUi
+    {
+        [Fact]
+        public void Job11_NewMeterRefusesABadNameThenKeepsItsModelAndEthernetSettings()
+        {
+            FrmInstrumentTreeView tree = Tree();
+            string model = null;
+            _onShow[typeof(FrmRectInfo)] = f =>             // after 下一步: the series' first model, Ethernet
+            {
+                model = ((FrmRectInfo)f).cmbRecVertion.Text;
+                Ctl<RadioButton>(f, "rdoNet").Checked = true;
+                Ctl<TextBox>(f, "ipAddress").Text = "127.0.0.1";
+                Ctl<TextBox>(f, "txtRbus").Text = "33071";
+                Call(f, "btnOK_Click", null, EventArgs.Empty);
+            };
+            var add = new FrmAddInstrument(tree.p_Manager.ModProjectMain, tree);
+            add.Show();
+            add.txtDbName.Text = "1M";
+            Call(add, "btnNewRec_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { Res(typeof(FrmAddInstrument), "MsgCheck") }, _messages);
+            add.txtDbName.Text = "M11";
+            Call(add, "btnNewRec_Click", null, EventArgs.Empty);
+
+            DataRow meter = Query(Group() + "\\M11" + HIS_DB.METER_CONFIG_PATH, "select * from MeterInfo").Rows.Cast<DataRow>().Single();
+            Assert.False(string.IsNullOrEmpty(model), "the model list is empty");
+            Assert.Equal(new object[] { (int)Model(model), "127.0.0.1", "33071", 1 },
+                new[] { meter["RecInfoId"], meter["IPAddress"], meter["RBusPort"], meter["CommTypeId"] });
+            Assert.Contains(All(tree.treeViewGuid.Nodes), n => n.Text == "M11");
+        }
+
+        [Fact]
+        public void Job12_MeterConfigurationIsShownAndAChangeStored()
+        {
+            FrmInstrumentTreeView tree = Meter("M12");
+            string shown = null;
+            _onShow[typeof(FrmRectInfo)] = f =>             // 组态信息
+            {
+                shown = ((FrmRectInfo)f).cmbSeriesRect.Text + "/" + ((FrmRectInfo)f).cmbRecVertion.Text;
+                Ctl<TextBox>(f, "txtRbus").Text = "33071";
+                Call(f, "btnOK_Click", null, EventArgs.Empty);
+            };
+            Call(tree, "ToolStripMenuItemCFG_Click", null, EventArgs.Empty);
+            Assert.Equal("R7000/C7000", shown);
+            Assert.Equal(new[] { Res(typeof(FrmRectInfo), "MsgInfo") }, _messages);
+            Assert.Equal("33071", Query(Group() + "\\M12" + HIS_DB.METER_CONFIG_PATH, "select RBusPort from MeterInfo").Rows[0][0]);
+        }
+
+        [Fact]
+        public void Job13_MeterIsDeletedWithItsFolderAndRow()
+        {
+            FrmInstrumentTreeView tree = Meter("M13");
+            // The delete is refused while an acquisition program runs on this machine.
+            Assert.True(Wait(() => !Process.GetProcesses().Any(p => p.ProcessName == StartExe.RTexe), 60000));
+            Call(tree, "toolDel_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { Res(typeof(FrmInstrumentTreeView), "MsgDel") }, _messages);
+            Assert.False(Directory.Exists(Group() + "\\M13"));
+            Assert.Empty(Query(Group() + HIS_DB.PROJECT_CONFIG_PATH, "select * from ProjectDB where DBName='M13'").Rows);
+            Assert.DoesNotContain(All(tree.treeViewGuid.Nodes), n => n.Text == "M13");
+        }
+
+        [Fact]
+        public void Job14_MeterRenameRefusesABadNameThenRenamesFolderAndRecords()
+        {
+            FrmInstrumentTreeView tree = Meter("M14");
+            Rename(tree, "9x");
+            Assert.Equal(new[] { Res(typeof(FrmInstrumentTreeView), "MsgCheck") }, _messages);
+            Rename(tree, "M14b");
+            Assert.Equal("M14b", Query(Group() + "\\M14b" + HIS_DB.METER_CONFIG_PATH, "select MeterName from MeterInfo").Rows[0][0]);
+            Assert.Equal("M14b", Query(Group() + HIS_DB.PROJECT_CONFIG_PATH, "select DBName from ProjectDB").Rows[0][0]);
+            Assert.False(Directory.Exists(Group() + "\\M14"));
+            Assert.Contains(All(tree.treeViewGuid.Nodes), n => n.Text == "M14b");
+        }
+
+        /// <summary>重命名 on the chosen meter, the label typed and ended with Enter.</summary>
+        private static void Rename(FrmInstrumentTreeView tree, string label)
+        {
+            // Renaming is refused while an acquisition program runs on this machine.
+            Assert.True(Wait(() => !Process.GetProcesses().Any(p => p.ProcessName == StartExe.RTexe), 60000));
+            Call(tree, "ToolStripMenuItemReName_Click", null, EventArgs.Empty);
+            All(tree.treeViewGuid).OfType<TextBox>().Single(t => t.Visible).Text = label;
+            tree.treeViewGuid.SelectedNode.EndEdit(false);
+        }
+
+        private FrmInstrumentTreeView _tree;
+
+        private FrmInstrumentTreeView Tree()
+        {
+            return _tree ?? (_tree = Main()._FirstForm.m_instru);
+        }
+
+        private string Group()
+        {
+            return Tree().p_Manager.ModProjectMain.ShmPath;
+        }
+
+        /// <summary>The default group open with one meter of its own, chosen in the tree.</summary>
+        private FrmInstrumentTreeView Meter(string name)
+        {
+            FrmInstrumentTreeView tree = Tree();
+            MakeMeter(Group(), tree.p_Manager.ModProjectMain.Id, name, "C7000");
+            tree.InitTreeViewList(tree.p_Manager.ModProjectMain);
+            tree.treeViewGuid.SelectedNode = All(tree.treeViewGuid.Nodes).Single(n => n.Text == name);
+            tree.p_Manager.SelectIndex = (int)tree.treeViewGuid.SelectedNode.Tag;
+            return tree;
+        }
+    }
+}
