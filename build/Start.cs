@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 
@@ -13,6 +14,15 @@ namespace ObdaVik.Start
         [STAThread]
         static void Main(string[] args)
         {
+            // The window program starts "<app>\Velmeto RT" with a backslash, which Mono does not
+            // take as a folder separator: the application base becomes the folder above <app>, where
+            // ObdaVik.Core and the other assemblies are not. They are looked up beside the exe.
+            string dir = Path.GetDirectoryName(typeof(Start).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string file = Path.Combine(dir, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
 #if ACQUISITION
             Type program = Type.GetType("ObdaVik.Program, ObdaVik.Core", true);
 #else

@@ -475,7 +475,7 @@ namespace ObdaVik.WinForm
             Process[] processingList = Process.GetProcesses();
             foreach (Process process in processingList)
             {
-                if (process.ProcessName == StartExe.HISEXE || process.ProcessName == StartExe.RTexe)
+                if (StartExe.IsAcquisition(process))
                 {
                     MessageBox.Show(m_Rm.GetString("MsgExist"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return true;

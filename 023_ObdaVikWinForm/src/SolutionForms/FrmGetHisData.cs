@@ -261,7 +261,7 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 try
                 {
-                    if (p.ProcessName == StartExe.HISEXE || p.ProcessName == StartExe.RTexe)
+                    if (StartExe.IsAcquisition(p))
                     {
                         MessageBox.Show(m_R.GetString("MsgRun"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -281,8 +281,8 @@ namespace ObdaVik.WinForm.SolutionForms
                 // The last field is the language of the acquisition program: "1" Chinese, "0"
                 // English, following this program's language.
                 string langFlag = m_Main.g_AppPara.LangType == 0 ? "0" : "1";
-                // For example "C:\P\Plant1,C:\App,HIS,1".
-                processStartInfo.Arguments = tbProPath.Text + "," + m_App.DirectoryPath + ",HIS," + langFlag;
+                // For example "C:\P\Plant1,C:\App,HIS,1", quoted as in FrmGetRealData.
+                processStartInfo.Arguments = "\"" + tbProPath.Text + "," + m_App.DirectoryPath + ",HIS," + langFlag + "\"";
                 processStartInfo.WindowStyle = ProcessWindowStyle.Normal;
                 this.Close();
                 Process.Start(processStartInfo);

@@ -359,7 +359,7 @@ namespace ObdaVik.WinForm.SolutionForms
                                 // A running instance of either acquisition program blocks the
                                 // launch. Processes whose name cannot be read are skipped by the
                                 // empty catch.
-                                if (p.ProcessName == StartExe.HISEXE || p.ProcessName == StartExe.RTexe)
+                                if (StartExe.IsAcquisition(p))
                                 {
                                     
                                     MessageBox.Show(m_R.GetString("MsgRun"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
@@ -394,8 +394,9 @@ namespace ObdaVik.WinForm.SolutionForms
                                 }
                                 // The arguments form one comma-separated string: project path,
                                 // application directory, "RT", then the mode flag. For example
-                                // "C:\P\Plant1,C:\App,RT,1".
-                                processStartInfo.Arguments = tbProPath.Text + "," + m_App.DirectoryPath + ",RT," + To_RT_OR_GRAPH_String;
+                                // "C:\P\Plant1,C:\App,RT,1". It is quoted so that Mono, which
+                                // parses the arguments as a shell does, keeps its backslashes.
+                                processStartInfo.Arguments = "\"" + tbProPath.Text + "," + m_App.DirectoryPath + ",RT," + To_RT_OR_GRAPH_String + "\"";
                                 processStartInfo.WindowStyle = ProcessWindowStyle.Normal;
                                 // The form is closed before Process.Start runs. If starting the
                                 // program throws, the error message appears after the window has
