@@ -84,6 +84,8 @@ namespace Manager
 
                     Model.DB.MeterCfg.ModMeDataMain MeDataMainEnd = new Model.DB.MeterCfg.ModMeDataMain();
 
+                    // The update finds the main row by Id: the newest one, which AddRTRecord added.
+                    MeDataMainEnd.Id = Bll.MeterCfg.BllMeDataMain.Instance().GetMaxID(HIS_DB.GetSqlConn(strDbPath));
                     MeDataMainEnd.RecordName = _meterList[i].controlerInfo.MeterDBName;
                     MeDataMainEnd.MeDataCfgMainId = _meterList[i].controlerInfo.modMeDataCfgMain.Id;
                     Syslog.Instance.DumpLog(Syslog.LOG_LEVEL.INFO, "使用ID：" + MeDataMainEnd.MeDataCfgMainId.ToString());
