@@ -288,6 +288,12 @@ namespace DeviceService
                 }
             }
 
+            // The history reader waits too; ResumeComm starts it again (ResumeCommThread), and it
+            // goes on with the channel it was reading.
+            if (XMLConfig.Instance.controlerPara.HISCommEnable == 1)
+            {
+                _hisDataCommProc.PauseComm();
+            }
             _commThreadState = COMM_THREAD_STATE.NONE_STATE;
 
             //停止前置机进程

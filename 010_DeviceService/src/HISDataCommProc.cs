@@ -150,6 +150,9 @@ namespace DeviceService
                     RBusFrame rf = (RBusFrame)_CurFrame;
                     _readHISDataFrameManager.IsContinueToRead = ! rf.readHisDataFinished;
                 }
+                // The count of the channel so far, which the next block adds to for the progress
+                // (as RouteCommProc keeps it).
+                commDevice.commStatistic.CurReceiveNums = commDevice.commStatistic.ReceiveNums;
 
                 NotifyParseSuccessEvent(curControler);
             }
