@@ -59,6 +59,7 @@ namespace ObdaVik.WinForm
             this.FirstPageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ConfigSettingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ZKFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.UserHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.AboutHISToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
@@ -327,6 +328,7 @@ namespace ObdaVik.WinForm
             // 
             this.HelpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ConfigSettingToolStripMenuItem,
+            this.ZKFileToolStripMenuItem,
             this.UserHelpToolStripMenuItem,
             this.AboutHISToolStripMenuItem});
             this.HelpToolStripMenuItem.Name = "HelpToolStripMenuItem";
@@ -340,6 +342,13 @@ namespace ObdaVik.WinForm
             this.ConfigSettingToolStripMenuItem.Size = new System.Drawing.Size(177, 22);
             this.ConfigSettingToolStripMenuItem.Text = "参数设置(&S)";
             this.ConfigSettingToolStripMenuItem.Click += new System.EventHandler(this.ConfigSettingToolStripMenuItem_Click);
+            // 
+            // ZKFileToolStripMenuItem
+            // 
+            this.ZKFileToolStripMenuItem.Name = "ZKFileToolStripMenuItem";
+            this.ZKFileToolStripMenuItem.Size = new System.Drawing.Size(177, 22);
+            this.ZKFileToolStripMenuItem.Text = "真空度文件(&Z)";
+            this.ZKFileToolStripMenuItem.Click += new System.EventHandler(this.ZKFileToolStripMenuItem_Click);
             // 
             // UserHelpToolStripMenuItem
             // 
@@ -642,6 +651,7 @@ namespace ObdaVik.WinForm
         private System.Windows.Forms.ToolStripMenuItem 中文简体ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 英语ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ConfigSettingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ZKFileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ImportsFileToolStripMenuItem;
         public System.Windows.Forms.ToolStripButton toolImports;
         private System.Windows.Forms.ToolStripMenuItem FindCommParaToolStripMenuItem;

@@ -158,6 +158,7 @@ namespace ObdaVik.WinForm
             RealDataToolStripMenuItem.Text = m_Rm.GetString("RealTimeToolStripMenuItem");
             HisDataToolStripMenuItem.Text = m_Rm.GetString("HISDataToolStripMenuItem");
             ConfigSettingToolStripMenuItem.Text = m_Rm.GetString("ConfigSettingToolStripMenuItem");
+            ZKFileToolStripMenuItem.Text = m_Rm.GetString("ZKFileToolStripMenuItem");
             UserHelpToolStripMenuItem.Text = m_Rm.GetString("UserToolStripMenuItem");
             AboutHISToolStripMenuItem.Text = m_Rm.GetString("AboutToolStripMenuItem");
 
@@ -1105,6 +1106,15 @@ namespace ObdaVik.WinForm
         private void ConfigSettingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FrmConfigSetting frm = new FrmConfigSetting();
+            frm.ShowDialog();
+        }
+
+        /// <summary>
+        /// 真空度文件列表：导入、删除真空度换算文件（HisConfig.mdb 的 ZKFile 表，全程序共用）
+        /// </summary>
+        private void ZKFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FrmZKFile frm = new FrmZKFile();
             frm.ShowDialog();
         }
 

@@ -41,6 +41,10 @@ namespace ObdaVik.WinForm.SolutionForms
             this.Text = m_R.GetString("MainFrom");
             lblFileName.Text = m_R.GetString("LblFileName");
             gbxZKFileList.Text = m_R.GetString("GbxZKFileList");
+            btnBrowse.Text = m_R.GetString("BtnBrowse");
+            btnImport.Text = m_R.GetString("BtnImport");
+            btnDel.Text = m_R.GetString("BtnDel");
+            btnClose.Text = m_R.GetString("BtnClose");
         }
         //浏览按钮
         private void btnBrowse_Click(object sender, EventArgs e)
