@@ -20,6 +20,7 @@ namespace ObdaVik.WinForm.SolutionForms
         private ToolStripButton toolSerch;
         private ToolStripButton toolExcel;
         private ToolStripButton toolPrint;
+        private ToolStripButton toolZkSet;
         private Panel panel1;
         private ToolStripButton toolTotal;
         private ToolStripButton toolLocation;
@@ -165,6 +166,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.toolLbManage.ToolTipText = m_R.GetString("toolLbManageTip");
             this.toolLocation.ToolTipText = m_R.GetString("toolSerch");
             this.toolLabel.ToolTipText =  m_R.GetString("toolLable");
+            this.toolZkSet.Text = m_R.GetString("toolZkSet");
             this.TabText = m_R.GetString("FrmTxt");
         }
         #endregion
@@ -310,6 +312,24 @@ namespace ObdaVik.WinForm.SolutionForms
                 MessageBox.Show(m_R.GetString("MsgBreak"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
+        /// <summary>
+        /// 真空度设置：为各通道指定真空度换算表（FrmZkSet），确定后表格按换算值重绘
+        /// </summary>
+        private void toolZkSet_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                FrmZkSet frm = new FrmZkSet(m_rManage);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    this.dataGridView1.Refresh();
+                }
+            }
+            catch
+            {
+                MessageBox.Show(m_R.GetString("MsgBreak"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
         #endregion
 
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -418,6 +438,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.toolLbManage = new ToolStripButton();
             this.toolStripSeparator3 = new ToolStripSeparator();
             this.toolPrint = new ToolStripButton();
+            this.toolZkSet = new ToolStripButton();
             this.panel1 = new Panel();
             this.statusStrip1 = new StatusStrip();
             this.toolStripStatusLabel1 = new ToolStripStatusLabel();
@@ -450,7 +471,8 @@ namespace ObdaVik.WinForm.SolutionForms
             this.toolLabel,
             this.toolLbManage,
             this.toolStripSeparator3,
-            this.toolPrint});
+            this.toolPrint,
+            this.toolZkSet});
             this.toolStrip1.LayoutStyle = ToolStripLayoutStyle.Flow;
             this.toolStrip1.Location = new Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -542,6 +564,13 @@ namespace ObdaVik.WinForm.SolutionForms
             this.toolPrint.Size = new Size(23, 20);
             this.toolPrint.Text = "打印报表";
             this.toolPrint.Click += new EventHandler(this.toolStripButton2_Click);
+            // 
+            // toolZkSet
+            // 
+            this.toolZkSet.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            this.toolZkSet.Name = "toolZkSet";
+            this.toolZkSet.Text = "真空度设置";
+            this.toolZkSet.Click += new EventHandler(this.toolZkSet_Click);
             // 
             // panel1
             // 
