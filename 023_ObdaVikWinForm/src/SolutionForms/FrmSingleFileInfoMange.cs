@@ -205,6 +205,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.btnSelectOpposte.Text = m_Rm.GetString("btnSelectOpposte");
             this.删除ToolStripMenuItem.Text = m_Rm.GetString("删除ToolStripMenuItem");
             this.文件名称重命名ToolStripMenuItem.Text = m_Rm.GetString("文件名称重命名ToolStripMenuItem");
+            this.ReUserDefToolMenu.Text = m_Rm.GetString("ReUserDefToolMenu");
         }
 
         /// <summary>
