@@ -11,6 +11,8 @@ rm -rf bin/testrun && mkdir -p bin/testrun
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/testrun/
 cp bin/*.xml bin/testrun/
 mkdir -p bin/testrun/ExcelTable
+# The program's own config, which the settings and language menus rewrite in place.
+cp 023_ObdaVikWinForm/src/app.config bin/testrun/ObdaVik.EXE.config
 # Fresh template databases: the program uses AccessDB/HisConfig.mdb in place, so tests that want
 # the untouched templates copy them from bin/testrun/Templates.
 mkdir -p bin/testrun/Templates

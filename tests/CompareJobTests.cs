@@ -1,0 +1,368 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Model.DB;
+using Model.DB.MeterCfg;
+using ObdaVik.WinForm;
+using ObdaVik.WinForm.SolutionForms;
+using UIManage;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Two meters of the default group with one file each, made once per run as a user makes
+    /// them: 新建仪表 (FrmAddInstrument, FrmRectInfo), then 导入 into that meter (FrmDropForm1
+    /// joining the file to the meter chosen in FrmDropForms2). CA holds a HIS file from StartA,
+    /// CB an HDA file from StartB; 600 samples at 1 s, channel 1 of 0..200, channel 2 of 0..100.
+    /// </summary>
+    public sealed class ImportedFiles : IDisposable
+    {
+        public static readonly DateTime StartA = new DateTime(2024, 3, 5, 8, 0, 0), StartB = new DateTime(2024, 3, 6, 9, 30, 0);
+        public static double A(int j) { return 100 + 50 * Math.Sin(j / 60.0); }
+        public static double B(int j) { return 90 + 40 * Math.Cos(j / 50.0); }
+        private const int N = 600;
+        private readonly Ui.Folder _folder = new Ui.Folder();
+
+        private static void Put(byte[] b, int at, byte[] v) { Array.Copy(v, 0, b, at, v.Length); }
+
+        private static ushort Raw(double v, double high) { return (ushort)Math.Round(v / high * 65535); }
+
+        private static byte[] His(Func<int, double> f)
+        {
+            int cfg = 32 + 28 * 2, off = 512, stride = (2 * N + 511) / 512 * 512;
+            byte[] b = new byte[off + 2 * stride];
+            b[0] = 2;
+            Put(b, 2, BitConverter.GetBytes((ushort)cfg));
+            Put(b, 4, new byte[] { (byte)(StartA.Year - 2000), (byte)StartA.Month, (byte)StartA.Day, (byte)StartA.Hour, (byte)StartA.Minute, (byte)StartA.Second });
+            Put(b, 10, BitConverter.GetBytes(256u));
+            Put(b, 14, BitConverter.GetBytes((uint)N));
+            for (int c = 0; c < 2; c++)
+            {
+                int at = 32 + 28 * c;   // tag[8], unit[8], high, low (0), decimals
+                Put(b, at, Encoding.ASCII.GetBytes("TA" + c));
+                Put(b, at + 8, Encoding.ASCII.GetBytes("C"));
+                Put(b, at + 16, BitConverter.GetBytes(c == 0 ? 200f : 100f));
+                b[at + 24] = 1;
+                for (int j = 0; j < N; j++)
+                    Put(b, off + c * stride + 2 * j, BitConverter.GetBytes(c == 0 ? Raw(f(j), 200) : Raw(j / 10.0, 100)));
+            }
+            return b;
+        }
+
+        private static byte[] Time8(DateTime t)
+        {
+            byte[] r = new byte[8];
+            Put(r, 0, BitConverter.GetBytes((short)t.Year));
+            r[2] = (byte)t.Day; r[3] = (byte)t.Month; r[4] = (byte)t.Minute; r[5] = (byte)t.Hour; r[7] = (byte)t.Second;
+            return r;
+        }
+
+        private static byte[] Hda(Func<int, double> f)
+        {
+            int chl = 64, idx = chl + 64 * 2, data = idx + 16, row = 2 * N;
+            byte[] b = new byte[data + 2 * row];
+            Put(b, 0, Encoding.ASCII.GetBytes("HDAT"));
+            foreach (var v in new[] { new { At = 4, V = (uint)b.Length }, new { At = 8, V = (uint)chl }, new { At = 12, V = (uint)idx }, new { At = 16, V = (uint)data },
+                                      new { At = 36, V = 2u }, new { At = 40, V = 1u }, new { At = 44, V = (uint)N }, new { At = 52, V = (uint)row } })
+                Put(b, v.At, BitConverter.GetBytes(v.V));
+            Put(b, 20, Time8(StartB));
+            Put(b, 28, Time8(StartB.AddSeconds(N - 1)));
+            for (int c = 0; c < 2; c++)
+            {
+                Put(b, chl + 64 * c, Encoding.ASCII.GetBytes("TB" + c));
+                b[chl + 64 * c + 10] = 1;
+                Put(b, chl + 64 * c + 12, Encoding.ASCII.GetBytes("C"));
+                Put(b, chl + 64 * c + 20, BitConverter.GetBytes(c == 0 ? 200f : 100f));
+                for (int j = 0; j < N; j++)
+                    Put(b, data + c * row + 2 * j, BitConverter.GetBytes(c == 0 ? Raw(f(j), 200) : Raw(80 - j / 10.0, 100)));
+            }
+            Put(b, idx, Time8(StartB.AddSeconds(N - 1)));
+            Put(b, idx + 8, BitConverter.GetBytes((uint)N));
+            b[idx + 12] = 1;
+            b[idx + 13] = 1;
+            return b;
+        }
+
+        public void Dispose()
+        {
+            _folder.Dispose();
+        }
+
+        public ImportedFiles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "cmp" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, "OVENA.HIS"), His(A));
+            File.WriteAllBytes(Path.Combine(dir, "OVENB.HDA"), Hda(B));
+            var said = new List<string>();
+            using (MainForm main = Ui.Start())
+            using (Ui.Boxes(DialogResult.OK, said))
+            {
+                var pro = main._FirstForm.m_instru.p_Manager.ModProjectMain;
+                foreach (string[] m in new[] { new[] { "CA", "OVENA.HIS" }, new[] { "CB", "OVENB.HDA" } })
+                {
+                    var add = new FrmAddInstrument(pro, main._FirstForm.m_instru);
+                    add.txtDbName.Text = m[0];
+                    Ui.On<FrmRectInfo>(f => Ui.Click(f, "btnOK_Click"));
+                    Ui.Click(add, "btnNewRec_Click");
+
+                    var drop = new FrmDropForm1(Path.Combine(dir, m[1]), Path.GetExtension(m[1]), main);
+                    Ui.On<FrmDropForms2>(f =>
+                    {
+                        Ui.Field<TextBox>(f, "txtIns").Text = m[0];   // as clicking the meter in its list
+                        Ui.Click(f, "btnOK_Click");
+                    });
+                    drop.rdbJoin.Checked = true;
+                    Ui.Click(drop, "btnNext_Click");
+                    BackgroundWorker worker = Ui.Field<BackgroundWorker>(drop, "backgroundWorker1");
+                    Ui.WaitFor(() => !worker.IsBusy, 60);
+                    drop.Close();
+                }
+                main.Hide();
+            }
+            Directory.Delete(dir, true);
+            Assert.Empty(said);
+        }
+    }
+
+    /// <summary>
+    /// Jobs 38 to 40 (multi-file mode, comparing files of two meters, display groups) and the
+    /// assignment of vacuum tables to channels, on the files of <see cref="ImportedFiles"/>.
+    /// </summary>
+    public class CompareJobTests : IClassFixture<ImportedFiles>
+    {
+        private static FrmFileInfoMange MultiFileMode(MainForm main)
+        {
+            using (Ui.Boxes(DialogResult.Yes, new List<string>()))
+            {
+                Ui.Click(main, "CompareModeToolStripMenuItem_Click");
+            }
+            return main._FirstForm.m_instru._FileInfo;
+        }
+
+        /// <summary>Channel 1 of the meter's file into the comparison, from <paramref name="start"/>
+        /// or, when null, from the file's start.</summary>
+        private static void AddChannel(FrmFileInfoMange fi, string meter, DateTime? start)
+        {
+            ListView files = Ui.Field<ListView>(fi, "FileListView");
+            foreach (ListViewItem item in files.Items) item.Selected = item.SubItems[3].Text == meter;
+            Ui.Click(fi, "FileListView_Click");
+            fi.ChCfgListView.Items[0].Checked = true;
+            Ui.On<StartTimeSetting>(s =>
+            {
+                if (start != null) Ui.Field<DateTimePicker>(s, "dtStartTime").Value = start.Value;
+                Ui.Click(s, "btnOK_Click");
+            });
+            Ui.Click(fi, "btnAdd_Click");
+        }
+
+        private static double Percent(double v) { return Math.Round(v, 1) / 200 * 100; }
+
+        [Fact]
+        public void MultiFileModeListsAllFilesAndAddsTheAnalysisNodes()
+        {
+            using (MainForm main = Ui.Start())
+            {
+                try
+                {
+                    FrmFileInfoMange fi = MultiFileMode(main);
+                    Assert.Equal(1, Globle._ShowModel);
+                    var rm = new System.Resources.ResourceManager(typeof(FrmInstrumentTreeView));
+                    List<string> nodes = main._FirstForm.m_instru.treeViewGuid.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+                    // 全部数据 first, then the meters, 查询条件 and 自定义分析 (显示组) last.
+                    Assert.Equal(rm.GetString("AllData"), nodes.First());
+                    Assert.Equal(new[] { rm.GetString("QueryCondition"), rm.GetString("GroupShow") }, nodes.Skip(nodes.Count - 2));
+                    Assert.Subset(new HashSet<string>(nodes), new HashSet<string> { "CA", "CB" });
+                    List<string> meters = Ui.Field<ListView>(fi, "FileListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToList();
+                    Assert.Contains("CA", meters);
+                    Assert.Contains("CB", meters);
+                    using (Ui.Boxes(DialogResult.Yes, new List<string>()))
+                    {
+                        Ui.Click(main, "SingleModeToolStripMenuItem_Click");
+                    }
+                    Assert.Equal(0, Globle._ShowModel);
+                }
+                finally
+                {
+                    Globle._ShowModel = 0;
+                    main.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void FilesOfTwoMetersAreOverlaidFromTheirOwnStartTimes()
+        {
+            using (MainForm main = Ui.Start())
+            {
+                try
+                {
+                    FrmFileInfoMange fi = MultiFileMode(main);
+                    AddChannel(fi, "CA", ImportedFiles.StartA.AddMinutes(1));
+                    AddChannel(fi, "CB", null);
+                    Ui.On<FrmCompareInfo>(c => Ui.Click(c, "btnView_Click"));   // one hour at the files' 1 s
+                    Ui.Click(fi, "btnView_Click");
+
+                    FrmMulCurve curve = main._mulCurve;
+                    Assert.Equal(2, curve.zedGraphSingelY.GraphPane.CurveList.Count);
+                    // Second 0 is 08:01:00 of file A and 09:30:00 of file B; second 100 lies 100 s later in each.
+                    double[] at0 = curve.RefreshFlatValue(0), at100 = curve.RefreshFlatValue(100);
+                    Assert.Equal(Percent(ImportedFiles.A(60)), at0[0], 0.06);
+                    Assert.Equal(Percent(ImportedFiles.B(0)), at0[1], 0.06);
+                    Assert.Equal(Percent(ImportedFiles.A(160)), at100[0], 0.06);
+                    Assert.Equal(Percent(ImportedFiles.B(100)), at100[1], 0.06);
+
+                    ToolStripLabel page = Ui.Field<ToolStripLabel>(curve, "toolStripLabel1");
+                    Ui.Click(curve, "toolRight_Click");
+                    Assert.Equal("2/2", page.Text);
+                    Ui.Click(curve, "toolLeft_Click");
+                    Assert.Equal("1/2", page.Text);
+
+                    // 曲线设置 (FrmMulFileInfo): a Y division of 20, stored and drawn.
+                    var info = new FrmMulFileInfo(curve, Ui.Field<SingleRectManage>(curve, "Manage"));
+                    Ui.Field<TextBox>(info, "tbYSingleRecord").Text = "20";
+                    Ui.Click(info, "btnOk_Click");
+                    Assert.Equal(20, curve.zedGraphSingelY.GraphPane.YAxis.Scale.MajorStep);
+                    // 打印: the title asked for before the preview goes on the chart.
+                    var title = new FrmSetCurveT(curve);
+                    Ui.Field<TextBox>(title, "txtTitle").Text = "Ovens A/B";
+                    Ui.Click(title, "btnOK_Click");
+                    Assert.Equal("Ovens A/B", curve.zedGraphSingelY.GraphPane.Title.Text);
+                }
+                finally
+                {
+                    Globle._ShowModel = 0;
+                    main.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void DisplayGroupIsSavedReopenedAndDeletedFromTheTree()
+        {
+            using (MainForm main = Ui.Start())
+            {
+                try
+                {
+                    FrmFileInfoMange fi = MultiFileMode(main);
+                    AddChannel(fi, "CA", ImportedFiles.StartA.AddMinutes(1));
+                    AddChannel(fi, "CB", null);
+                    Ui.On<FrmCompareInfo>(c =>
+                    {
+                        Ui.On<SaveGroup>(g =>
+                        {
+                            Ui.Field<TextBox>(g, "tbGroupName").Text = "Ovens";
+                            Ui.Click(g, "btnSave_Click");
+                        });
+                        Ui.Click(c, "btnSave_Click");
+                        c.Close();
+                    });
+                    Ui.Click(fi, "btnView_Click");
+                    Assert.Null(main._mulCurve);
+
+                    // 显示组, double-clicked in the tree: Open, then 查看 in the comparison it fills.
+                    FrmInstrumentTreeView tree = main._FirstForm.m_instru;
+                    List<string> listed = null;
+                    Ui.On<Group>(g =>
+                    {
+                        ListView groups = Ui.Field<ListView>(g, "GroupListView");
+                        listed = groups.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                        groups.Items.Cast<ListViewItem>().First(i => i.Text == "Ovens").Selected = true;
+                        Ui.On<FrmCompareInfo>(c => Ui.Click(c, "btnView_Click"));
+                        Ui.Click(g, "btnOpen_Click");
+                    });
+                    tree.GetType().GetMethod("ShowGroupClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, null);
+                    Assert.Contains("Ovens", listed);
+                    Assert.Equal(new[] { ImportedFiles.StartA.AddMinutes(1), ImportedFiles.StartB },
+                                 Ui.Field<SingleRectManage>(main._mulCurve, "Manage").GetMulFilecfgFileInfo().Select(d => d.StartTime));
+                    Assert.Equal(Percent(ImportedFiles.A(60)), main._mulCurve.RefreshFlatValue(0)[0], 0.06);
+
+                    int left = -1;
+                    Ui.On<Group>(g =>
+                    {
+                        ListView groups = Ui.Field<ListView>(g, "GroupListView");
+                        groups.Items.Cast<ListViewItem>().First(i => i.Text == "Ovens").Selected = true;
+                        using (Ui.Boxes(DialogResult.Yes, new List<string>()))
+                        {
+                            Ui.Click(g, "btnDel_Click");
+                        }
+                        left = groups.Items.Cast<ListViewItem>().Count(i => i.Text == "Ovens");
+                        g.Close();
+                    });
+                    tree.GetType().GetMethod("ShowGroupClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, null);
+                    Assert.Equal(0, left);
+                    Assert.Equal(0, Bll.MeterCfg.BllMeGroupMain.Instance().GetSelectList(HIS_DB.ACCESS_DB_DEFCONN + tree.p_Manager.ModProjectMain.ShmPath + HIS_DB.PROJECT_CONFIG_PATH, 0, "", "GroupName='Ovens'", "").Rows.Count);
+                }
+                finally
+                {
+                    Globle._ShowModel = 0;
+                    main.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void VacuumTableIsAssignedToAChannelFromTheDataTable()
+        {
+            string table = Path.Combine(Ui.App, "ExcelTable", "VACTAB01.xls");
+            File.WriteAllBytes(table, new byte[0]);   // listed by name; its sheet is read through Jet
+            try
+            {
+                using (MainForm main = Ui.Start())
+                {
+                    // The file view of meter CA (its Files node), and its data table as 查看 opens it for the whole file.
+                    FrmInstrumentTreeView tree = main._FirstForm.m_instru;
+                    tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "CA").Nodes[0];
+                    tree.FileClick();
+                    FrmSingleFileInfoMange sf = tree._SingelFileInfo;
+                    ListView files = Ui.Field<ListView>(sf, "FileListView");
+                    files.Items[0].Selected = true;
+                    Ui.Click(sf, "FileListView_Click");
+                    ListViewItem file = files.SelectedItems[0];
+                    ViewMeDataMain m = sf.mDataMain;
+                    m.Id = int.Parse(file.Name);
+                    m.AllBeginTime = m.SchBeginTime = Convert.ToDateTime(file.SubItems[1].Text);
+                    m.AllEndTime = m.SchEndTime = Convert.ToDateTime(file.SubItems[2].Text);
+                    string cfg = file.Tag.ToString();
+                    m.MeDataCfgMainId = short.Parse(cfg.Substring(0, cfg.LastIndexOf(".")));
+                    m.ProPath = Ui.Field<TextBox>(sf, "txtProLocation").Text + "\\" + file.SubItems[3].Text;
+                    m.RecName = file.SubItems[3].Text;
+                    Assert.True(Bll.MeterCfg.BllMeDataDtl.Instance().GetDBAbsPathAndTblName(HIS_DB.GetSqlConn(m.ProPath + HIS_DB.METER_CONFIG_PATH), m, m.Id));
+                    sf.rManger.Clear();
+                    sf.rManger.rAddMangeInfo(m, Ui.Field<List<RectInfo>>(sf, "mlist"));
+                    sf.rManger.TblReport = Bll.MeterCfg.BllPubOperate.Instance().getTblByViewMeDataMain(m, 1);
+                    using (FrmData data = new FrmData(main, sf.rManger, sf.rManger.TblReport))
+                    {
+                        data.Show(main.DockPanelMain, DockState.Document);
+                        Ui.On<FrmZkSet>(z =>
+                        {
+                            DataGridView grid = Ui.Field<DataGridView>(z, "dataGridView1");
+                            grid.Rows[0].Cells[0].Value = true;
+                            // The table the list offers for the channel (the files of <app>\ExcelTable).
+                            var offered = (DataTable)((DataGridViewComboBoxColumn)grid.Columns["VAC"]).DataSource;
+                            grid.Rows[0].Cells[1].Value = offered.Rows[0]["ZKFilePath"];
+                            Ui.Click(z, "btnOK_Click");
+                        });
+                        Ui.Click(data, "toolZkSet_Click");
+                    }
+                    DataTable chl = Bll.MeterCfg.BllMeDataMain.Instance().GetFileCfg(HIS_DB.ACCESS_DB_DEFCONN + m.ProPath + HIS_DB.METER_CONFIG_PATH, m.MeDataCfgMainId, 2);
+                    Assert.Equal(new object[] { true, "VACTAB01", false, "" },
+                                 new object[] { Convert.ToBoolean(chl.Rows[0]["isShowVAC"]), chl.Rows[0]["VacPath"].ToString(),
+                                                Convert.ToBoolean(chl.Rows[1]["isShowVAC"]), chl.Rows[1]["VacPath"].ToString() });
+                    main.Hide();
+                }
+            }
+            finally
+            {
+                File.Delete(table);
+            }
+        }
+    }
+}
