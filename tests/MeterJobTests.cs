@@ -84,7 +84,7 @@ namespace Tests
             Assert.Equal(new[] { Res(typeof(FrmInstrumentTreeView), "MsgCheck") }, _messages);
             Rename(tree, "M14b");
             Assert.Equal("M14b", Query(Group() + "\\M14b" + HIS_DB.METER_CONFIG_PATH, "select MeterName from MeterInfo").Rows[0][0]);
-            Assert.Equal("M14b", Query(Group() + HIS_DB.PROJECT_CONFIG_PATH, "select DBName from ProjectDB").Rows[0][0]);
+            Assert.Equal("M14b", Query(Group() + HIS_DB.PROJECT_CONFIG_PATH, "select DBName from ProjectDB where DBName like 'M14%'").Rows[0][0]);
             Assert.False(Directory.Exists(Group() + "\\M14"));
             Assert.Contains(All(tree.treeViewGuid.Nodes), n => n.Text == "M14b");
         }
