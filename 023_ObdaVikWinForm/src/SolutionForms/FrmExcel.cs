@@ -686,8 +686,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtStartTime.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                dtStartTime.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -707,8 +707,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
                 ret = true;
             }
         }

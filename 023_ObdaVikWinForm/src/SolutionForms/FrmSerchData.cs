@@ -191,10 +191,10 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                // The full date-time string goes to both pickers. Each picker then shows only its
+                // The full date-time value goes to both pickers. Each picker then shows only its
                 // own part through its custom format.
-                dtStartTime.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarStartTime.Value).ToString();
-                dtStartDate.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarStartTime.Value).ToString();
+                dtStartTime.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarStartTime.Value);
+                dtStartDate.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -213,8 +213,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarEndTime.Value).ToString();
-                dtEndDate.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarEndTime.Value).ToString();
+                dtEndTime.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarEndTime.Value);
+                dtEndDate.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(this.trackBarEndTime.Value);
                 ret = true;
             }
         }

@@ -321,8 +321,8 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 // Bar value v maps to AllBeginTime + v seconds. For example, v = 90 means 1 minute
                 // 30 seconds after the start.
-                dtStartTime.Text = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                dtStartTime.Value = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
 
@@ -342,8 +342,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = ((ModMeDataMain) Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
                 ret = true;
             }
         }

@@ -502,10 +502,10 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                // Both pickers get the full date-time text. Each control shows only its own part
+                // Both pickers get the full date-time value. Each control shows only its own part
                 // through its custom format.
-                dtStartTime.Text = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                dtStartTime.Value = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true; 
             }
         }
@@ -519,8 +519,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value);
                 ret = true; 
             }
         }
