@@ -153,6 +153,17 @@ namespace ObdaVik.WinForm.SolutionForms
             }
 
         }
+        /// <summary>
+        /// Mono builds the bound columns again when the window is first docked, which drops the
+        /// header texts and formats set in the constructor; they are set once more here.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            this.dataGridView1.Columns[0].HeaderText = m_R.GetString("lblXh");
+            DataGridColumnsText();
+            Formating();
+        }
         #endregion
         #region "----语言资源加载----"
         public void LoadResource()
