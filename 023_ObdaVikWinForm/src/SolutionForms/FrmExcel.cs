@@ -561,14 +561,16 @@ namespace ObdaVik.WinForm.SolutionForms
                 sw.Close();
                 GC.Collect();
                 btnExcel.Enabled = true;
-                Dispose();
+                Close();
                 //Excel导出文件修改结束
             }
             btnExcel.Enabled = true;
             MessageBox.Show(m_R.GetString("MsgComplet"),
                                         m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-            Dispose();
+            // Closed, not disposed: under Mono a dialog disposed inside its own message loop
+            // leaves the window below it disabled.
+            Close();
         }
 
         public void printAll(DataTable dt, string path)
