@@ -561,14 +561,16 @@ namespace ObdaVik.WinForm.SolutionForms
                 sw.Close();
                 GC.Collect();
                 btnExcel.Enabled = true;
-                Dispose();
+                Close();
                 //Excel导出文件修改结束
             }
             btnExcel.Enabled = true;
             MessageBox.Show(m_R.GetString("MsgComplet"),
                                         m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-            Dispose();
+            // Closed, not disposed: under Mono a dialog disposed inside its own message loop
+            // leaves the window below it disabled.
+            Close();
         }
 
         public void printAll(DataTable dt, string path)
@@ -686,8 +688,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtStartTime.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                dtStartTime.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -707,8 +709,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = ((ModMeDataMain)m_rManage.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
                 ret = true;
             }
         }
