@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -45,6 +47,81 @@ namespace ObdaVik.WinForm
                 if (p.CanWrite && p.Name.EndsWith("Factory"))
                 {
                     p.SetValue(Extender, p.GetValue(def.Extender, null), null);
+                }
+            }
+            Extender.DockPaneStripFactory = new TabStripFactory();
+        }
+
+        private class TabStripFactory : DockPanelExtender.IDockPaneStripFactory
+        {
+            public DockPaneStripBase CreateDockPaneStrip(DockPane pane)
+            {
+                return new TabStrip(pane);
+            }
+        }
+
+        /// <summary>
+        /// 文档窗格的标签条：默认主题的标签条高度为 0、不绘制，无法在起始页、曲线和数据表之间切换。
+        /// 每个文档一个按文字宽度排开的标签，单击切换。
+        /// </summary>
+        private class TabStrip : DockPaneStripBase
+        {
+            public TabStrip(DockPane pane)
+                : base(pane)
+            {
+            }
+
+            protected override int MeasureHeight()
+            {
+                return Appearance == DockPane.AppearanceStyle.Document ? Font.Height + 8 : 0;
+            }
+
+            protected override void EnsureTabVisible(IDockContent content)
+            {
+            }
+
+            protected override int HitTest(Point point)
+            {
+                for (int i = 0; i < Tabs.Count; i++)
+                {
+                    if (GetTabBounds(Tabs[i]).Contains(point))
+                    {
+                        return i;
+                    }
+                }
+                return -1;
+            }
+
+            public override GraphicsPath GetOutline(int index)
+            {
+                GraphicsPath path = new GraphicsPath();
+                path.AddRectangle(RectangleToScreen(GetTabBounds(Tabs[index])));
+                return path;
+            }
+
+            protected override Rectangle GetTabBounds(Tab tab)
+            {
+                int x = 0;
+                foreach (Tab t in Tabs)
+                {
+                    int width = TextRenderer.MeasureText(t.Content.DockHandler.TabText, Font).Width + 16;
+                    if (t == tab)
+                    {
+                        return new Rectangle(x, 0, width, Height);
+                    }
+                    x += width;
+                }
+                return Rectangle.Empty;
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                foreach (Tab t in Tabs)
+                {
+                    Rectangle r = GetTabBounds(t);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+                    TextRenderer.DrawText(e.Graphics, t.Content.DockHandler.TabText, Font, r, SystemColors.ControlText);
                 }
             }
         }
