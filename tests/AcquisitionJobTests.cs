@@ -27,6 +27,7 @@ using Model.Meter;
 using Protocol.Rbus;
 using Transform;
 using Xunit;
+using static Tests.JobUi;
 
 namespace Tests
 {
@@ -139,13 +140,6 @@ namespace Tests
             for (var sw = Stopwatch.StartNew(); sw.ElapsedMilliseconds < ms; Thread.Sleep(50))
                 if (done()) return true;
             return false;
-        }
-
-        private static DataTable Query(string mdb, string sql)
-        {
-            var table = new DataTable();
-            new OleDbDataAdapter(sql, HIS_DB.GetSqlConn(mdb)).Fill(table);
-            return table;
         }
 
         /// <summary>The meter's files as the window program lists them (FrmSingleFileInfoMange).</summary>

@@ -279,7 +279,7 @@ namespace Tests
             return Group(dir) != null;
         }
 
-        protected static DataTable Query(string mdb, string sql)
+        internal static DataTable Query(string mdb, string sql)
         {
             var table = new DataTable();
             new OleDbDataAdapter(sql, HIS_DB.GetSqlConn(mdb)).Fill(table);
@@ -295,7 +295,7 @@ namespace Tests
             }
         }
 
-        protected static bool Wait(Func<bool> done, int ms = 20000)
+        internal static bool Wait(Func<bool> done, int ms = 20000)
         {
             for (var sw = Stopwatch.StartNew(); sw.ElapsedMilliseconds < ms; Thread.Sleep(20))
             {
@@ -305,28 +305,28 @@ namespace Tests
             return false;
         }
 
-        protected static T Ctl<T>(Control form, string name) where T : Control
+        internal static T Ctl<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        protected static object Call(object o, string method, params object[] args)
+        internal static object Call(object o, string method, params object[] args)
         {
             try { return o.GetType().GetMethod(method, Any).Invoke(o, args); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
-        protected static string Res(Type form, string key)
+        internal static string Res(Type form, string key)
         {
             return new ResourceManager(form).GetString(key);
         }
 
-        protected static IEnumerable<Control> All(Control control)
+        internal static IEnumerable<Control> All(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
-        protected static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        internal static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
         }

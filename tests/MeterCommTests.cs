@@ -21,6 +21,7 @@ using Model.DB.MeterCfg;
 using Model.Meter;
 using Protocol.Rbus;
 using Xunit;
+using static Tests.JobUi;
 
 namespace Tests
 {
@@ -137,13 +138,6 @@ namespace Tests
         private string Log()
         {
             lock (_log) return "stand-in log:\n" + string.Join("\n", _log);
-        }
-
-        private static DataTable Query(string mdb, string sql)
-        {
-            var table = new DataTable();
-            new OleDbDataAdapter(sql, HIS_DB.GetSqlConn(mdb)).Fill(table);
-            return table;
         }
 
         private static void AssertLimits(Meter meter, int ch)
