@@ -5,6 +5,8 @@ set -eo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj -nologo -v q
 export MONO_IOMAP=all
+# The printer that the print tests use: a private CUPS server with a cups-pdf queue (CUPS_SERVER).
+. stubs/hosts/printer.sh
 # The runner starts from a fresh program folder, bin/testrun: the code finds its AccessDB templates
 # and settings files under Application.StartupPath, the folder of the entry exe.
 rm -rf bin/testrun && mkdir -p bin/testrun

@@ -1105,7 +1105,12 @@ namespace ObdaVik.WinForm
             string tempPath = @"\" + m_Rm.GetString("lblHelp");
             if (File.Exists(g_AppPara.DirectoryPath + tempPath))
             {
-                Process.Start(g_AppPara.DirectoryPath + tempPath);
+                // Mono 6.8 hands no document to its opener (its shell-execute gives up before
+                // running xdg-open), so there the file goes to xdg-open itself.
+                if (Type.GetType("Mono.Runtime") != null)
+                    Process.Start("xdg-open", "\"" + (g_AppPara.DirectoryPath + tempPath).Replace('\\', '/') + "\"");
+                else
+                    Process.Start(g_AppPara.DirectoryPath + tempPath);
             }
             else
             {
