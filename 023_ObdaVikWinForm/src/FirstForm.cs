@@ -1153,8 +1153,10 @@ namespace ObdaVik.WinForm
             if (listViewMain.SelectedItems.Count > 0)
             {
                 string FilePath = listViewMain.SelectedItems[0].SubItems[this.ProPathSubItemNum].Text.ToString() ?? "";
-                // Opens Windows Explorer at the project folder shown in the path column.
-                System.Diagnostics.Process.Start("explorer.exe", FilePath);
+                // Opens Windows Explorer at the project folder shown in the path column. The path
+                // is quoted so that Mono, which parses the arguments as a shell does, keeps its
+                // backslashes.
+                System.Diagnostics.Process.Start("explorer.exe", "\"" + FilePath + "\"");
             }
         }
 

@@ -298,7 +298,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 return;
             }
 
-            System.Diagnostics.Process.Start("explorer.exe", p_Manager.ModProjectMain.ShmPath ?? "");
+            // The paths are quoted so that Mono, which parses the arguments as a shell does, keeps
+            // their backslashes.
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + (p_Manager.ModProjectMain.ShmPath ?? "") + "\"");
 
         }
 
@@ -366,7 +368,7 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             if (treeViewGuid.SelectedNode != null)
             {
-                System.Diagnostics.Process.Start("explorer.exe", p_Manager.ModProjectMain.ShmPath + p_Manager.MeterList[p_Manager.SelectIndex].ModProjectDB.DBDiscPath);
+                System.Diagnostics.Process.Start("explorer.exe", "\"" + p_Manager.ModProjectMain.ShmPath + p_Manager.MeterList[p_Manager.SelectIndex].ModProjectDB.DBDiscPath + "\"");
             }
         }
 

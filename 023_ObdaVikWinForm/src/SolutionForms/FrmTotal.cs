@@ -590,7 +590,8 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
-                System.Diagnostics.Process.Start("notepad.exe", Application.StartupPath + @"\AlarmLog.txt");
+                // Quoted so that Mono, which parses the arguments as a shell does, keeps the backslash.
+                System.Diagnostics.Process.Start("notepad.exe", "\"" + Application.StartupPath + @"\AlarmLog.txt" + "\"");
             }
             catch
             {
