@@ -367,48 +367,50 @@ namespace Tests
         }
 
         [Fact]
-        public void PrintSettingsPrepareTheChosenChannelsForThePreviewPages()
+        public void PrintReportGoesThroughPageSetupAndPreviewToThePrinter()
         {
+            // The printer is the cups-pdf queue that build/test.sh starts (stubs/hosts/printer.sh):
+            // each job is written as a PDF under ~/PDF.
+            string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime sent = DateTime.Now.AddSeconds(-1);
+            Func<FileInfo> printed = () => Directory.Exists(pdf) ? new DirectoryInfo(pdf).GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > sent) : null;
+            DataGridView table = null;
             SingleRectManage manager = Viewed(0, Records - 1);
             using (FrmData data = Data(manager))
-            using (FrmPrintSet print = new FrmPrintSet(data.DSet, manager, data.dataGridView1))
+            using (Ui.Watch(f => f.GetType().Name == "DialogForm", f => ((Button)f.AcceptButton).PerformClick(), true))
+            using (Ui.On<PrintPreviewDialog>(preview =>
             {
-                print.Show();
+                // The preview's print button, as the user clicks it.
+                ToolBar bar = preview.Controls.OfType<ToolBar>().Single();
+                Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
+                Ui.WaitFor(() => printed() != null && printed().Length > 0);
+                Ui.Pump(1000);
+                preview.Close();
+            }))
+            using (Ui.On<FrmPrintSet>(print =>
+            {
                 Field<TextBox>(print, "tbDevName").Text = "";
                 Click(print, "btnNext_Click");
                 Assert.Contains(_messages, m => m.Contains("设备名称"));
                 Field<TextBox>(print, "tbDevName").Text = "Boiler";
                 Field<TextBox>(print, "txtPrintCount").Text = "4";
                 Field<ListView>(print, "listPrint").Items[1].Checked = false;
-                // No printer here: the page setup refuses, as the print button of FrmData would
-                // have before (InstalledPrinters is empty), so the preview pages are drawn below.
                 Click(print, "btnNext_Click");
-                DataGridView table = Field<DataGridView>(print, "dataGridView1");
-                Assert.Equal(Records / 4, ((DataTable)table.DataSource).Rows.Count);
-                Assert.Equal(3, table.Columns.Count);
-
-                DataGridViewPrinter printer = new DataGridViewPrinter(table, Field<List<int>>(print, "Decimals"), Field<List<bool>>(print, "VAC"));
-                printer.HeaderText = "历史数据报表";
-                int pages = 0;
-                List<string> rows = null;
-                using (Bitmap page = new Bitmap(850, 1100))
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    Call(printer, "Document_BeginPrint", null, new PrintEventArgs());
-                    rows = Field<List<string[]>>(printer, "m_Rows").Select(r => string.Join("|", r)).ToList();
-                    PrintPageEventArgs e;
-                    do
-                    {
-                        e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings());
-                        Call(printer, "Document_PrintPage", null, e);
-                        pages++;
-                    } while (e.HasMorePages && pages < 20);
-                }
-                // Records 1, 5, 9...: ID, time and channel 1 with its one decimal.
-                Assert.Equal(Records / 4, rows.Count);
-                Assert.Contains("117|" + Time(116) + ".000|56.0", rows);
-                Assert.InRange(pages, 1, 3);
+                table = Field<DataGridView>(print, "dataGridView1");
+                print.Close();
+            }))
+            {
+                Click(data, "toolStripButton2_Click");
             }
+            Assert.DoesNotContain(_messages, m => m.Contains("打印机"));
+            // Records 1, 5, 9...: ID, time and channel 1 with its one decimal.
+            Assert.Equal(Records / 4, ((DataTable)table.DataSource).Rows.Count);
+            Assert.Equal(3, table.Columns.Count);
+            string text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed().FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Contains("Boiler", text);
+            Assert.Contains(Time(116) + ".000", text);
+            Assert.Contains("56.0", text);
+            Assert.DoesNotContain(Time(117), text);
         }
     }
 }

@@ -123,7 +123,7 @@ namespace Tests
             }, false);
         }
 
-        private static System.Windows.Forms.Timer Watch(Func<Form, bool> match, Action<Form> act, bool once)
+        public static System.Windows.Forms.Timer Watch(Func<Form, bool> match, Action<Form> act, bool once)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             List<Form> done = new List<Form>();

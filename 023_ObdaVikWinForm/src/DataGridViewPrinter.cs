@@ -97,6 +97,26 @@ namespace ObdaVik.WinForm
                 {
                     preview.Document = document;
                     preview.WindowState = FormWindowState.Maximized;
+                    // Mono's preview only writes "do print here" for its print button (the tool
+                    // bar button tagged 0) and leaves its preview controller on the document:
+                    // there that button prints the document through the standard controller.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        foreach (Control control in preview.Controls)
+                        {
+                            if (control is ToolBar)
+                            {
+                                ((ToolBar)control).ButtonClick += delegate(object s, ToolBarButtonClickEventArgs e)
+                                {
+                                    if (Equals(e.Button.Tag, 0))
+                                    {
+                                        document.PrintController = new StandardPrintController();
+                                        document.Print();
+                                    }
+                                };
+                            }
+                        }
+                    }
                     preview.ShowDialog();
                 }
             }
@@ -257,6 +277,13 @@ namespace ObdaVik.WinForm
         {
             Graphics g = e.Graphics;
             Rectangle bounds = e.MarginBounds;
+            // Mono (libgdiplus) places text on a printer's page in points whatever the page unit,
+            // and lines in the page unit (1/100 inch): there the page is laid out in points.
+            if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
+            {
+                g.PageUnit = GraphicsUnit.Point;
+                bounds = new Rectangle((int)(bounds.X * 0.72f), (int)(bounds.Y * 0.72f), (int)(bounds.Width * 0.72f), (int)(bounds.Height * 0.72f));
+            }
             using (Font font = new Font(m_Grid.Font.FontFamily, 9f))
             using (Font boldFont = new Font(m_Grid.Font.FontFamily, 9f, FontStyle.Bold))
             using (Font titleFont = new Font(m_Grid.Font.FontFamily, 14f, FontStyle.Bold))
