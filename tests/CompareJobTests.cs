@@ -308,11 +308,35 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void VacuumTableIsAssignedToAChannelFromTheDataTable()
+        /// <summary>A vacuum table as a user makes one in Excel: name.xls in the program folder's
+        /// ExcelTable, its sheet named as the file, the header row first.</summary>
+        private static string VacTable(string name, params object[][] rows)
         {
-            string table = Path.Combine(Ui.App, "ExcelTable", "VACTAB01.xls");
-            File.WriteAllBytes(table, new byte[0]);   // listed by name; its sheet is read through Jet
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = book.CreateSheet(name);
+            for (int r = 0; r < rows.Length; r++)
+            {
+                NPOI.SS.UserModel.IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] is string) row.CreateCell(c).SetCellValue((string)rows[r][c]);
+                    else row.CreateCell(c).SetCellValue(Convert.ToDouble(rows[r][c]));
+                }
+            }
+            string path = Path.Combine(Ui.App, "ExcelTable", name + ".xls");
+            using (FileStream f = File.Create(path)) book.Write(f);
+            return path;
+        }
+
+        [Fact]
+        public void VacuumTablesConvertTheChannelsOfTheDataTable()
+        {
+            // Signals 0..10 V over each channel's range. Channel 1 by a lookup table (1000 Pa at
+            // 0 V, 100 at 4 V, 1 at 10 V), channel 2 by segments: 10 x V up to 5 V, 2 x 10^(0.5 x (V - 5) + 1) above.
+            string[] tables = {
+                VacTable("VACTAB01", new object[] { "table", "V", "Pa" }, new object[] { 1000, 1 }, new object[] { 0, 1000 }, new object[] { 4, 100 }, new object[] { 10, 1 }),
+                VacTable("VACTAB02", new object[] { "segment", "V", "Pa" }, new object[] { 1000, 0 }, new object[] { 0, 2, 1, 0, 0, 0 },
+                         new object[] { 5, 2, 10, 0, 0, 0 }, new object[] { 10, 1, 0.5, -5, 1, 2 }) };
             try
             {
                 using (MainForm main = Ui.Start())
@@ -344,24 +368,34 @@ namespace Tests
                         Ui.On<FrmZkSet>(z =>
                         {
                             DataGridView grid = Ui.Field<DataGridView>(z, "dataGridView1");
-                            grid.Rows[0].Cells[0].Value = true;
-                            // The table the list offers for the channel (the files of <app>\ExcelTable).
-                            var offered = (DataTable)((DataGridViewComboBoxColumn)grid.Columns["VAC"]).DataSource;
-                            grid.Rows[0].Cells[1].Value = offered.Rows[0]["ZKFilePath"];
+                            for (int c = 0; c < 2; c++)
+                            {
+                                grid.Rows[c].Cells[0].Value = true;
+                                grid.Rows[c].Cells[1].Value = Path.GetFileNameWithoutExtension(tables[c]);   // as offered from the program folder's ExcelTable
+                            }
                             Ui.Click(z, "btnOK_Click");
                         });
                         Ui.Click(data, "toolZkSet_Click");
+                        // By hand, the last record (row 0): ch1 73.5 of 200 is 3.675 V, 1000 - 900 x 3.675 / 4 = 173;
+                        // ch2 59.9 of 100 is 5.99 V, 2 x 10^1.495 = 62.5. 100 s in (row 499): ch1 149.8 is 7.49 V,
+                        // 100 - 99 x 3.49 / 6 = 42.4; ch2 10.0 is 1 V, 10 x 1 = 10.
+                        DataGridViewRowCollection rows = data.dataGridView1.Rows;
+                        Assert.Equal(new object[] { "1.7E+002", "6.3E+001", "4.2E+001", "1.0E+001" },
+                                     new[] { rows[0].Cells[2], rows[0].Cells[3], rows[499].Cells[2], rows[499].Cells[3] }.Select(c => c.FormattedValue));
                     }
                     DataTable chl = Bll.MeterCfg.BllMeDataMain.Instance().GetFileCfg(HIS_DB.ACCESS_DB_DEFCONN + m.ProPath + HIS_DB.METER_CONFIG_PATH, m.MeDataCfgMainId, 2);
-                    Assert.Equal(new object[] { true, "VACTAB01", false, "" },
+                    Assert.Equal(new object[] { true, "VACTAB01", true, "VACTAB02" },
                                  new object[] { Convert.ToBoolean(chl.Rows[0]["isShowVAC"]), chl.Rows[0]["VacPath"].ToString(),
                                                 Convert.ToBoolean(chl.Rows[1]["isShowVAC"]), chl.Rows[1]["VacPath"].ToString() });
+                    // Shown again, the file's channels read their tables.
+                    Ui.Click(sf, "FileListView_Click");
+                    Assert.Equal(new[] { true, false }, Ui.Field<List<RectInfo>>(sf, "mlist").Select(r => r.VacMod.IsTabel));
                     main.Hide();
                 }
             }
             finally
             {
-                File.Delete(table);
+                foreach (string t in tables) File.Delete(t);
             }
         }
     }

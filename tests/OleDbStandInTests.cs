@@ -203,16 +203,11 @@ namespace Tests
         }
 
         [Fact]
-        public void MissingFileAndExcelFailOnOpen()
+        public void MissingFileFailsOnOpen()
         {
             string missing = Path.Combine(_dir, "None.mdb");
             Assert.Throws<InvalidOperationException>(() => new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + missing).Open());
             Assert.False(File.Exists(missing));
-            var csb = new OleDbConnectionStringBuilder();
-            csb.Provider = "Microsoft.Jet.OLEDB.4.0";
-            csb.DataSource = Path.Combine(_dir, "Book.xls");
-            csb["Extended Properties"] = "Excel 8.0;HDR=Yes;IMEX=1";
-            Assert.Throws<NotSupportedException>(() => new OleDbDataAdapter("select * from [Sheet1$]", new OleDbConnection(csb.ConnectionString)).Fill(new DataTable()));
         }
 
         /// <summary>The ADODB types are reached by reflection: the tree's ADODB interfaces carry

@@ -1,8 +1,9 @@
 // Stand-in for Jet/OleDb in this project: Access (Jet) cannot run here, so OleDbConnection opens
 // the file named by "Data Source=" as a SQLite database through Mono.Data.Sqlite. Provider, the
 // Jet password and the other keys are ignored; a missing file fails on Open (no file is ever
-// created); Excel sources throw NotSupportedException. GetOleDbSchemaTable answers Tables and
-// Columns the way Jet does. OleDbSchemaGuid and OleDbConnectionStringBuilder are here too.
+// created); an Excel source is read by JetExcel, Jet's Excel provider's stand-in. GetOleDbSchemaTable
+// answers Tables and Columns the way Jet does. OleDbSchemaGuid and OleDbConnectionStringBuilder are
+// here too.
 using System.Data.Common;
 using System.IO;
 using Mono.Data.Sqlite;
@@ -48,10 +49,13 @@ namespace System.Data.OleDb
             if (_db != null) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
             string path = DataSource;
             string ext = Path.GetExtension(path).ToLowerInvariant();
-            if (ext == ".xls" || ext == ".xlsx" || (ConnectionString ?? "").IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0)
-                throw new NotSupportedException("Excel workbooks through Jet (OleDb) are not supported here: " + path);
             string file = FindFile(path);
             if (file == null) throw new InvalidOperationException("Could not find file '" + path + "'.");
+            if (ext == ".xls" || ext == ".xlsx" || (ConnectionString ?? "").IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                _db = JetExcel.Open(file);
+                return;
+            }
             var db = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file, FailIfMissing = true }.ToString());
             db.Open();
             _db = db;
@@ -145,7 +149,7 @@ namespace System.Data.OleDb
         public static readonly Guid Columns = new Guid("c8b52214-5cf3-11ce-ade5-00aa0044773d");
     }
 
-    /// <summary>Used only to build Excel (.xls) connection strings, which Open refuses.</summary>
+    /// <summary>Used only to build Excel (.xls) connection strings.</summary>
     public sealed class OleDbConnectionStringBuilder : DbConnectionStringBuilder
     {
         public string Provider
