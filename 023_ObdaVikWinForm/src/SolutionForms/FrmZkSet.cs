@@ -334,6 +334,9 @@ namespace ObdaVik.WinForm.SolutionForms
         /// </summary>
         private void FrmZkSet_Load(object sender, EventArgs e)
         {
+            // Under Mono the first check box, in edit at once (EditOnEnter), would keep its value
+            // from before InitVAClList and write it back when left, clearing the first channel.
+            this.dataGridView1.CurrentCell = null;
             this.InitVAClList();
         }
 
