@@ -250,6 +250,12 @@ namespace Tests
             return BllPubOperate.Instance().GetAllTbl(HIS_DB.GetSqlConn(db), file["TableName"].ToString());
         }
 
+        /// <summary>The channel descriptions stored for a file.</summary>
+        private static IEnumerable<object> Descriptions(string meter, DataRow file)
+        {
+            return BllMeDataMain.Instance().GetFileCfg(Conn(meter + HIS_DB.METER_CONFIG_PATH), Convert.ToInt32(file["MeDataCfgMainId"]), 8).Rows.Cast<DataRow>().Select(r => r["ChlDesc"]);
+        }
+
         /// <summary>Job 21's wizard in join mode, the group and meter chosen as FrmDropForms2 hands them on; 转存.</summary>
         private FrmDropForm1 Import(string file, string meter)
         {
@@ -309,6 +315,8 @@ namespace Tests
             Assert.Equal(10, rows.Rows.Count);
             Assert.Equal(new DateTime(2024, 3, 5, 6, 7, 17), Convert.ToDateTime(rows.Rows[9]["Time"]));
             Assert.Equal(new[] { 100.0, 200.0, 300.0 }, new[] { 1, 2, 3 }.Select(c => Convert.ToDouble(rows.Rows[9]["Data" + c])));
+            // The file gives no descriptions: each channel gets its own default.
+            Assert.Equal(new[] { "Desc_Chl1", "Desc_Chl2", "Desc_Chl3" }, Descriptions(meter, files.Rows[0]));
         }
 
         [Fact]
@@ -356,6 +364,7 @@ namespace Tests
                 Assert.Equal(new[] { note }, ((ListBox)Field(drop, "lbFailedFiles")).Items.Cast<string>());
             }
             Assert.Equal(new[] { "A.HIS", "B.HDA", "G.HDA" }, Files(meter).Rows.Cast<DataRow>().Select(r => r["RecordName"].ToString().Substring(0, 5)).OrderBy(n => n));
+            Assert.Equal(new[] { "Desc_Chl1", "Desc_Chl2", "Desc_Chl3" }, Descriptions(meter, Files(meter).Rows.Cast<DataRow>().Single(r => r["RecordName"].ToString().StartsWith("A.HIS"))));
         }
 
         [Fact]

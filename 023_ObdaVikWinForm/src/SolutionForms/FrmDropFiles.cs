@@ -1265,10 +1265,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 BasicFile.HISFile.HISFileChlInfo[] FileChlInfo = theHIS.FileChlInfo;
                 BasicFile.HISFile.HISFileChlInfo_EX[] FileChlInfo_EX = theHIS.FileChlInfo_EX;
 
-                Model.DB.MeterCfg.ModMeDataCfgDtl meDataCfgDtl = new Model.DB.MeterCfg.ModMeDataCfgDtl();
                 int iChl = 0;
                 for (int i = 0; i < iFileChlCount; i++)
                 {
+                    Model.DB.MeterCfg.ModMeDataCfgDtl meDataCfgDtl = new Model.DB.MeterCfg.ModMeDataCfgDtl();
                     iChl = i + 1;
                     meDataCfgDtl.MeDataCfgId = (int)meDataCfgMain.Id;
                     meDataCfgDtl.HisChlNum = iChl;
@@ -1280,9 +1280,8 @@ namespace ObdaVik.WinForm.SolutionForms
                     }
                     meDataCfgDtl.Decimals = (int)FileChlInfo[i].ChlPoint;
                     meDataCfgDtl.AISample = 0;
-                    // If ChlUnit is null, Unit keeps its value from the previous channel because
-                    // the object is reused. For the first channel it keeps the object's initial
-                    // value.
+                    // If ChlUnit is null, Unit keeps the object's initial (empty) value and takes
+                    // the numbered default below.
                     if (null != FileChlInfo[i].ChlUnit) 
                     {
                         meDataCfgDtl.Unit = FileChlInfo[i].ChlUnit.Trim().Replace("\0", "");

@@ -1139,13 +1139,12 @@ namespace ObdaVik.WinForm.SolutionForms
                 BasicFile.HISFile.HISFileChlInfo[] fileChlInfoLits = theHIS.FileChlInfo;
                 BasicFile.HISFile.HISFileChlInfo_EX[] fileChlInfoLits_EX = theHIS.FileChlInfo_EX;
 
-                // One detail object is reused for every channel. Unit and ChlDesc are only
-                // overwritten when the file supplies a value, so a null entry keeps the value left
-                // from the previous channel.
-                ModMeDataCfgDtl meDataCfgDtl = new ModMeDataCfgDtl();
+                // A new detail object per channel: Unit and ChlDesc are only taken from the file
+                // when it supplies them, and otherwise fall back to this channel's numbered default.
                 int chan = 0;
                 for ( int i = 0 ; i < numAI ; i++ )
                 {
+                    ModMeDataCfgDtl meDataCfgDtl = new ModMeDataCfgDtl();
                     chan = i + 1;
                     meDataCfgDtl.MeDataCfgId = (int)meDataCfgMain.Id;
                     meDataCfgDtl.HisChlNum = chan;
