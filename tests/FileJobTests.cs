@@ -334,6 +334,9 @@ namespace Tests
                 DataTable rows = Rows(meter, Files(meter).Rows.Cast<DataRow>().Single());
                 Assert.Equal(6, rows.Rows.Count);
                 Assert.Equal(new[] { 0.0, 200.0 }, new[] { Convert.ToDouble(rows.Rows[0]["Data2"]), Convert.ToDouble(rows.Rows[5]["Data2"]) });
+                // Its one block done: 取消 (which would delete it) is off and its detail row enabled.
+                Assert.False(((Button)Field(drop, "btncancels")).Enabled);
+                Assert.Equal(1, JobUi.Query(meter + HIS_DB.METER_CONFIG_PATH, "select ADState from MeDataDtl").Rows.Cast<DataRow>().Single()[0]);
 
                 // Closing the wizard opens the temporary group in the tree.
                 drop.CloseWindow();

@@ -686,6 +686,8 @@ namespace ObdaVik.WinForm.SolutionForms
                             MessageBox.Show(m_Rm.GetString("MsgSaveTblCreateError"), m_Rm.GetString("MsgAbout"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
                         }
+                        //添加表之后更新为表结构启用
+                        Bll.MeterCfg.BllMeDataDtl.Instance().updateEndTimeByMeDataMainId(HIS_DB.GetSqlConn(meterConfigDBPath), meDataDtl.MeDataMainId, meDataDtl.EndTime, Assistant.STATE.ENABLE);
                     }
                     else
                     {
@@ -741,6 +743,7 @@ namespace ObdaVik.WinForm.SolutionForms
                             //全部转换完成关闭窗体
                             m_TheHDGF = null;
                             btnClose.Enabled = true;
+                            btncancels.Enabled = false;
                         }
                     }
                 }
