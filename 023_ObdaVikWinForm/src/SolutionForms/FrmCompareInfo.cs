@@ -231,6 +231,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     continue;
                 }
                 ViewMeDataMain view = mul.MeDataMain;
+                // The file's recording interval is read with its record: a display group (Group.cs)
+                // gives the file's Id and path, but not its interval.
+                BllMeDataMain.Instance().GetViewMeDataMainById(HIS_DB.ACCESS_DB_DEFCONN + view.RectPath + HIS_DB.METER_CONFIG_PATH, view);
                 DataTable src = BllPubOperate.Instance().GetTblByMulRect(HIS_DB.GetSqlConn(view.DBAbsPath), view, mul.RectInfoList);
                 // A record stands for its value until the next record is due.
                 double hold = IntervalSeconds(view.IntervalTime > 0 ? view.IntervalTime : 1, view.IntervalTimeTypeId);
