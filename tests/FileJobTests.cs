@@ -283,7 +283,8 @@ namespace Tests
         public void Job21_OneHisFileIsImportedIntoTheChosenMeterThroughAdodb()
         {
             string meter = AddMeter("J21");
-            var drop = new FrmDropForm1(His("A.HIS"), ".HIS", _main);
+            // The path as Mono's file dialog gives it, with '/'.
+            var drop = new FrmDropForm1(His("A.HIS").Replace('\\', '/'), ".HIS", _main);
             // 导入仪表组 opens the group and meter dialog (FrmDropForms2), where J21 is chosen.
             OnDialog("FrmDropForms2", f =>
             {

@@ -89,6 +89,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Job5_AGroupListedUnderAPathBuiltWithBackslashesIsRefusedByItsSlashPath()
+        {
+            MainForm main = Main();
+            string shm = MakeGroup("G5b");
+            main._FirstForm.FileDropShm(_dir + "\\G5b\\G5b.shm", false);   // listed as the program builds a path
+            _answer = shm;                                  // the same group again, as Mono's dialog gives it
+            Call(main, "OpenManageToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { Res(typeof(FirstForm), "MsgProjectShmKeyExist") }, _messages);
+            Assert.Single(BllProjectMain.Instance().getListByStateBigThanNotEnable(HIS_DB.GetHisSqlConn()), p => p.ShmKey == "KG5b");
+        }
+
+        [Fact]
         public void Job6_OpeningAGroupShowsItsMetersAndMarksABrokenOneSo()
         {
             FirstForm start = Main()._FirstForm;

@@ -364,6 +364,10 @@ namespace ObdaVik.WinForm
                 MessageBox.Show(m_Rm.GetString("MsgProjectShmKeyError"), m_Rm.GetString("MsgAbout"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
+            // A listed path that the program built with '\' names the same folder as the '/' path
+            // of Mono's dialogs: the listed spelling is the one compared and stored.
+            foreach (ModProjectMain listed in BllProjectMain.Instance().getListByStateBigThanNotEnable(m_AppPara.HisConfigSqlConn))
+                if (listed.ShmPath.Replace('\\', '/') == path.Replace('\\', '/')) path = listed.ShmPath;
             modpro.ShmPath = path;
             // A project counts as a duplicate only when both key and path match. The same key in
             // another folder is added as a new project. isFirstDef only silences the message; the

@@ -667,7 +667,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         meDataDtl = new ModMeDataDtl();
                         //和标准模式一样，若打开的是HDG文件，生成的压缩文件记录名为mdm，这个名称进sfile是通过判断文件头来区分sfile还是hdg文件。
 
-                        meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOf("\\") + 1);
+                        meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                         // The first group keeps the plain file name, and later groups that need
                         // new records get a counter suffix. num is post-incremented, so the second
                         // new record becomes "name(2)" and the third "name(3)".
@@ -1411,7 +1411,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 if ( this.rdbTemp.Checked == true )
                     standardMeDataMain.RecordName = m_Rm.GetString( "RecordNameTempText" );
                 else
-                    standardMeDataMain.RecordName = m_FileLocation.Substring( m_FileLocation.LastIndexOf( "\\" )+1);
+                    standardMeDataMain.RecordName = m_FileLocation.Substring( m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' })+1);
                 standardMeDataMain.MeDataCfgMainId = meDataCfgMain.Id;
                 standardMeDataMain.AllBeginTime = theHIS.BlockData[0].StTime;
                 standardMeDataMain.AllEndTime = theHIS.BlockData[0].EndTime;
@@ -1436,7 +1436,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 //插入到小数据表
                 meDataDtl.MeDataMainId = (int)standardMeDataMain.Id;
                 meDataDtl.FileGetTypeId = 0;  //只有数据源为仪表的方式才用到
-                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOf("\\") + 1);  //文件名
+                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1);  //文件名
                 meDataDtl.HisChanNum = (short)theHIS.FileHeader.ChlNum;
 
                 meDataDtl.BeginTime = theHIS.BlockData[0].StTime;
@@ -1503,7 +1503,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     }
                     else
                     {
-                        meDataMain.RecordName = m_FileLocation.Substring(m_FileLocation.LastIndexOf("\\") + 1);
+                        meDataMain.RecordName = m_FileLocation.Substring(m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     }
                 }
                 else
@@ -1542,7 +1542,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 //文件名
                 if (meDataDtl.FileName.Length == 0)
                 {
-                    meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOf("\\") + 1);
+                    meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 }
                 // The channel count is copied from the configuration record, which was set from
                 // this group's REC_NUM.
@@ -1588,7 +1588,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (this.rdbTemp.Checked == true)
                     standardMeDataMain.RecordName = m_Rm.GetString("RecordNameTempText");
                 else
-                    standardMeDataMain.RecordName = m_FileLocation.Substring(m_FileLocation.LastIndexOf("\\") + 1);
+                    standardMeDataMain.RecordName = m_FileLocation.Substring(m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 standardMeDataMain.MeDataCfgMainId = meDataCfgMain.Id;
                 standardMeDataMain.AllBeginTime = theHDA.FileHeader.StartTime;
                 standardMeDataMain.AllEndTime = theHDA.FileHeader.EndTime;
@@ -1613,7 +1613,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 //插入到小数据表
                 meDataDtl.MeDataMainId = (int)standardMeDataMain.Id;
                 meDataDtl.FileGetTypeId = 0;  //只有数据源为仪表的方式才用到
-                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOf("\\") + 1);  //文件名
+                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1);  //文件名
                 meDataDtl.HisChanNum = (short)theHDA.FileHeader.ChNum;
 
                 meDataDtl.BeginTime = theHDA.FileHeader.StartTime;

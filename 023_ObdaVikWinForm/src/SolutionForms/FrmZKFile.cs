@@ -111,9 +111,9 @@ namespace ObdaVik.WinForm.SolutionForms
 
             //添加真空度文件
             ModZKFile ModZK = new ModZKFile();
-            // The name is the text after the last backslash, e.g. C:\data\a.vac gives a.vac; with
-            // no backslash LastIndexOf is -1 and the whole path is kept.
-            ModZK.ZKFileName = zkPath.Substring(zkPath.LastIndexOf(@"\") + 1);
+            // The name is the text after the last separator, e.g. C:\data\a.vac gives a.vac; Mono's
+            // dialogs give '/'.
+            ModZK.ZKFileName = zkPath.Substring(zkPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             ModZK.ZKFilePath = zkPath;
             bool result = BllZKFile.Instance().AddNoReturn(HIS_DB.GetHisSqlConn(), ModZK);
 
