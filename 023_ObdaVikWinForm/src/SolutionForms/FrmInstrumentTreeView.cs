@@ -829,6 +829,10 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             try
             {
+                // Mono raises the click before it moves the selection: the node under the mouse is
+                // the one clicked.
+                if (treeViewGuid.GetNodeAt(e.X, e.Y) != null)
+                    treeViewGuid.SelectedNode = treeViewGuid.GetNodeAt(e.X, e.Y);
                 if (treeViewGuid.Parent == null && treeViewGuid.SelectedNode.Parent == null && treeViewGuid.SelectedNode.Parent.Parent == null)
                 {
                     treeViewGuid.ExpandAll();
