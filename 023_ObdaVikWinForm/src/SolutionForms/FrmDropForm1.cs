@@ -1915,8 +1915,12 @@ namespace ObdaVik.WinForm.SolutionForms
                 m_Main._FirstForm.m_form1 = null;
                 
                 // The form disposes itself at the end of closing, and the main form's reference to
-                // it is cleared just before.
-                Dispose( true );
+                // it is cleared just before. A modal one (a drop on the start page) is only closed,
+                // without running this again: under Mono its FormClosed enables again the windows
+                // that ShowDialog disabled.
+                FormClosed -= FrmDropForm1_FormClosed;
+                if ( !Modal )
+                    Dispose( true );
             }
             catch
             {
