@@ -343,6 +343,36 @@ namespace Tests
         }
 
         [Fact]
+        public void Job2And22_AStartWithAFileOpensItsTemporaryGroupWithItsData()
+        {
+            MainForm.XcfFilePath = His("A.HIS").Replace('\\', '/');  // mono ObdaVik.exe <file>
+            OnDialog("FrmDropForm1", f =>
+            {
+                Click(f, "btnNext_Click");              // 转存 in 临时查看, then 关闭
+                var worker = (System.ComponentModel.BackgroundWorker)Field(f, "backgroundWorker1");
+                Pump(() => !worker.IsBusy, 20);
+                Click(f, "btnCancel_Click");
+            });
+            try
+            {
+                using (var started = new MainForm())
+                {
+                    started.Show();
+                    Pump(() => started._Data != null, 30);
+                    DataTable temp = BllProjectMain.Instance().GetSelectList(HIS_DB.GetHisSqlConn(), 0, "", "State=" + STATE.TEMP_PR0, "");
+                    Assert.Equal(temp.Rows.Cast<DataRow>().Single()["ProName"], started._FirstForm.m_instru.treeViewGuid.Nodes[0].Text);
+                    Assert.NotNull(started._Data);
+                    started.Hide();
+                }
+            }
+            finally
+            {
+                MainForm.XcfFilePath = string.Empty;
+                ((Bll.Base.ProjectCfg.BllProjectMain)BllProjectMain.Instance()).DeleteTempro(HIS_DB.GetHisSqlConn(), STATE.TEMP_PR0);
+            }
+        }
+
+        [Fact]
         public void Job23_AFolderIsImportedAndTheFileThatIsNoRecorderFileIsListedAsFailed()
         {
             string meter = AddMeter("J23");

@@ -1192,7 +1192,9 @@ namespace ObdaVik.WinForm
 
         private void FirstForm_Load(object sender, EventArgs e)
         {
-            StartDefPro();
+            // At a start with a file MainForm.OpenFile opens the temporary group after this.
+            if (!m_Main.boolTempPro)
+                StartDefPro();
             // With an empty list nothing is selected or opened at startup.
             if (listViewMain.Items.Count > 0)
             {

@@ -1865,8 +1865,11 @@ namespace ObdaVik.WinForm.SolutionForms
                     backgroundWorker1.CancelAsync();
                 }
                 // After a temporary conversion the project list is reloaded, and the newest entry,
-                // which is the last item, is selected and opened.
-                if ( rdbTemp.Checked == true && boolbtnNext == true )
+                // which is the last item, is selected and opened. At a start with a file the start
+                // page is not shown yet: MainForm.OpenFile opens it then, while boolTempPro stays set.
+                if ( rdbTemp.Checked == true && boolbtnNext == true && MainForm.IsDoubleClikFile )
+                    m_Main.boolTempPro = true;
+                else if ( rdbTemp.Checked == true && boolbtnNext == true )
                 {
                     m_Main.boolTempPro = true;
                     m_Main._FirstForm.GetListViewData();
