@@ -80,6 +80,12 @@ namespace ObdaVik.WinForm
             {
             }
 
+            /// <summary>文档打开、关闭或改了标题时重画标签条。</summary>
+            protected override void OnRefreshChanges()
+            {
+                Invalidate();
+            }
+
             protected override int HitTest(Point point)
             {
                 for (int i = 0; i < Tabs.Count; i++)
