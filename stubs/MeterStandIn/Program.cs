@@ -1,7 +1,8 @@
 // A stand-in for the recorders (a device), for running and testing the program here; not a rebuilt device.
-// Listens on UDP 127.0.0.1:<RBus port> for RBus requests (and the Modbus-RTU type probe the search sends
-// in the same datagrams), and on TCP 127.0.0.1:502 for the Ethernet search's connect test. Logs every
-// request and reply in hex. Stops on Ctrl+C / SIGTERM.
+// Each meter has its own loopback address, as Ethernet meters each have their own IP: the first on
+// 127.0.0.1, the second on 127.0.0.2, ... It listens there on UDP <RBus port> for RBus requests to its
+// meter address (and the Modbus-RTU type probe the search sends in the same datagrams), and on TCP 502
+// for the Ethernet search's connect test. Logs every request and reply in hex. Stops on Ctrl+C / SIGTERM.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,10 +16,13 @@ namespace MeterStandIn
     static class Program
     {
         const string Usage =
-@"MeterStandIn: answers as one or more meters on 127.0.0.1 (a stand-in, not a rebuilt device)
-  --port N           UDP RBus port (default 32760, the program's default RBusPort/EthPort)
-  --tcp-port N       TCP port accepting the search's connect test (default 502; 0 = off)
-  --meters LIST      addr:model[:channels],... (default ""1:R1000,2:AR7000"")
+@"MeterStandIn: answers as one or more meters (a stand-in, not a rebuilt device), each on its own
+loopback address as Ethernet meters each have their own IP: the first meter listed on 127.0.0.1,
+the second on 127.0.0.2, and so on; give a meter that IP address in the program.
+  --port N           UDP RBus port on each address (default 32760, the program's default RBusPort/EthPort)
+  --tcp-port N       TCP port on each address accepting the search's connect test (default 502; 0 = off)
+  --meters LIST      addr:model[:channels],... one meter per IP, in their order (default
+                     ""1:R1000,2:AR7000"": meter address 1 on 127.0.0.1, address 2 on 127.0.0.2)
                      models: R1000 C1000 F1000 (S1000 driver), AR7000 C7000 AR7500 (R7000 driver);
                      S1000 and R7000 are taken as R1000 and AR7000
   --channels N       analog channels per meter when not given in --meters (default 4)
@@ -85,28 +89,35 @@ namespace MeterStandIn
                 return 2;
             }
 
-            var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
-            TcpListener tcp = null;
-            if (tcpPort > 0)
+            var udps = new List<UdpClient>();
+            var tcps = new List<TcpListener>();
+            string listening = "";
+            for (int i = 0; i < _replies.Meters.Count; i++)
             {
-                try { tcp = new TcpListener(IPAddress.Loopback, tcpPort); tcp.Start(); }
-                catch (SocketException e)
+                SimMeter m = _replies.Meters[i];
+                var ip = new IPAddress(new byte[] { 127, 0, 0, (byte)(i + 1) });
+                var udp = new UdpClient(new IPEndPoint(ip, port));
+                udps.Add(udp);
+                listening += (i > 0 ? ", " : "") + "UDP " + ip + ":" + port;
+                if (tcpPort > 0)
                 {
-                    Log("TCP " + tcpPort + " not open (" + e.Message + "); the Ethernet search needs it (root, or sysctl net.ipv4.ip_unprivileged_port_start)");
-                    tcp = null;
+                    var tcp = new TcpListener(ip, tcpPort);
+                    try { tcp.Start(); tcps.Add(tcp); listening += ", TCP " + ip + ":" + tcpPort; Start("TcpAccept", () => TcpAccept(tcp, m)); }
+                    catch (SocketException e)
+                    {
+                        Log("TCP " + ip + ":" + tcpPort + " not open (" + e.Message + "); the Ethernet search needs it (root, or sysctl net.ipv4.ip_unprivileged_port_start)");
+                    }
                 }
+                Log(string.Format("meter {0}: {1}, {2} AI, interval {3} s, history from {4:yyyy-MM-dd HH:mm:ss}, on {5}",
+                    m.Addr, m.Model, m.Channels.Count, m.Interval, m.RecStart, ip));
+                Start("UdpLoop", () => UdpLoop(udp, m));
             }
-            foreach (SimMeter m in _replies.Meters)
-                Log(string.Format("meter {0}: {1}, {2} AI, interval {3} s, history from {4:yyyy-MM-dd HH:mm:ss}",
-                    m.Addr, m.Model, m.Channels.Count, m.Interval, m.RecStart));
-            Log("listening on UDP 127.0.0.1:" + port + (tcp != null ? ", TCP 127.0.0.1:" + tcpPort : ""));
-            Start("UdpLoop", () => UdpLoop(udp));
-            if (tcp != null) Start("TcpAccept", () => TcpAccept(tcp));
+            Log("listening on " + listening);
 
             WaitForStop();
             Log("stopping");
-            udp.Close();
-            if (tcp != null) tcp.Stop();
+            udps.ForEach(u => u.Close());
+            tcps.ForEach(t => t.Stop());
             return 0;
         }
 
@@ -134,7 +145,7 @@ namespace MeterStandIn
             Log("got " + signals[i].Signum);
         }
 
-        static void UdpLoop(UdpClient udp)
+        static void UdpLoop(UdpClient udp, SimMeter at)
         {
             while (true)
             {
@@ -143,8 +154,8 @@ namespace MeterStandIn
                 try { q = udp.Receive(ref from); }
                 catch (ObjectDisposedException) { return; }
                 catch (SocketException) { continue; }   // e.g. ICMP unreachable from an earlier reply
-                string via = "UDP " + from;
-                byte[] r = Answer(via, q);
+                string via = "UDP " + from + " > " + udp.Client.LocalEndPoint;
+                byte[] r = Answer(via, q, at);
                 if (r != null)
                 {
                     try { udp.Send(r, r.Length, from); } catch (SocketException e) { Log(via + " send failed: " + e.Message); }
@@ -152,32 +163,32 @@ namespace MeterStandIn
             }
         }
 
-        static byte[] Answer(string via, byte[] q)
+        static byte[] Answer(string via, byte[] q, SimMeter at)
         {
             string note;
             byte[] r;
-            lock (_replies) r = _replies.Handle(q, out note);
+            lock (_replies) r = _replies.Handle(q, at, out note);
             Log(via + " -> " + Hex(q));
             Log(via + " <- " + (r != null ? Hex(r) + "  " : "") + "(" + note + ")");
             return r;
         }
 
-        static void TcpAccept(TcpListener tcp)
+        static void TcpAccept(TcpListener tcp, SimMeter at)
         {
             while (true)
             {
                 TcpClient c;
                 try { c = tcp.AcceptTcpClient(); }
                 catch (Exception) { return; }
-                Start("TcpClient", () => TcpSession(c));
+                Start("TcpClient", () => TcpSession(c, at));
             }
         }
 
         // The search only connects and closes. Data that does come is answered: Modbus-TCP (MBAP) 0x03
         // as Modbus-TCP, anything else (RTU probe, RBus) as on UDP.
-        static void TcpSession(TcpClient c)
+        static void TcpSession(TcpClient c, SimMeter at)
         {
-            string via = "TCP " + c.Client.RemoteEndPoint;
+            string via = "TCP " + c.Client.RemoteEndPoint + " > " + c.Client.LocalEndPoint;
             Log(via + " connected");
             try
             {
@@ -193,14 +204,12 @@ namespace MeterStandIn
                         byte[] r;
                         if (n >= 12 && q[2] == 0 && q[3] == 0 && q[7] == 0x03)
                         {
-                            SimMeter m;
-                            lock (_replies) m = _replies.Meters.Find(x => x.Addr == q[6]) ?? _replies.Meters[0];
-                            byte[] rtu = Replies.ModbusRtu(m);
+                            byte[] rtu = Replies.ModbusRtu(at);
                             r = new byte[] { q[0], q[1], 0, 0, 0, 5, q[6], 0x03, 0x02, 0x00, rtu[4] };
                             Log(via + " -> " + Hex(q));
                             Log(via + " <- " + Hex(r) + "  (Modbus-TCP 0x03 type probe)");
                         }
-                        else r = Answer(via, q);
+                        else r = Answer(via, q, at);
                         if (r != null) s.Write(r, 0, r.Length);
                     }
                 }

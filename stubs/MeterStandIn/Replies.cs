@@ -62,15 +62,13 @@ namespace MeterStandIn
             return Frame(addr, func | 0x80, new[] { (byte)code });
         }
 
-        SimMeter Find(byte addr) { return Meters.Find(m => m.Addr == addr); }
-
         static DateTime T6(byte[] q, int o) { return new DateTime(2000 + q[o], q[o + 1], q[o + 2], q[o + 3], q[o + 4], q[o + 5]); }
 
-        /// <summary>The reply to one received frame, or null for none; note says what was done.</summary>
-        public byte[] Handle(byte[] q, out string note)
+        /// <summary>The reply of meter at, on whose address the frame came, or null for none; note says what was done.</summary>
+        public byte[] Handle(byte[] q, SimMeter at, out string note)
         {
             note = null;
-            if (q.Length == 8 && q[1] == 0x03) return Modbus(q, out note);
+            if (q.Length == 8 && q[1] == 0x03) return Modbus(q, at, out note);
             if (q.Length < 6) { note = "too short, ignored"; return null; }
             bool crcOk;
             lock (CrcLock) crcOk = RBusCRC.CheckCRC(q, q.Length);
@@ -85,12 +83,12 @@ namespace MeterStandIn
                 if (n < 7) { note = "short time frame, ignored"; return null; }
                 DateTime t;
                 try { t = T6(q, 5); } catch { note = "bad time, ignored"; return null; }
-                foreach (SimMeter m in Meters)
-                    if (addr == 0xFF || addr == m.Addr) m.Offset = t - DateTime.Now;
-                note = "clock set to " + t.ToString("yyyy-MM-dd HH:mm:ss") + (addr == 0xFF ? " (all meters)" : "") + ", no reply";
+                if (addr != 0xFF && addr != at.Addr) { note = "time frame for address " + addr + ", ignored"; return null; }
+                at.Offset = t - DateTime.Now;
+                note = "meter " + at.Addr + " clock set to " + t.ToString("yyyy-MM-dd HH:mm:ss") + (addr == 0xFF ? " (broadcast)" : "") + ", no reply";
                 return null;
             }
-            SimMeter me = Find(addr);
+            SimMeter me = addr == at.Addr ? at : null;
             if (me == null) { note = "no meter at address " + addr + ", no reply"; return null; }
             try
             {
@@ -133,12 +131,12 @@ namespace MeterStandIn
         }
 
         // Modbus-RTU probe A 03 FF 01 00 01 crc -> A 03 02 00 id crcLo crcHi (ReadAIFrame03: type id = [4]).
-        byte[] Modbus(byte[] q, out string note)
+        byte[] Modbus(byte[] q, SimMeter at, out string note)
         {
             bool ok;
             lock (CrcLock) ok = CRC.CheckCRC(q, q.Length);
             if (!ok) { note = "bad Modbus CRC, ignored"; return null; }
-            SimMeter me = Find(q[0]);
+            SimMeter me = q[0] == at.Addr ? at : null;
             if (me == null) { note = "Modbus: no meter at address " + q[0] + ", no reply"; return null; }
             if (!AnswerModbus) { note = "Modbus type probe, not answered (--no-modbus)"; return null; }
             note = "Modbus 0x03 type probe (" + me.Model + ")";
