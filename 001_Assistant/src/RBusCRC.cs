@@ -1,12 +1,14 @@
 namespace Assistant
 {
     /// <summary>
-    /// Table-driven 16-bit checksum. The running pair is static, so every call replaces the result
-    /// of the previous one.
+    /// Table-driven 16-bit checksum. The running pair is kept per thread (the search and the
+    /// routes build and check frames on several threads at once), and every call replaces the
+    /// result of the previous one on that thread.
     /// </summary>
     public class RBusCRC        //CRC校验类
     {
-        private static byte[] byCheck = new byte[2];
+        [System.ThreadStatic]
+        private static byte[] byCheck;
         /// <summary>
         /// 512 entries. The first 256 give the new low byte and the second 256 give the high-byte
         /// term, both indexed by the same value.
@@ -99,6 +101,7 @@ namespace Assistant
         public static short DoCRC(byte[] dataIn, int startIndex, int intLenth)       //校验源码数组的长度
         {
             short result = 0;	     //CRC16存储变量
+            byCheck = byCheck ?? new byte[2];
             byCheck[0] = 0;
             byCheck[1] = 0;		
             if (intLenth > 0)		 //已开始计算校验
