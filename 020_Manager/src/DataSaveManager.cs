@@ -69,8 +69,8 @@ namespace Manager
             {
              
             	// Real-time capture: its main and detail records were already added by
-            	// AddRTRecord, so here they are updated with the final time range and status.
-            	if ( _meterList[i].ModReadHis.ReadRealDataState == 1  &&  _meterList[i].AIData != null)
+            	// AddRTRecord (AddRet), so here they are updated with the final time range and status.
+            	if ( _meterList[i].ModReadHis.ReadRealDataState == 1  &&  _meterList[i].AIData != null && _meterList[i].AddRet)
                 {
             
                     string BPath = _meterList[i].controlerInfo.MeterDBPath;
@@ -84,7 +84,8 @@ namespace Manager
 
                     Model.DB.MeterCfg.ModMeDataMain MeDataMainEnd = new Model.DB.MeterCfg.ModMeDataMain();
 
-                    // The update finds the main row by Id: the newest one, which AddRTRecord added.
+                    // The update finds the main row by Id: the newest one, which AddRTRecord added
+                    // (without it, the newest is another file's row).
                     MeDataMainEnd.Id = Bll.MeterCfg.BllMeDataMain.Instance().GetMaxID(HIS_DB.GetSqlConn(strDbPath));
                     MeDataMainEnd.RecordName = _meterList[i].controlerInfo.MeterDBName;
                     MeDataMainEnd.MeDataCfgMainId = _meterList[i].controlerInfo.modMeDataCfgMain.Id;
