@@ -220,6 +220,8 @@ namespace ObdaVik.WinForm.SolutionForms
                         int ID = int.Parse(DelListView.SelectedItems[0].Name.ToString());
                         //取得主表ID
                         int MainID = int.Parse(DelListView.SelectedItems[0].Tag.ToString());
+                        // The data file is the record's own (MeDataDtl.SaveDBInfoId), read before its rows go.
+                        int DBInfoID = BllMeDataDtl.Instance().GetDataDtlId(ConnDB, ID);
 
                         // The deletes run in sequence, each only if the one before succeeded: data
                         // main, data detail, configuration main, then configuration detail. A
@@ -234,7 +236,7 @@ namespace ObdaVik.WinForm.SolutionForms
                                     ((Bll.Base.MeterCfg.BllMeDataCfgDtl)BllMeDataCfgDtl.Instance()).Delete(ConnDB, MainID);
 
                                     //删除仪表报文文件
-                                    string filePath = BllMeDBInfo.Instance().GetDbNameByID(ConnDB, MainID);
+                                    string filePath = BllMeDBInfo.Instance().GetDbNameByID(ConnDB, DBInfoID);
                                     System.IO.File.Delete(tbProLocation.Text + "\\" + DelListView.SelectedItems[0].SubItems[2].Text + filePath); //! 删除报文文件
 
                                     // Only the deleted row is removed from the list; the list is

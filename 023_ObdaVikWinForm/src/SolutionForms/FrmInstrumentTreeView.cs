@@ -202,10 +202,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 return;
             }
             System.Diagnostics.Process[] p1 = System.Diagnostics.Process.GetProcesses();
-            // Recovery is refused while a process named StartExe.RTexe is running.
+            // Recovery is refused while the acquisition program (StartExe.RTexe) is running.
             foreach (System.Diagnostics.Process m in p1)
             {
-                if (m.ProcessName == StartExe.RTexe)
+                if (StartExe.IsAcquisition(m))
                 {
                     MessageBox.Show(m_R.GetString("MsgExist"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -259,6 +259,8 @@ namespace ObdaVik.WinForm.SolutionForms
                         int DataMainId = int.Parse(lsvItem.Name.ToString());
                         int MeDataCfgId = int.Parse(lsvItem.Tag.ToString());
                         string WorkQueryPath = HIS_DB.ACCESS_DB_DEFCONN + MeterGroupPath + @"\" + lsvItem.SubItems[2].Text + HIS_DB.METER_CONFIG_PATH;
+                        // The data file is the record's own (MeDataDtl.SaveDBInfoId), read before its rows go.
+                        int MeDBInfoId = BllMeDataDtl.Instance().GetDataDtlId(WorkQueryPath, DataMainId);
                         // The deletes are chained: a later step runs only if the earlier one
                         // returned true, so a failure part way leaves the remaining records and
                         // the data file in place.
@@ -269,9 +271,7 @@ namespace ObdaVik.WinForm.SolutionForms
                                 if (BllMeDataCfgMain.Instance().Delete(WorkQueryPath, MeDataCfgId))
                                 {
                                     BllMeDataCfgDtl.Instance().Delete(WorkQueryPath, MeDataCfgId);
-                                    // The database name is looked up after its configuration rows
-                                    // are deleted, and it is looked up by the configuration Id.
-                                    string FileDBName = BllMeDBInfo.Instance().GetDbNameByID(WorkQueryPath, MeDataCfgId);
+                                    string FileDBName = BllMeDBInfo.Instance().GetDbNameByID(WorkQueryPath, MeDBInfoId);
                                     // File.Delete uses the plain file path without the connection
                                     // prefix; any exception, such as a locked file, lands in the
                                     // catch below and the "file in use" message is shown.
