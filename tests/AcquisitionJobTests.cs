@@ -34,9 +34,10 @@ namespace Tests
     /// <summary>
     /// The acquisition program's two jobs (issue 6) through its managers, as 019's Program.Main joins
     /// them, against the meter stand-in on a free UDP port: real-time collection (jobs.md 20) and
-    /// history collection (jobs.md 19), with the settings files of the mode (RTConfig.xml,
-    /// HisConfig.xml); and the break marker of a gap in a meter's history. The stand-in's meter 2 is
-    /// an AR7000 of 4 channels (TI -50..150, PI 0..1.6, FI 0..500, LI 0..100) with a 10 s history.
+    /// history collection (jobs.md 19) of a group of two meters, with the settings files of the mode
+    /// (RTConfig.xml, HisConfig.xml); and the break marker of a gap in a meter's history. The
+    /// stand-in's meter 1 is an R1000 on 127.0.0.1, its meter 2 an AR7000 on 127.0.0.2, both of 4
+    /// channels (TI -50..150, PI 0..1.6, FI 0..500, LI 0..100) with a 10 s history.
     /// </summary>
     public class AcquisitionJobTests : IDisposable
     {
@@ -102,37 +103,41 @@ namespace Tests
         }
 
         /// <summary>
-        /// The stand-in's AR7000 as one meter of the group in _dir, read in the mode of the loaded
-        /// settings file: the meter as DalViewModMeterInfo describes it (the custom name is the
-        /// ProjectDB DBName), made by DeviceFactory, with its MeterConfig.mdb and its data file
+        /// The stand-in's R1000 and AR7000 as the meters M1 and M2 of the group in _dir, read in the
+        /// mode of the loaded settings file: each as DalViewModMeterInfo describes it (the custom name
+        /// is the ProjectDB DBName), made by DeviceFactory, with its MeterConfig.mdb and its data file
         /// (MeterStrategy.CreatDB), in MeterManager and RouteManager as Program.Main leaves them.
         /// </summary>
-        private Meter GroupMeter(string settings, ModReadHis readHis)
+        private List<Meter> GroupMeters(string settings, Func<ModReadHis> readHis)
         {
             XMLConfig.Instance.UpdateAllPara(App + "\\" + settings);
-            var info = new DeviceInfo
-            {
-                MeterCustomName = "M2",
-                ProPath = _dir,
-                viewModMeterInfo = new ViewModMeterInfo
-                {
-                    Id = 1, MeterName = "AR7000", RecInfoName = "AR7000", Desc = "0", CommType = "Eth", CommTypeId = 1,
-                    IPAddress = "127.0.0.1", RBusPort = (ushort)_port, RecAddress = 2, ChNumber = 4,
-                    BaudRateName = "9600", DelayTime = 2, ReSendTime = 0, MeterState = 1,
-                },
-            };
-            Meter meter = DeviceFactory.CreateControler(info);
-            meter.ModReadHis = readHis;
-            info.MeterDBPath = Path.Combine(_dir, "M2");
-            Directory.CreateDirectory(info.MeterDBPath);
-            File.Copy(Path.Combine(App, "AccessDB", "MeterConfig.mdb"), Path.Combine(info.MeterDBPath, "MeterConfig.mdb"));
             MeterManager.Instance.MeterList.Clear();
-            MeterManager.Instance.MeterList.Add(meter);
+            foreach (string model in new[] { "R1000", "AR7000" })
+            {
+                short addr = (short)(MeterManager.Instance.MeterList.Count + 1);
+                var info = new DeviceInfo
+                {
+                    MeterCustomName = "M" + addr,
+                    ProPath = _dir,
+                    viewModMeterInfo = new ViewModMeterInfo
+                    {
+                        Id = addr, MeterName = model, RecInfoName = model, Desc = "0", CommType = "Eth", CommTypeId = 1,
+                        IPAddress = "127.0.0." + addr, RBusPort = (ushort)_port, RecAddress = addr, ChNumber = 4,
+                        BaudRateName = "9600", DelayTime = 2, ReSendTime = 0, MeterState = 1,
+                    },
+                };
+                Meter meter = DeviceFactory.CreateControler(info);
+                meter.ModReadHis = readHis();
+                info.MeterDBPath = Path.Combine(_dir, info.MeterCustomName);
+                Directory.CreateDirectory(info.MeterDBPath);
+                File.Copy(Path.Combine(App, "AccessDB", "MeterConfig.mdb"), Path.Combine(info.MeterDBPath, "MeterConfig.mdb"));
+                MeterManager.Instance.MeterList.Add(meter);
+            }
             Assert.True(MeterManager.Instance.dbAdapter.CreatDB(App, _dir, MeterManager.Instance.MeterList));
             int error = 0;
             RouteManager.Instance.RouteList.Clear();
             Assert.True(RouteManager.Instance.CreateRouteList(MeterManager.Instance.MeterList, ref error));
-            return meter;
+            return MeterManager.Instance.MeterList;
         }
 
         private static bool WaitFor(Func<bool> done, int ms)
@@ -146,7 +151,7 @@ namespace Tests
         private static DataTable ListedFiles(Meter meter)
         {
             return Bll.MeterCfg.BllMeDataMain.Instance().GetTblByState(
-                HIS_DB.ACCESS_DB_DEFCONN + Path.Combine(meter.controlerInfo.ProPath, "M2") + HIS_DB.METER_CONFIG_PATH, STATE.ENABLE);
+                HIS_DB.ACCESS_DB_DEFCONN + Path.Combine(meter.controlerInfo.ProPath, meter.controlerInfo.MeterCustomName) + HIS_DB.METER_CONFIG_PATH, STATE.ENABLE);
         }
 
         private static void AssertInBand(object value, int ch)
@@ -156,21 +161,21 @@ namespace Tests
         }
 
         [Fact]
-        public void RealTimeValuesAreCurvedSavedListedAndServedOverModbus()
+        public void RealTimeValuesOfTwoMetersAreCurvedSavedListedAndServedOverModbus()
         {
             StartStandIn("");
-            Meter meter = GroupMeter("RTConfig.xml", new ModReadHis { ReadRealDataState = 1, ChNumber = 2 });
+            List<Meter> meters = GroupMeters("RTConfig.xml", () => new ModReadHis { ReadRealDataState = 1, ChNumber = 2 });
             var comm = new CommProcManager();
             comm.Init(RouteManager.Instance.RouteList);
             bool stopped = false;
             _stops.Add(() => { if (!stopped) comm.StopComm(); });
             comm.StartComm();
 
-            // Program.Main's map: 64 floats named DBName.AInn at slot ModbusSTAdrressID 1, served on
-            // the machine's first address.
+            // Program.Main's map: 64 floats named DBName.AInn per meter, M1 at slot ModbusSTAdrressID 1
+            // and M2 at slot 2, served on the machine's first address.
             var trans = new Transformer();
-            trans.InitDataSource(Enumerable.Range(0, 64).Select(j => new XlsItem
-            { ItemName = "M2.AI" + (j + 1).ToString("00"), ItemType = ItemType.Float, RegIndex = 1 + j * 2 }).ToList(), new List<XlsItem>());
+            trans.InitDataSource(meters.SelectMany((m, k) => Enumerable.Range(0, 64).Select(j => new XlsItem
+            { ItemName = m.controlerInfo.MeterCustomName + ".AI" + (j + 1).ToString("00"), ItemType = ItemType.Float, RegIndex = 1024 * k + 1 + j * 2 })).ToList(), new List<XlsItem>());
             string ip = Dns.Resolve(Environment.MachineName).AddressList[0].ToString();
             var probe = new TcpListener(IPAddress.Parse(ip), 0);
             probe.Start();
@@ -180,22 +185,25 @@ namespace Tests
             new Thread(trans.StartModbusTcpSlave) { IsBackground = true }.Start();
             _stops.Add(() => ((IDisposable)typeof(Transformer).GetField("_Slave", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(trans))?.Dispose());
 
-            string rtFile = meter.controlerInfo.MeterDBPath;
-            Assert.EndsWith("\\RTMeterDB0001.mdb", rtFile);
-            Assert.True(WaitFor(() => Query(rtFile, "select count(*) from RTMeterDB0001").Rows[0][0] is int n && n >= 3, 30000), Log());
+            Func<Meter, DataTable> rows = m => Query(m.controlerInfo.MeterDBPath, "select * from RTMeterDB0001 order by ID");
+            Assert.All(meters, m => Assert.EndsWith("\\RTMeterDB0001.mdb", m.controlerInfo.MeterDBPath));
+            Assert.True(WaitFor(() => meters.All(m => rows(m).Rows.Count >= 3), 30000), Log());
             comm.StopComm();
             stopped = true;
 
-            // Rows once a second (the group's ReadRealTask interval), in the channels' bands.
-            DataTable rows = Query(rtFile, "select * from RTMeterDB0001 order by ID");
-            foreach (DataRow row in rows.Rows)
-                for (int ch = 0; ch < 4; ch++)
-                    AssertInBand(row["Data" + (ch + 1)], ch);
-            // Closing the collection finishes the file: listed as a real-time file of the meter.
-            DataRow listed = ListedFiles(meter).Rows.Cast<DataRow>().Single();
-            Assert.Equal("RTMeterDB0001", listed["RecordName"].ToString());
-            Assert.Equal("2", listed["FileGetTypeId"].ToString());
-            Assert.Equal(rows.Rows[rows.Rows.Count - 1]["Time"].ToString(), Convert.ToDateTime(listed["AllEndTime"]).ToString("yyyy-MM-dd HH:mm:ss"));
+            foreach (Meter meter in meters)
+            {
+                // Rows once a second (the group's ReadRealTask interval), in the channels' bands.
+                DataTable saved = rows(meter);
+                foreach (DataRow row in saved.Rows)
+                    for (int ch = 0; ch < 4; ch++)
+                        AssertInBand(row["Data" + (ch + 1)], ch);
+                // Closing the collection finishes each file: listed as a real-time file of its meter.
+                DataRow listed = ListedFiles(meter).Rows.Cast<DataRow>().Single();
+                Assert.Equal("RTMeterDB0001", listed["RecordName"].ToString());
+                Assert.Equal("2", listed["FileGetTypeId"].ToString());
+                Assert.Equal(saved.Rows[saved.Rows.Count - 1]["Time"].ToString(), Convert.ToDateTime(listed["AllEndTime"]).ToString("yyyy-MM-dd HH:mm:ss"));
+            }
 
             // The curve window's timer plots the values and pushes them to the Modbus server.
             ObdaVik.Program.ProPath = _dir;
@@ -203,14 +211,17 @@ namespace Tests
             using (var curve = new RealDataCurve(MeterManager.Instance.MeterList, trans))
             {
                 curve.Show();
-                byte[] expected = meter.AIData.Take(4).SelectMany(a => BitConverter.GetBytes((float)(decimal)(double)a.value).Reverse()).ToArray();
-                byte[] served = null;
-                Assert.True(WaitFor(() =>
+                for (int k = 0; k < meters.Count; k++)
                 {
-                    Application.DoEvents();
-                    served = Read03(ip, modbusPort, 0, 8);
-                    return served.Skip(2).SequenceEqual(expected);
-                }, 10000), BitConverter.ToString(served) + " != " + BitConverter.ToString(expected));
+                    byte[] expected = meters[k].AIData.Take(4).SelectMany(a => BitConverter.GetBytes((float)(decimal)(double)a.value).Reverse()).ToArray();
+                    byte[] served = null;
+                    Assert.True(WaitFor(() =>
+                    {
+                        Application.DoEvents();
+                        served = Read03(ip, modbusPort, 1024 * k, 8);
+                        return served.Skip(2).SequenceEqual(expected);
+                    }, 10000), BitConverter.ToString(served) + " != " + BitConverter.ToString(expected));
+                }
                 curve.Hide();
             }
         }
@@ -236,13 +247,13 @@ namespace Tests
         }
 
         [Fact]
-        public void HistoryOfTheRangeIsReadChannelByChannelIntoAListedMeterDBFile()
+        public void HistoryOfTheRangeIsReadChannelByChannelIntoAListedMeterDBFileOfEachMeter()
         {
             StartStandIn("--block 8");
             // 5 minutes on the stand-in's 10 s grid: 30 samples per channel, in blocks of 8.
             DateTime end = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerMinute * TimeSpan.TicksPerMinute);
             DateTime start = end.AddMinutes(-5);
-            Meter meter = GroupMeter("HisConfig.xml", new ModReadHis
+            List<Meter> meters = GroupMeters("HisConfig.xml", () => new ModReadHis
             {
                 StartTime = start.ToString("yyyy-MM-dd HH:mm:ss"), EndTime = end.ToString("yyyy-MM-dd HH:mm:ss"),
                 ReadCycle = 24 * 60, ChNumber = 4, ReadState = 0, ReadRealDataState = 0,
@@ -253,13 +264,15 @@ namespace Tests
             _stops.Add(() => { if (!stopped) comm.StopComm(); });
             comm.StartComm();
 
-            // HIS mode's window: the meter's progress bar, and its 中断/继续 button once reading began.
+            // HIS mode's window: a progress bar per meter (its route is named by its IP), and its
+            // 中断/继续 button once reading began.
             ObdaVik.Program.LangId = "1";
             using (var window = new ObdaVik.ReadHisData(RouteManager.Instance.RouteList))
             {
                 window.Show();
                 var bar = (ProgressBar)window.Controls.Find("127.0.0.1prog0", true).Single();
                 var button = (Button)window.Controls.Find("127.0.0.1bt0", true).Single();
+                var button2 = (Button)window.Controls.Find("127.0.0.2bt0", true).Single();
                 var shown = new List<int>();
                 Func<int> requests = () => { lock (_log) return _log.Count(l => l.Contains(" -> ")); };
                 Action pump = () => { Application.DoEvents(); shown.Add(bar.Value); };
@@ -272,32 +285,37 @@ namespace Tests
                 Assert.Equal(sent, requests());
                 button.PerformClick();
                 Assert.Equal("中断", button.Text);
-                Assert.True(WaitFor(() => { pump(); return button.Text == "完成"; }, 60000), meter.commStatistic.ReceivePercent + "%\n" + Log());
+                Assert.True(WaitFor(() => { pump(); return button.Text == "完成" && button2.Text == "完成"; }, 90000),
+                    string.Join("% ", meters.Select(m => m.commStatistic.ReceivePercent)) + "%\n" + Log());
                 // The bar only moves on, to 100.
                 Assert.Equal(shown.OrderBy(v => v), shown);
                 Assert.Equal(100, bar.Value);
                 window.Hide();
             }
-            // Closing the window waits for the save that the last channel's end of data starts.
-            Assert.True(WaitFor(() => meter.controlerHISData.finishedRead, 10000), Log());
+            // Closing the window waits for the save that the last channel's end of data starts; the
+            // reader serves the meters one after the other and marks the end of the last one.
+            Assert.True(WaitFor(() => meters.Last().controlerHISData.finishedRead, 10000), Log());
             comm.StopComm();
             stopped = true;
 
-            string hisFile = meter.controlerInfo.MeterDBPath;
-            Assert.EndsWith("\\MeterDB0001.mdb", hisFile);
-            DataTable rows = Query(hisFile, "select * from MeterDB0001 order by ID");
-            Assert.Equal(30, rows.Rows.Count);
-            for (int i = 0; i < 30; i++)
+            foreach (Meter meter in meters)
             {
-                Assert.Equal(start.AddSeconds(10 * i).ToString("yyyy-MM-dd HH:mm:ss.fff"), rows.Rows[i]["Time"].ToString());
-                for (int ch = 0; ch < 4; ch++)
-                    AssertInBand(rows.Rows[i]["Data" + (ch + 1)], ch);
+                string hisFile = meter.controlerInfo.MeterDBPath;
+                Assert.EndsWith("\\MeterDB0001.mdb", hisFile);
+                DataTable rows = Query(hisFile, "select * from MeterDB0001 order by ID");
+                Assert.Equal(30, rows.Rows.Count);
+                for (int i = 0; i < 30; i++)
+                {
+                    Assert.Equal(start.AddSeconds(10 * i).ToString("yyyy-MM-dd HH:mm:ss.fff"), rows.Rows[i]["Time"].ToString());
+                    for (int ch = 0; ch < 4; ch++)
+                        AssertInBand(rows.Rows[i]["Data" + (ch + 1)], ch);
+                }
+                DataRow listed = ListedFiles(meter).Rows.Cast<DataRow>().Single();
+                Assert.Equal("MeterDB0001", listed["RecordName"].ToString());
+                Assert.Equal("1", listed["FileGetTypeId"].ToString());
             }
-            DataRow listed = ListedFiles(meter).Rows.Cast<DataRow>().Single();
-            Assert.Equal("MeterDB0001", listed["RecordName"].ToString());
-            Assert.Equal("1", listed["FileGetTypeId"].ToString());
-            // Channel by channel: after CommProcManager's start-time probe (a channel 0 request), each
-            // channel's first request, then its continuations to the end.
+            // The AR7000 channel by channel: after CommProcManager's start-time probe (a channel 0
+            // request), each channel's first request, then its continuations to the end.
             List<string> firsts;
             lock (_log) firsts = _log.Where(l => l.Contains("(0x64/06 history ch")).Select(l => l.Substring(l.Length - 2, 1)).ToList();
             Assert.Equal(new[] { "0", "0", "1", "2", "3" }, firsts);
@@ -326,12 +344,12 @@ namespace Tests
             StartStandIn("--block 8");
             DateTime end = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerMinute * TimeSpan.TicksPerMinute);
             DateTime start = end.AddMinutes(-5);
-            Meter meter = GroupMeter("HisConfig.xml", new ModReadHis
+            Meter meter = GroupMeters("HisConfig.xml", () => new ModReadHis
             {
                 StartTime = start.ToString("yyyy-MM-dd HH:mm:ss"), EndTime = end.ToString("yyyy-MM-dd HH:mm:ss"),
                 ReadCycle = 24 * 60, ChNumber = 1, ReadState = 0, ReadRealDataState = 0,
-            });
-            MediaManager.Instance.GetCommMedia(meter, RouteManager.Instance.RouteList.Single());
+            })[1];   // the AR7000
+            MediaManager.Instance.GetCommMedia(meter, RouteManager.Instance.RouteList[1]);
             meter.controlerHISData = new HISData(1);   // as HISDataMonitor makes it for one window
             meter.TimeNum = 1;
             Func<Frame, bool> send = frame => new FrameCommProc(frame, meter.media).Send(9600);

@@ -27,8 +27,8 @@ namespace Tests
 {
     /// <summary>
     /// Talking to meters (issue 4): the program's meter classes, frames, engines and savers against
-    /// the meter stand-in (stubs/MeterStandIn), started here on a free UDP port of 127.0.0.1 with
-    /// meters 1:R1000 and 2:AR7000 of 4 channels (TI -50..150 .1, PI 0..1.6 .001, FI 0..500 .1,
+    /// the meter stand-in (stubs/MeterStandIn), started here on a free UDP port with meter 1, an
+    /// R1000, on 127.0.0.1 and meter 2, an AR7000, on 127.0.0.2, of 4 channels (TI -50..150 .1, PI 0..1.6 .001, FI 0..500 .1,
     /// LI 0..100 .01), a 10 s history interval and 8 samples per history reply.
     /// The runner's folder is the program folder (Application.StartupPath: settings files, AccessDB/).
     /// </summary>
@@ -85,7 +85,8 @@ namespace Tests
         /// <summary>
         /// A network meter as the project DB describes it (DalViewModMeterInfo.FillContorlInfo), made by
         /// DeviceFactory, with its MeterConfig.mdb copied into its folder, its data file made by
-        /// MeterStrategy.CreatDB, and its UDP media from MediaManager.
+        /// MeterStrategy.CreatDB, and its UDP media from MediaManager; on the stand-in's IP of meter 2
+        /// or else on 127.0.0.1.
         /// </summary>
         private Meter NewMeter(string model, short addr, short channels)
         {
@@ -94,7 +95,7 @@ namespace Tests
                 viewModMeterInfo = new ViewModMeterInfo
                 {
                     Id = addr, MeterName = model, RecInfoName = model, Desc = "0", CommType = "Eth", CommTypeId = 1,
-                    IPAddress = "127.0.0.1", RBusPort = (ushort)_port, RecAddress = addr, ChNumber = channels,
+                    IPAddress = addr == 2 ? "127.0.0.2" : "127.0.0.1", RBusPort = (ushort)_port, RecAddress = addr, ChNumber = channels,
                     BaudRateName = "9600", DelayTime = 1, ReSendTime = 2, MeterState = 1,
                 },
             };
@@ -191,6 +192,8 @@ namespace Tests
         [Fact]
         public void HistoryReadContinuesToItsEndAndIsSaved()
         {
+            XMLConfig.Instance.UpdateAllPara(App + "\\HisConfig.xml");   // the acquisition program's HIS mode
+            _stops.Add(() => XMLConfig.Instance.UpdateAllPara(App + "\\Config.xml"));
             Meter meter = NewMeter("R1000", 1, 1);
             Assert.True(Send(new ConfigReadFrame08Comm(meter)) && Send(new AIConfigReadFrame22(meter, 0)), Log());
             // 17 samples on the stand-in's 10 s grid: replies of 8, 8 and 1, then exception 0x08.
