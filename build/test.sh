@@ -25,7 +25,8 @@ RUNNER=bin/testrun/xunit.console.exe
 XVFB=""
 [ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"
 set +e
-$XVFB mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee bin/testrun/xunit-out.txt
+# A run that hangs ends after 40 minutes with what it printed.
+$XVFB timeout 2400 mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee bin/testrun/xunit-out.txt
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" bin/testrun/xunit-out.txt | tail -1)

@@ -370,8 +370,8 @@ namespace Tests
         public void PrintReportGoesThroughPageSetupAndPreviewToThePrinter()
         {
             // The printer is the cups-pdf queue that build/test.sh starts (stubs/hosts/printer.sh):
-            // each job is written as a PDF under ~/PDF.
-            string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            // each job is written as a PDF into $OBDAVIK_PDF.
+            string pdf = Environment.GetEnvironmentVariable("OBDAVIK_PDF");
             DateTime sent = DateTime.Now.AddSeconds(-1);
             Func<FileInfo> printed = () => Directory.Exists(pdf) ? new DirectoryInfo(pdf).GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > sent) : null;
             DataGridView table = null;
@@ -383,7 +383,7 @@ namespace Tests
                 // The preview's print button, as the user clicks it.
                 ToolBar bar = preview.Controls.OfType<ToolBar>().Single();
                 Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
-                Ui.WaitFor(() => printed() != null && printed().Length > 0);
+                Ui.WaitFor(() => printed() != null && printed().Length > 0, 120);
                 Ui.Pump(1000);
                 preview.Close();
             }))

@@ -127,13 +127,28 @@ namespace Tests
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             List<Form> done = new List<Form>();
+            Exception failed = null;
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !done.Contains(f) && match(f));
                 if (form == null) return;
                 done.Add(form);
-                if (once) timer.Dispose();
-                act(form);
+                if (once) timer.Stop();
+                try
+                {
+                    act(form);
+                }
+                catch (Exception ex)
+                {
+                    // Mono shows an exception thrown here in a modal dialog that no one closes: the
+                    // window is closed instead and the test fails when the watch ends.
+                    failed = failed ?? ex;
+                    if (!form.IsDisposed) form.Close();
+                }
+            };
+            timer.Disposed += (s, e) =>
+            {
+                if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
             };
             timer.Start();
             return timer;
