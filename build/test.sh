@@ -28,6 +28,8 @@ set +e
 # A run that hangs ends after 40 minutes with what it printed.
 $XVFB timeout 2400 mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee bin/testrun/xunit-out.txt
 rc=${PIPESTATUS[0]}
+# What the printer said, should a run fail.
+[ "$rc" = 0 ] || tail -n 20 "$cups_dir/error_log"
 set -e
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" bin/testrun/xunit-out.txt | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
