@@ -16,6 +16,8 @@ using ObdaVik.WinForm.SolutionForms;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
+[assembly: Tests.Ui.WatchFailures]
+
 namespace Tests
 {
     /// <summary>
@@ -127,13 +129,12 @@ namespace Tests
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             List<Form> done = new List<Form>();
-            Exception failed = null;
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !done.Contains(f) && match(f));
                 if (form == null) return;
                 done.Add(form);
-                if (once) timer.Stop();
+                if (once) timer.Dispose();
                 try
                 {
                     act(form);
@@ -141,17 +142,26 @@ namespace Tests
                 catch (Exception ex)
                 {
                     // Mono shows an exception thrown here in a modal dialog that no one closes: the
-                    // window is closed instead and the test fails when the watch ends.
-                    failed = failed ?? ex;
+                    // window is closed instead and the test fails when it ends (WatchFailures).
+                    _failed = _failed ?? ex;
                     if (!form.IsDisposed) form.Close();
                 }
             };
-            timer.Disposed += (s, e) =>
-            {
-                if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
-            };
             timer.Start();
             return timer;
+        }
+
+        private static Exception _failed;
+
+        /// <summary>Fails each test whose watch's action threw.</summary>
+        public sealed class WatchFailures : Xunit.Sdk.BeforeAfterTestAttribute
+        {
+            public override void After(MethodInfo methodUnderTest)
+            {
+                Exception failed = _failed;
+                _failed = null;
+                if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
+            }
         }
 
         /// <summary>The texts a user reads on a window: its title, labels, buttons, frames and list headers.</summary>
