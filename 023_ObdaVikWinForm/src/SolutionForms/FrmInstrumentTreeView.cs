@@ -833,8 +833,9 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 // Mono raises the click before it moves the selection: the node under the mouse is
                 // the one clicked.
-                if (treeViewGuid.GetNodeAt(e.X, e.Y) != null)
-                    treeViewGuid.SelectedNode = treeViewGuid.GetNodeAt(e.X, e.Y);
+                TreeNode clicked = treeViewGuid.GetNodeAt(e.X, e.Y);
+                if (clicked != null)
+                    treeViewGuid.SelectedNode = clicked;
                 if (treeViewGuid.Parent == null && treeViewGuid.SelectedNode.Parent == null && treeViewGuid.SelectedNode.Parent.Parent == null)
                 {
                     treeViewGuid.ExpandAll();
