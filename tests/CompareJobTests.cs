@@ -230,11 +230,50 @@ namespace Tests
                     Ui.Field<TextBox>(info, "tbYSingleRecord").Text = "20";
                     Ui.Click(info, "btnOk_Click");
                     Assert.Equal(20, curve.zedGraphSingelY.GraphPane.YAxis.Scale.MajorStep);
-                    // 打印: the title asked for before the preview goes on the chart.
-                    var title = new FrmSetCurveT(curve);
-                    Ui.Field<TextBox>(title, "txtTitle").Text = "Ovens A/B";
-                    Ui.Click(title, "btnOK_Click");
-                    Assert.Equal("Ovens A/B", curve.zedGraphSingelY.GraphPane.Title.Text);
+                }
+                finally
+                {
+                    Globle._ShowModel = 0;
+                    main.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void PrintPutsTheTypedTitleOnThePrintedCurves()
+        {
+            using (MainForm main = Ui.Start())
+            {
+                try
+                {
+                    FrmFileInfoMange fi = MultiFileMode(main);
+                    AddChannel(fi, "CA", null);
+                    AddChannel(fi, "CB", null);
+                    Ui.On<FrmCompareInfo>(c => Ui.Click(c, "btnView_Click"));
+                    Ui.Click(fi, "btnView_Click");
+                    FrmMulCurve curve = main._mulCurve;
+
+                    // 打印: the title asked for, the preview with it, its print button to the printer.
+                    string previewed = null, text = null;
+                    using (Ui.On<PrintPreviewDialog>(preview =>
+                    {
+                        previewed = curve.zedGraphSingelY.GraphPane.Title.Text;
+                        text = Ui.PrintFromPreview(preview);
+                    }))
+                    using (Ui.On<FrmSetCurveT>(t =>
+                    {
+                        Ui.Field<TextBox>(t, "txtTitle").Text = "Boiler compare";
+                        Ui.Click(t, "btnOK_Click");
+                    }))
+                    {
+                        Ui.Click(curve, "toolPrint_Click");
+                    }
+                    Assert.Equal("Boiler compare", previewed);
+                    Assert.Equal("", curve.zedGraphSingelY.GraphPane.Title.Text);
+                    Assert.Contains("Boiler compare", text);
+                    Assert.Contains("OVENA.HIS", text);
+                    Assert.Contains("OVENB.HDA", text);
+                    Assert.Contains(curve.zedGraphSingelY.GraphPane.XAxis.Title.Text, text);
                 }
                 finally
                 {

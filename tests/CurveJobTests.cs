@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -369,24 +368,12 @@ namespace Tests
         [Fact]
         public void PrintReportGoesThroughPageSetupAndPreviewToThePrinter()
         {
-            // The printer is the cups-pdf queue that build/test.sh starts (stubs/hosts/printer.sh):
-            // each job is written as a PDF into $OBDAVIK_PDF.
-            string pdf = Environment.GetEnvironmentVariable("OBDAVIK_PDF");
-            DateTime sent = DateTime.Now.AddSeconds(-1);
-            Func<FileInfo> printed = () => Directory.Exists(pdf) ? new DirectoryInfo(pdf).GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > sent) : null;
+            string text = null;
             DataGridView table = null;
             SingleRectManage manager = Viewed(0, Records - 1);
             using (FrmData data = Data(manager))
             using (Ui.Watch(f => f.GetType().Name == "DialogForm", f => ((Button)f.AcceptButton).PerformClick(), true))
-            using (Ui.On<PrintPreviewDialog>(preview =>
-            {
-                // The preview's print button, as the user clicks it.
-                ToolBar bar = preview.Controls.OfType<ToolBar>().Single();
-                Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
-                Ui.WaitFor(() => printed() != null && printed().Length > 0, 120);
-                Ui.Pump(1000);
-                preview.Close();
-            }))
+            using (Ui.On<PrintPreviewDialog>(preview => text = Ui.PrintFromPreview(preview)))
             using (Ui.On<FrmPrintSet>(print =>
             {
                 Field<TextBox>(print, "tbDevName").Text = "";
@@ -406,7 +393,6 @@ namespace Tests
             // Records 1, 5, 9...: ID, time and channel 1 with its one decimal.
             Assert.Equal(Records / 4, ((DataTable)table.DataSource).Rows.Count);
             Assert.Equal(3, table.Columns.Count);
-            string text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed().FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
             Assert.Contains("Boiler", text);
             Assert.Contains(Time(116) + ".000", text);
             Assert.Contains("56.0", text);

@@ -164,6 +164,24 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Clicks the print button of a print preview as the user does, waits for the PDF that the
+        /// printer (the cups-pdf queue that build/test.sh starts, stubs/hosts/printer.sh) writes
+        /// into $OBDAVIK_PDF, closes the preview and returns the PDF's text.
+        /// </summary>
+        public static string PrintFromPreview(PrintPreviewDialog preview)
+        {
+            string pdf = Environment.GetEnvironmentVariable("OBDAVIK_PDF");
+            DateTime sent = DateTime.Now.AddSeconds(-1);
+            Func<FileInfo> printed = () => Directory.Exists(pdf) ? new DirectoryInfo(pdf).GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > sent && f.Length > 0) : null;
+            ToolBar bar = preview.Controls.OfType<ToolBar>().Single();
+            bar.GetType().GetMethod("OnButtonClick", Any).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+            WaitFor(() => printed() != null, 120);
+            Pump(1000);
+            preview.Close();
+            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed().FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+        }
+
         /// <summary>The texts a user reads on a window: its title, labels, buttons, frames and list headers.</summary>
         public static IEnumerable<string> Texts(Control c)
         {

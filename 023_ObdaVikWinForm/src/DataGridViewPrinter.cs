@@ -93,32 +93,77 @@ namespace ObdaVik.WinForm
                         return;
                     }
                 }
-                using (PrintPreviewDialog preview = new PrintPreviewDialog())
+                ShowPreview(document);
+            }
+        }
+
+        /// <summary>
+        /// Shows the print preview of a document, maximized and modal, from which the user prints
+        /// (also the comparison curve's 打印). Mono's preview only writes "do print here" for its
+        /// print button (the tool bar button tagged 0) and leaves its preview controller on the
+        /// document: there that button prints the document through PointPrintController.
+        /// </summary>
+        public static void ShowPreview(PrintDocument document)
+        {
+            using (PrintPreviewDialog preview = new PrintPreviewDialog())
+            {
+                preview.Document = document;
+                preview.WindowState = FormWindowState.Maximized;
+                if (Type.GetType("Mono.Runtime") != null)
                 {
-                    preview.Document = document;
-                    preview.WindowState = FormWindowState.Maximized;
-                    // Mono's preview only writes "do print here" for its print button (the tool
-                    // bar button tagged 0) and leaves its preview controller on the document:
-                    // there that button prints the document through the standard controller.
-                    if (Type.GetType("Mono.Runtime") != null)
+                    foreach (Control control in preview.Controls)
                     {
-                        foreach (Control control in preview.Controls)
+                        if (control is ToolBar)
                         {
-                            if (control is ToolBar)
+                            ((ToolBar)control).ButtonClick += delegate(object s, ToolBarButtonClickEventArgs e)
                             {
-                                ((ToolBar)control).ButtonClick += delegate(object s, ToolBarButtonClickEventArgs e)
+                                if (Equals(e.Button.Tag, 0))
                                 {
-                                    if (Equals(e.Button.Tag, 0))
-                                    {
-                                        document.PrintController = new StandardPrintController();
-                                        document.Print();
-                                    }
-                                };
-                            }
+                                    document.PrintController = new PointPrintController();
+                                    document.Print();
+                                }
+                            };
                         }
                     }
-                    preview.ShowDialog();
                 }
+                preview.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Mono (libgdiplus) places text on a printer's page in points whatever the page unit, and
+        /// lines in the page unit (1/100 inch): this controller gives each printed page the unit
+        /// Point and its margin bounds in points, so that the table and ZedGraph's chart lay the
+        /// page out in points. Mono takes a page's margin bounds from the page settings that
+        /// QueryPageSettings hands on, and the paper from the document's own.
+        /// </summary>
+        private class PointPrintController : StandardPrintController
+        {
+            public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
+            {
+                base.OnStartPrint(document, e);
+                document.QueryPageSettings += InPoints;
+            }
+
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                Graphics g = base.OnStartPage(document, e);
+                g.PageUnit = GraphicsUnit.Point;
+                return g;
+            }
+
+            public override void OnEndPrint(PrintDocument document, PrintEventArgs e)
+            {
+                document.QueryPageSettings -= InPoints;
+                base.OnEndPrint(document, e);
+            }
+
+            private static void InPoints(object sender, QueryPageSettingsEventArgs e)
+            {
+                PaperSize paper = e.PageSettings.PaperSize;
+                Margins margins = e.PageSettings.Margins;
+                e.PageSettings.PaperSize = new PaperSize(paper.PaperName, (int)(paper.Width * 0.72f), (int)(paper.Height * 0.72f));
+                e.PageSettings.Margins = new Margins((int)(margins.Left * 0.72f), (int)(margins.Right * 0.72f), (int)(margins.Top * 0.72f), (int)(margins.Bottom * 0.72f));
             }
         }
 
@@ -277,13 +322,6 @@ namespace ObdaVik.WinForm
         {
             Graphics g = e.Graphics;
             Rectangle bounds = e.MarginBounds;
-            // Mono (libgdiplus) places text on a printer's page in points whatever the page unit,
-            // and lines in the page unit (1/100 inch): there the page is laid out in points.
-            if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
-            {
-                g.PageUnit = GraphicsUnit.Point;
-                bounds = new Rectangle((int)(bounds.X * 0.72f), (int)(bounds.Y * 0.72f), (int)(bounds.Width * 0.72f), (int)(bounds.Height * 0.72f));
-            }
             using (Font font = new Font(m_Grid.Font.FontFamily, 9f))
             using (Font boldFont = new Font(m_Grid.Font.FontFamily, 9f, FontStyle.Bold))
             using (Font titleFont = new Font(m_Grid.Font.FontFamily, 14f, FontStyle.Bold))

@@ -526,10 +526,11 @@ Color.FromArgb(Int32.Parse(((Model.DB.MeterCfg.ModMeDataCfgDtl)mList[i]).ChlColo
             FrmSetCurveT f = new FrmSetCurveT(this);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                this.zedGraphSingelY.DoPrintPreview();
+                DataGridViewPrinter.ShowPreview(zedGraphSingelY.PrintDocument);
             }
-            // The print title is cleared after the preview, so the title set for printing only
-            // appears on the printout.
+            // The print title is cleared once the preview is closed (it is modal, unlike ZedGraph's
+            // DoPrintPreview), so the title set for printing only appears in the preview and on
+            // the printout.
             zedGraphSingelY.GraphPane.Title.Text = "";
             zedGraphSingelY.Refresh();
         }
