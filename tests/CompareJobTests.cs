@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Model.DB;
@@ -342,6 +344,76 @@ namespace Tests
                 finally
                 {
                     Globle._ShowModel = 0;
+                    main.Hide();
+                }
+            }
+        }
+
+        /// <summary>A click where the strip shows <paramref name="content"/>'s tab, as the user clicks
+        /// it: the pointer put there (DockPanelSuite reads its position), then the mouse-down.</summary>
+        private static void ClickTab(Control strip, IDockContent content)
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            MethodInfo hitTest = strip.GetType().GetMethod("HitTest", any, null, new[] { typeof(Point) }, null);
+            for (int x = 2; x < strip.Width; x += 4)
+            {
+                for (int y = 2; y < strip.Height; y += 4)
+                {
+                    object hit = hitTest.Invoke(strip, new object[] { new Point(x, y) });
+                    if (hit == content || (hit is int && (int)hit >= 0 && ((DockPane)strip.Parent).DisplayingContents[(int)hit] == content))
+                    {
+                        Cursor.Position = strip.PointToScreen(new Point(x, y));
+                        strip.GetType().GetMethod("OnMouseDown", any).Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                        Ui.Pump(300);
+                        return;
+                    }
+                }
+            }
+            throw new InvalidOperationException("no tab shows " + content);
+        }
+
+        [Fact]
+        public void NavigationTreeIsDockedBesideOtherTabsAndSlidesOutFromTheCurveTab()
+        {
+            using (MainForm main = Ui.Start())
+            {
+                try
+                {
+                    // CA's file view, then its curve as 查看 opens it: the tree auto-hidden.
+                    FrmInstrumentTreeView tree = main._FirstForm.m_instru;
+                    tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "CA").Nodes[0];
+                    tree.FileClick();
+                    FrmSingleFileInfoMange files = tree._SingelFileInfo;
+                    Ui.Field<ListView>(files, "FileListView").Items[0].Selected = true;
+                    Ui.Click(files, "FileListView_Click");
+                    Ui.On<FrmViewDataSetting>(s => Ui.Click(s, "btnOK_Click"));
+                    Ui.Click(files, "btnView_Click");
+                    FrmCurve curve = main._Curve;
+                    Assert.Equal(DockState.DockLeftAutoHide, tree.DockState);
+
+                    // 文件信息's tab: the tree docked, the channel panel hidden; the curve's tab: auto-hidden again.
+                    DockPaneStripBase tabs = curve.Pane.Controls.OfType<DockPaneStripBase>().Single();
+                    ClickTab(tabs, files);
+                    Assert.Equal(DockState.DockLeft, tree.DockState);
+                    Assert.Equal(DockState.Hidden, curve.frmChinfo.DockState);
+                    ClickTab(tabs, curve);
+                    Assert.Equal(DockState.DockLeftAutoHide, tree.DockState);
+
+                    // The tree's auto-hide tab slides it out, laid out in full.
+                    ClickTab(main.DockPanelMain.Controls.OfType<AutoHideStripBase>().Single(), tree);
+                    Assert.Same(tree, main.DockPanelMain.ActiveAutoHideContent);
+                    Assert.True(tree.treeViewGuid.Visible && tree.treeViewGuid.Height > 100, "the slid-out tree is not laid out");
+
+                    // CB clicked there: its files, the curve closed and the tree docked again.
+                    Rectangle cb = tree.treeViewGuid.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "CB").Bounds;
+                    tree.GetType().GetMethod("treeViewGuid_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, cb.X + 2, cb.Y + cb.Height / 2, 0) });
+                    Assert.Equal("CB", tree._SingelFileInfo.txtRectName.Text);
+                    Assert.Null(main._Curve);
+                    Assert.Equal(DockState.DockLeft, tree.DockState);
+                }
+                finally
+                {
                     main.Hide();
                 }
             }

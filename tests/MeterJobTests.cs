@@ -38,12 +38,58 @@ namespace Tests
             Assert.Equal(new[] { Res(typeof(FrmAddInstrument), "MsgCheck") }, _messages);
             add.txtDbName.Text = "M11";
             Call(add, "btnNewRec_Click", null, EventArgs.Empty);
+            add.Dispose();                                  // shown here without its modal loop, which 确定 ends
 
             DataRow meter = Query(Group() + "\\M11" + HIS_DB.METER_CONFIG_PATH, "select * from MeterInfo").Rows.Cast<DataRow>().Single();
             Assert.False(string.IsNullOrEmpty(model), "the model list is empty");
             Assert.Equal(new object[] { (int)Model(model), "127.0.0.1", "33071", 1 },
                 new[] { meter["RecInfoId"], meter["IPAddress"], meter["RBusPort"], meter["CommTypeId"] });
             Assert.Contains(All(tree.treeViewGuid.Nodes), n => n.Text == "M11");
+        }
+
+        [Fact]
+        public void Job11_NewMeterFromTheImportWizardIsSavedOnceAndClosesBothDialogs()
+        {
+            // 导入文件 → 配置仪表组 (the wizard, modal) → 新建仪表 → 下一步 → 仪表组态信息 → 确定, with the
+            // wizard the active window, as after the user's last click on it.
+            ObdaVik.WinForm.MainForm main = Main();
+            bool wizardActive = false, stayed = false;
+            FrmAddInstrument add = null;
+            _onShow[typeof(FrmDropForms2)] = wizard =>
+            {
+                Ui.Focus(wizard);
+                wizardActive = Form.ActiveForm == wizard;
+                Call(wizard, "btnNewRec_Click", null, EventArgs.Empty);
+                wizard.Close();
+            };
+            _onShow[typeof(FrmAddInstrument)] = f =>
+            {
+                add = (FrmAddInstrument)f;
+                add.txtDbName.Text = "W11";
+                Call(f, "btnNewRec_Click", null, EventArgs.Empty);
+            };
+            _onShow[typeof(FrmRectInfo)] = f =>
+            {
+                Call(f, "btnOK_Click", null, EventArgs.Empty);
+                // Dialogs that stay open after 确定 are noted, then closed so that the test ends.
+                var check = new System.Windows.Forms.Timer { Interval = 5000 };
+                check.Tick += delegate
+                {
+                    check.Dispose();
+                    foreach (Form dialog in new[] { f, add }.Where(d => d.Visible))
+                    {
+                        stayed = true;
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                check.Start();
+            };
+            var drop = new FrmDropForm1(Path.Combine(_dir, "W11.HIS"), ".HIS", main);
+            drop.rdbJoin.Checked = true;
+            drop.Close();
+            Assert.True(wizardActive);
+            Assert.False(stayed, "新建仪表 and 仪表组态信息 stayed open after 确定");
+            Assert.Single(Query(Group() + HIS_DB.PROJECT_CONFIG_PATH, "select * from ProjectDB where DBName='W11'").Rows);
         }
 
         [Fact]

@@ -182,6 +182,23 @@ namespace Tests
             return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed().FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
         }
 
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>Gives a window the X input focus, as the user's click on it does: under Mono
+        /// the window that has it is Form.ActiveForm.</summary>
+        public static void Focus(Form form)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, form.Handle, 2, IntPtr.Zero);   // RevertToParent, CurrentTime
+            XCloseDisplay(display);
+            Pump(200);
+        }
+
         /// <summary>The texts a user reads on a window: its title, labels, buttons, frames and list headers.</summary>
         public static IEnumerable<string> Texts(Control c)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Reflection;
@@ -50,6 +51,8 @@ namespace ObdaVik.WinForm
                 }
             }
             Extender.DockPaneStripFactory = new TabStripFactory();
+            Extender.AutoHideStripFactory = new AutoHideStripFactory();
+            Extender.AutoHideWindowFactory = new AutoHideWindowFactory();
         }
 
         private class TabStripFactory : DockPanelExtender.IDockPaneStripFactory
@@ -80,10 +83,16 @@ namespace ObdaVik.WinForm
             {
             }
 
-            /// <summary>文档打开、关闭或改了标题时重画标签条。</summary>
+            /// <summary>
+            /// 文档打开、关闭、切换或改了标题时重画标签条。Mono 下 DockPanelSuite 不跟踪焦点，窗格换了当前内容
+            /// (单击标签、新显示的文档)时 DockPanel.ActiveDocument 不变，也不引发 ActiveDocumentChanged：
+            /// 挂起再恢复焦点跟踪，DockPanel 恢复时重新取当前文档。
+            /// </summary>
             protected override void OnRefreshChanges()
             {
                 Invalidate();
+                DockPane.DockPanel.SuspendLayout(false);
+                DockPane.DockPanel.ResumeLayout(true, false);
             }
 
             protected override int HitTest(Point point)
@@ -128,6 +137,135 @@ namespace ObdaVik.WinForm
                     Rectangle r = GetTabBounds(t);
                     e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
                     TextRenderer.DrawText(e.Graphics, t.Content.DockHandler.TabText, Font, r, SystemColors.ControlText);
+                }
+            }
+        }
+
+        private class AutoHideWindowFactory : DockPanelExtender.IAutoHideWindowFactory
+        {
+            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel)
+            {
+                return new AutoHideWindow(panel);
+            }
+        }
+
+        /// <summary>
+        /// 自动隐藏窗体滑出时所在的窗口：默认主题不给其中的窗格排版(大小为 0)，滑出的导航栏是空的。
+        /// 滑出的窗格占满显示区域，其余的移到显示区域之外。
+        /// </summary>
+        private class AutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public AutoHideWindow(DockPanel panel)
+                : base(panel)
+            {
+            }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                Rectangle displaying = DisplayingRectangle;
+                foreach (Control control in Controls)
+                {
+                    if (control is DockPane)
+                    {
+                        control.Bounds = control == ActivePane ? displaying : new Rectangle(-displaying.Width, displaying.Y, displaying.Width, displaying.Height);
+                    }
+                }
+                base.OnLayout(levent);
+            }
+        }
+
+        private class AutoHideStripFactory : DockPanelExtender.IAutoHideStripFactory
+        {
+            public AutoHideStripBase CreateAutoHideStrip(DockPanel panel)
+            {
+                return new AutoHideStrip(panel);
+            }
+        }
+
+        /// <summary>
+        /// 自动隐藏窗体的标签条：默认主题的标签条宽度为 0、不绘制，自动隐藏的导航栏无法再滑出。
+        /// 每个自动隐藏的窗体一个标签，沿所在的一边按文字长度排开，单击或悬停时滑出。
+        /// </summary>
+        private class AutoHideStrip : AutoHideStripBase
+        {
+            public AutoHideStrip(DockPanel panel)
+                : base(panel)
+            {
+            }
+
+            protected override int MeasureHeight()
+            {
+                return Font.Height + 8;
+            }
+
+            /// <summary>各标签及其位置：左右两边竖排，上下两边横排。</summary>
+            private IEnumerable<KeyValuePair<Tab, Rectangle>> TabsAndBounds()
+            {
+                foreach (DockState state in new[] { DockState.DockLeftAutoHide, DockState.DockRightAutoHide, DockState.DockTopAutoHide, DockState.DockBottomAutoHide })
+                {
+                    Rectangle strip = GetTabStripRectangle(state);
+                    bool vertical = state == DockState.DockLeftAutoHide || state == DockState.DockRightAutoHide;
+                    int at = 0;
+                    foreach (Pane pane in GetPanes(state))
+                    {
+                        foreach (Tab tab in pane.AutoHideTabs)
+                        {
+                            int length = TextRenderer.MeasureText(tab.Content.DockHandler.TabText, Font).Width + 16;
+                            yield return new KeyValuePair<Tab, Rectangle>(tab, vertical
+                                ? new Rectangle(strip.X, strip.Y + at, strip.Width, length)
+                                : new Rectangle(strip.X + at, strip.Y, length, strip.Height));
+                            at += length;
+                        }
+                    }
+                }
+            }
+
+            protected override Rectangle GetTabBounds(Tab tab)
+            {
+                foreach (KeyValuePair<Tab, Rectangle> t in TabsAndBounds())
+                {
+                    if (t.Key == tab)
+                    {
+                        return t.Value;
+                    }
+                }
+                return Rectangle.Empty;
+            }
+
+            protected override IDockContent HitTest(Point point)
+            {
+                foreach (KeyValuePair<Tab, Rectangle> t in TabsAndBounds())
+                {
+                    if (t.Value.Contains(point))
+                    {
+                        return t.Key.Content;
+                    }
+                }
+                return null;
+            }
+
+            /// <summary>画标签；左右两边的标签文字转 90 度。</summary>
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                using (StringFormat centered = new StringFormat())
+                {
+                    centered.Alignment = StringAlignment.Center;
+                    centered.LineAlignment = StringAlignment.Center;
+                    foreach (KeyValuePair<Tab, Rectangle> t in TabsAndBounds())
+                    {
+                        Rectangle r = t.Value;
+                        e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+                        GraphicsState state = e.Graphics.Save();
+                        if (r.Height > r.Width)
+                        {
+                            e.Graphics.TranslateTransform(r.Right, r.Top);
+                            e.Graphics.RotateTransform(90);
+                            r = new Rectangle(0, 0, r.Height, r.Width);
+                        }
+                        e.Graphics.DrawString(t.Key.Content.DockHandler.TabText, Font, SystemBrushes.ControlText, r, centered);
+                        e.Graphics.Restore(state);
+                    }
                 }
             }
         }

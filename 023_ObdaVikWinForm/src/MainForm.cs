@@ -800,16 +800,17 @@ namespace ObdaVik.WinForm
         {
             // Each time the active document changes, the channel panel of a curve window is shown
             // only while that curve is the active document, and the navigation tree is switched
-            // between docked and auto-hide. Any error, including the case where ActiveDocument is
-            // null, is logged and ignored.
+            // between docked and auto-hide. The tree is docked before the channel panel is hidden,
+            // as a curve being closed has disposed its channel panel already. Any error, including
+            // the case where ActiveDocument is null, is logged and ignored.
             try
             {
                 if (_Curve != null)
                 {
                     if (DockPanelMain.ActiveDocument.DockHandler.Form.Name != "FrmCurve")
                     {
-                        _Curve.frmChinfo.DockState = DockState.Hidden;
                         _FirstForm.m_instru.DockState = DockState.DockLeft;
+                        _Curve.frmChinfo.DockState = DockState.Hidden;
 
                     }
                     else
@@ -823,8 +824,8 @@ namespace ObdaVik.WinForm
                 {
                     if (DockPanelMain.ActiveDocument.DockHandler.Form.Name != "FrmMulCurve")
                     {
-                        _mulCurve.m_frmchl.DockState = DockState.Hidden;
                         _FirstForm.m_instru.DockState = DockState.DockLeft;
+                        _mulCurve.m_frmchl.DockState = DockState.Hidden;
 
                     }
                     else

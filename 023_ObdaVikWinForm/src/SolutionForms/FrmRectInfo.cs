@@ -542,11 +542,12 @@ namespace ObdaVik.WinForm.SolutionForms
                 this.ModifyRecInfo();
             }
             // This form is closed first. When it was opened from the add dialog, that dialog is
-            // closed as well.
-            Close();
+            // closed as well. Both are modal: their DialogResult ends them, where Mono ignores
+            // Close() while another modal form (an import wizard) is the active one.
+            DialogResult = DialogResult.OK;
             if (frm != null)
             {
-                frm.Close();
+                frm.DialogResult = DialogResult.OK;
             }
         }
 
