@@ -165,6 +165,18 @@ namespace Tests
             Ui.Click(fi, "btnAdd_Click");
         }
 
+        /// <summary>Channel 1 of CA's file (from <paramref name="startA"/>, or its start) and of
+        /// CB's compared in multi-file mode: 查看 for one hour at the files' 1 s.</summary>
+        private static FrmMulCurve Compared(MainForm main, DateTime? startA)
+        {
+            FrmFileInfoMange fi = MultiFileMode(main);
+            AddChannel(fi, "CA", startA);
+            AddChannel(fi, "CB", null);
+            Ui.On<FrmCompareInfo>(c => Ui.Click(c, "btnView_Click"));
+            Ui.Click(fi, "btnView_Click");
+            return main._mulCurve;
+        }
+
         private static double Percent(double v) { return Math.Round(v, 1) / 200 * 100; }
 
         [Fact]
@@ -206,13 +218,7 @@ namespace Tests
             {
                 try
                 {
-                    FrmFileInfoMange fi = MultiFileMode(main);
-                    AddChannel(fi, "CA", ImportedFiles.StartA.AddMinutes(1));
-                    AddChannel(fi, "CB", null);
-                    Ui.On<FrmCompareInfo>(c => Ui.Click(c, "btnView_Click"));   // one hour at the files' 1 s
-                    Ui.Click(fi, "btnView_Click");
-
-                    FrmMulCurve curve = main._mulCurve;
+                    FrmMulCurve curve = Compared(main, ImportedFiles.StartA.AddMinutes(1));
                     Assert.Equal(2, curve.zedGraphSingelY.GraphPane.CurveList.Count);
                     // Second 0 is 08:01:00 of file A and 09:30:00 of file B; second 100 lies 100 s later in each.
                     double[] at0 = curve.RefreshFlatValue(0), at100 = curve.RefreshFlatValue(100);
@@ -248,12 +254,7 @@ namespace Tests
             {
                 try
                 {
-                    FrmFileInfoMange fi = MultiFileMode(main);
-                    AddChannel(fi, "CA", null);
-                    AddChannel(fi, "CB", null);
-                    Ui.On<FrmCompareInfo>(c => Ui.Click(c, "btnView_Click"));
-                    Ui.Click(fi, "btnView_Click");
-                    FrmMulCurve curve = main._mulCurve;
+                    FrmMulCurve curve = Compared(main, null);
 
                     // 打印: the title asked for, the preview with it, its print button to the printer.
                     string previewed = null, text = null;
