@@ -75,7 +75,8 @@ namespace Tests
 
         public void Dispose()
         {
-            foreach (Action stop in _stops) stop();
+            // Last added, first stopped: a manager stops its history threads under the settings it ran with.
+            foreach (Action stop in Enumerable.Reverse(_stops)) stop();
             try { _standIn.Kill(); } catch (InvalidOperationException) { }
             _standIn.WaitForExit(5000);
             _standIn.Dispose();
