@@ -385,6 +385,8 @@ namespace Tests
                     tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "CA").Nodes[0];
                     tree.FileClick();
                     FrmSingleFileInfoMange files = tree._SingelFileInfo;
+                    // Made at the start, in the group's first pane: its file list box stays above its buttons.
+                    Assert.True(Ui.Field<GroupBox>(files, "GroupFileList").Bottom <= Ui.Field<Button>(files, "btnView").Top, "the file list covers 查看");
                     Ui.Field<ListView>(files, "FileListView").Items[0].Selected = true;
                     Ui.Click(files, "FileListView_Click");
                     Ui.On<FrmViewDataSetting>(s => Ui.Click(s, "btnOK_Click"));
@@ -399,6 +401,12 @@ namespace Tests
                     Assert.Equal(DockState.Hidden, curve.frmChinfo.DockState);
                     ClickTab(tabs, curve);
                     Assert.Equal(DockState.DockLeftAutoHide, tree.DockState);
+                    // 历史数据 fits its tab, its record count above the main status bar.
+                    ClickTab(tabs, main._Data);
+                    Control count = Ui.Field<StatusStrip>(main._Data, "statusStrip1");
+                    Assert.True(count.PointToScreen(new Point(0, count.Height)).Y <= main._Data.PointToScreen(new Point(0, main._Data.ClientSize.Height)).Y,
+                        "历史数据's record count is below its tab");
+                    ClickTab(tabs, curve);
 
                     // The tree's auto-hide tab slides it out, laid out in full.
                     ClickTab(main.DockPanelMain.Controls.OfType<AutoHideStripBase>().Single(), tree);
@@ -410,6 +418,10 @@ namespace Tests
                     tree.GetType().GetMethod("treeViewGuid_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(tree, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, cb.X + 2, cb.Y + cb.Height / 2, 0) });
                     Assert.Equal("CB", tree._SingelFileInfo.txtRectName.Text);
+                    // 文件信息, brought forward from behind the curve, draws its list headers.
+                    Ui.Pump(500);
+                    foreach (string list in new[] { "FileListView", "ChCfgListView" })
+                        Assert.True(Drawn(Ui.Field<ListView>(files, list)), list + "'s headers are blank");
                     Assert.Null(main._Curve);
                     Assert.Equal(DockState.DockLeft, tree.DockState);
                 }
@@ -417,6 +429,22 @@ namespace Tests
                 {
                     main.Hide();
                 }
+            }
+        }
+
+        /// <summary>Whether the list's header shows more than one colour on the screen.</summary>
+        private static bool Drawn(ListView list)
+        {
+            Control header = (Control)typeof(ListView).GetField("header_control", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+            using (var shot = new Bitmap(header.Width, header.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(header.PointToScreen(Point.Empty), Point.Empty, header.Size);
+                Color first = shot.GetPixel(0, 0);
+                for (int x = 0; x < shot.Width; x++)
+                    for (int y = 0; y < shot.Height; y++)
+                        if (shot.GetPixel(x, y) != first) return true;
+                return false;
             }
         }
 

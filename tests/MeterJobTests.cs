@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -39,6 +40,8 @@ namespace Tests
             add.txtDbName.Text = "M11";
             Call(add, "btnNewRec_Click", null, EventArgs.Empty);
             add.Dispose();                                  // shown here without its modal loop, which 确定 ends
+            Assert.Equal("M11", tree.treeViewGuid.SelectedNode.Text);   // the new meter chosen, its files shown
+            Assert.Equal("M11", tree._SingelFileInfo.txtRectName.Text);
 
             DataRow meter = Query(Group() + "\\M11" + HIS_DB.METER_CONFIG_PATH, "select * from MeterInfo").Rows.Cast<DataRow>().Single();
             Assert.False(string.IsNullOrEmpty(model), "the model list is empty");
@@ -50,46 +53,66 @@ namespace Tests
         [Fact]
         public void Job11_NewMeterFromTheImportWizardIsSavedOnceAndClosesBothDialogs()
         {
-            // 导入文件 → 配置仪表组 (the wizard, modal) → 新建仪表 → 下一步 → 仪表组态信息 → 确定, with the
-            // wizard the active window, as after the user's last click on it.
+            // 导入文件 → 配置仪表组 (the wizard, modal) → 新建仪表 → 下一步 → 仪表组态信息, with the wizard
+            // the active window, as after the user's last click on it: 取消 and 上一步 go back to
+            // 新建仪表, whose 取消 closes it; then a second 新建仪表 and 确定.
             ObdaVik.WinForm.MainForm main = Main();
-            bool wizardActive = false, stayed = false;
-            FrmAddInstrument add = null;
-            _onShow[typeof(FrmDropForms2)] = wizard =>
+            bool wizardActive = false, folderLeft = true;
+            Form wizard = null;
+            var stayed = new List<string>();
+            int adds = 0;
+            _onShow[typeof(FrmDropForms2)] = w =>
             {
-                Ui.Focus(wizard);
-                wizardActive = Form.ActiveForm == wizard;
-                Call(wizard, "btnNewRec_Click", null, EventArgs.Empty);
-                wizard.Close();
+                wizard = w;
+                Ui.Focus(w);
+                wizardActive = Form.ActiveForm == w;
+                Call(w, "btnNewRec_Click", null, EventArgs.Empty);
+                Call(w, "btnNewRec_Click", null, EventArgs.Empty);
+                w.Close();
             };
             _onShow[typeof(FrmAddInstrument)] = f =>
             {
-                add = (FrmAddInstrument)f;
+                var add = (FrmAddInstrument)f;
                 add.txtDbName.Text = "W11";
-                Call(f, "btnNewRec_Click", null, EventArgs.Empty);
-            };
-            _onShow[typeof(FrmRectInfo)] = f =>
-            {
-                Call(f, "btnOK_Click", null, EventArgs.Empty);
-                // Dialogs that stay open after 确定 are noted, then closed so that the test ends.
-                var check = new System.Windows.Forms.Timer { Interval = 5000 };
-                check.Tick += delegate
+                foreach (string button in ++adds == 1 ? new[] { "btnClose_Click", "btnLast_Click" } : new[] { "btnOK_Click" })
                 {
-                    check.Dispose();
-                    foreach (Form dialog in new[] { f, add }.Where(d => d.Visible))
-                    {
-                        stayed = true;
-                        dialog.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                check.Start();
+                    // 确定 ends 新建仪表 as well.
+                    Ui.On<FrmRectInfo>(r => ClickWithWizardActive(wizard, button, stayed, button == "btnOK_Click" ? new Form[] { r, add } : new Form[] { r }));
+                    Call(add, "btnNewRec_Click", null, EventArgs.Empty);    // back when 仪表组态信息 has ended
+                    if (button == "btnClose_Click") folderLeft = Directory.Exists(Group() + "\\W11");
+                }
+                if (adds == 1) ClickWithWizardActive(wizard, "btnCancel_Click", stayed, add);
             };
             var drop = new FrmDropForm1(Path.Combine(_dir, "W11.HIS"), ".HIS", main);
             drop.rdbJoin.Checked = true;
             drop.Close();
             Assert.True(wizardActive);
-            Assert.False(stayed, "新建仪表 and 仪表组态信息 stayed open after 确定");
+            Assert.Empty(stayed);
+            Assert.Equal(2, adds);
+            Assert.False(folderLeft, "取消 left the new meter's folder");
             Assert.Single(Query(Group() + HIS_DB.PROJECT_CONFIG_PATH, "select * from ProjectDB where DBName='W11'").Rows);
+        }
+
+        /// <summary>Clicks the first dialog's button with the wizard the active window. A dialog
+        /// that is still open 5 s later is noted and cancelled, so that the test ends.</summary>
+        private static void ClickWithWizardActive(Form wizard, string handler, List<string> stayed, params Form[] dialogs)
+        {
+            Ui.Focus(wizard);
+            var ended = new HashSet<Form>();
+            foreach (Form dialog in dialogs)
+                dialog.VisibleChanged += (s, e) => ended.Add(dialog);
+            Call(dialogs[0], handler, null, EventArgs.Empty);
+            var check = new System.Windows.Forms.Timer { Interval = 5000 };
+            check.Tick += delegate
+            {
+                check.Dispose();
+                foreach (Form dialog in dialogs.Where(d => !ended.Contains(d)))
+                {
+                    stayed.Add(dialog.Name + "." + handler);
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            check.Start();
         }
 
         [Fact]

@@ -126,14 +126,15 @@ namespace ObdaVik.WinForm.SolutionForms
             if (ins != null)
             {
                 ins.InitTreeViewList(_pro);
+                // The new meter is the last one, before 已删除数据, 恢复数据 and 查询条件 (or 查询条件 and 自定义分析).
                 if (Globle._ShowModel == 0)
                 {
-                    ins.treeViewGuid.SelectedNode = ins.treeViewGuid.Nodes[0].Nodes[ins.treeViewGuid.Nodes[0].Nodes.Count - 3];
+                    ins.treeViewGuid.SelectedNode = ins.treeViewGuid.Nodes[0].Nodes[ins.treeViewGuid.Nodes[0].Nodes.Count - 4];
                     ins.FileClick();
                 }
                 else
                 {
-                    ins.treeViewGuid.SelectedNode = ins.treeViewGuid.Nodes[0].Nodes[ins.treeViewGuid.Nodes[0].Nodes.Count - 2];
+                    ins.treeViewGuid.SelectedNode = ins.treeViewGuid.Nodes[0].Nodes[ins.treeViewGuid.Nodes[0].Nodes.Count - 3];
                     ins.FileClick();
                 }
             }
@@ -146,9 +147,10 @@ namespace ObdaVik.WinForm.SolutionForms
         private void btnCancel_Click(object sender, EventArgs e)
         {
 
+            // Ended by its DialogResult, as it is shown modally: Mono ignores Close() while a wizard is active.
             if (txtDbName.Text == "")
             {
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
                 return;
             }
             else
@@ -163,7 +165,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     }
                     IsOverLapName = false;
                 }
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
                 return;
             }
 

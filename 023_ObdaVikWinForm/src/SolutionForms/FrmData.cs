@@ -664,7 +664,9 @@ namespace ObdaVik.WinForm.SolutionForms
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoScroll = true;
-            this.AutoSize = true;
+            // Not auto-sized: under Mono the docked form kept the size of its scaled contents and
+            // reached past its pane, the record count under the main status bar.
+            this.AutoSize = false;
             this.ClientSize = new Size(1216, 549);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.toolStrip1);

@@ -562,7 +562,8 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
 
             }
-            Close();
+            // Ended by its DialogResult, as 确定 is: Mono ignores Close() while a wizard is active.
+            DialogResult = DialogResult.Cancel;
             if (frm != null)
             {
                 // Back and Cancel return to the add dialog when there is one.
@@ -689,7 +690,7 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void btnLast_Click(object sender, EventArgs e)
         {
-            Close();
+            DialogResult = DialogResult.Cancel;
             if (frm != null)
             {
                 frm.Show();
