@@ -1195,11 +1195,8 @@ namespace ObdaVik.WinForm
         private void FirstForm_Load(object sender, EventArgs e)
         {
             // At a start with a file MainForm.OpenFile opens the temporary group after this.
-            // The default group is opened once this page is shown: a document shown while the dock
-            // panel still holds its layout gets a 200x100 pane, and under Mono its anchored
-            // controls keep the distances of that size.
             if (!m_Main.boolTempPro)
-                BeginInvoke(new MethodInvoker(StartDefPro));
+                StartDefPro();
             // With an empty list nothing is selected or opened at startup.
             if (listViewMain.Items.Count > 0)
             {
@@ -1228,7 +1225,10 @@ namespace ObdaVik.WinForm
             SelectDefaultPro();
             if (listViewMain.SelectedItems.Count > 0)
             {
-                OpenPro2();
+                // Opened once this page is shown: a document shown while the dock panel still
+                // holds its layout gets a 200x100 pane, and under Mono its anchored controls keep
+                // the distances of that size.
+                BeginInvoke(new MethodInvoker(OpenPro2));
             }
         }
 
