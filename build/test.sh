@@ -22,6 +22,10 @@ mkdir -p bin/testrun/Templates
 for f in AccessDB/*.sql; do sqlite3 -bail "bin/testrun/Templates/$(basename "$f" .sql).mdb" < "$f"; done
 cp -r bin/testrun/Templates bin/testrun/AccessDB
 RUNNER=bin/testrun/xunit.console.exe
+# A home of the run's own: Mono's file dialogs remember their last folder in ~/.mono/mwf_config,
+# and one that is gone opens them on a missing Desktop with a message box that no test answers.
+export XAUTHORITY="${XAUTHORITY:-$HOME/.Xauthority}" HOME="$PWD/bin/testrun/home"
+mkdir -p "$HOME"
 XVFB=""
 [ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"
 set +e
