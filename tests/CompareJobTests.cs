@@ -435,7 +435,7 @@ namespace Tests
         /// <summary>Whether the list's header shows more than one colour on the screen.</summary>
         private static bool Drawn(ListView list)
         {
-            Control header = (Control)typeof(ListView).GetField("header_control", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+            Control header = Ui.Field<Control>(list, "header_control");
             using (var shot = new Bitmap(header.Width, header.Height))
             {
                 using (Graphics g = Graphics.FromImage(shot))
