@@ -406,6 +406,15 @@ namespace Tests
                     Control count = Ui.Field<StatusStrip>(main._Data, "statusStrip1");
                     Assert.True(count.PointToScreen(new Point(0, count.Height)).Y <= main._Data.PointToScreen(new Point(0, main._Data.ClientSize.Height)).Y,
                         "历史数据's record count is below its tab");
+                    // 文件信息 and 起始页, laid out narrower behind the curve, draw their list headers when they
+                    // come in front from behind 历史数据.
+                    foreach (DockContent page in new DockContent[] { files, main._FirstForm })
+                    {
+                        ClickTab(tabs, main._Data);
+                        ClickTab(tabs, page);
+                        foreach (ListView list in page == files ? new[] { Ui.Field<ListView>(files, "FileListView"), Ui.Field<ListView>(files, "ChCfgListView") } : new[] { main._FirstForm.listViewMain })
+                            Assert.True(Drawn(list), page.Text + ": " + list.Name + "'s headers are blank");
+                    }
                     ClickTab(tabs, curve);
 
                     // The tree's auto-hide tab slides it out, laid out in full.
