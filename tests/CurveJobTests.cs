@@ -398,5 +398,39 @@ namespace Tests
             Assert.Contains("56.0", text);
             Assert.DoesNotContain(Time(117), text);
         }
+
+        [Fact]
+        public void PrintedReportHasThePagesOfItsPreview()
+        {
+            string text = null;
+            int rowsPerPage = 0, pages = 0;
+            SingleRectManage manager = Viewed(0, Records - 1);
+            using (FrmData data = Data(manager))
+            using (Ui.Watch(f => f.GetType().Name == "DialogForm", f => ((Button)f.AcceptButton).PerformClick(), true))
+            using (Ui.On<PrintPreviewDialog>(preview =>
+            {
+                // The report's layout of the pages the preview shows.
+                Ui.Pump(500);
+                object printer = Field<System.Drawing.Printing.PrintPageEventHandler>(preview.Document, "PrintPage").Target;
+                rowsPerPage = Field<int>(printer, "m_RowsPerPage");
+                pages = Field<int>(printer, "m_TotalPages");
+                text = Ui.PrintFromPreview(preview);
+            }))
+            using (Ui.On<FrmPrintSet>(print =>
+            {
+                Field<TextBox>(print, "tbDevName").Text = "Boiler";
+                Click(print, "btnNext_Click");
+                print.Close();
+            }))
+            {
+                Click(data, "toolStripButton2_Click");
+            }
+            // Every record at interval 1, on the printed pages as on the previewed ones.
+            string[] printed = text.Split('\f').Where(p => p.Trim().Length > 0).ToArray();
+            Assert.True(pages > 1);
+            Assert.Equal(pages, printed.Length);
+            for (int p = 0; p < pages; p++)
+                Assert.Equal(Math.Min(rowsPerPage, Records - p * rowsPerPage), printed[p].Split(new[] { Time(0).Substring(0, 10) }, StringSplitOptions.None).Length - 1);
+        }
     }
 }

@@ -93,7 +93,7 @@ namespace ObdaVik.WinForm
                         return;
                     }
                 }
-                ShowPreview(document);
+                ShowPreview(document, true);
             }
         }
 
@@ -101,9 +101,10 @@ namespace ObdaVik.WinForm
         /// Shows the print preview of a document, maximized and modal, from which the user prints
         /// (also the comparison curve's 打印). Mono's preview only writes "do print here" for its
         /// print button (the tool bar button tagged 0) and leaves its preview controller on the
-        /// document: there that button prints the document through PointPrintController.
+        /// document: there that button prints the document through PointPrintController;
+        /// pointFonts: the document draws with fonts sized in points, as the report does.
         /// </summary>
-        public static void ShowPreview(PrintDocument document)
+        public static void ShowPreview(PrintDocument document, bool pointFonts = false)
         {
             using (PrintPreviewDialog preview = new PrintPreviewDialog())
             {
@@ -119,7 +120,7 @@ namespace ObdaVik.WinForm
                             {
                                 if (Equals(e.Button.Tag, 0))
                                 {
-                                    document.PrintController = new PointPrintController();
+                                    document.PrintController = new PointPrintController(pointFonts);
                                     document.Print();
                                 }
                             };
@@ -133,22 +134,39 @@ namespace ObdaVik.WinForm
         /// <summary>
         /// Mono (libgdiplus) places text on a printer's page in points whatever the page unit, and
         /// lines in the page unit (1/100 inch): this controller gives each printed page the unit
-        /// Point and its margin bounds in points, so that the table and ZedGraph's chart lay the
-        /// page out in points. Mono takes a page's margin bounds from the page settings that
-        /// QueryPageSettings hands on, and the paper from the document's own.
+        /// Point and its margin bounds in points, so that ZedGraph's chart lays the page out in
+        /// points. Mono takes a page's margin bounds from the page settings that
+        /// QueryPageSettings hands on, and the paper from the document's own. There a font sized in
+        /// points is drawn 100/72 times its size and measured in 1/100 inch: the page of a document
+        /// drawn with such fonts (the report) is scaled instead to 1/100 inch, the unit of the
+        /// preview, and keeps its margin bounds, so that the printed pages are the previewed ones.
         /// </summary>
         private class PointPrintController : StandardPrintController
         {
+            private readonly bool m_Scaled;
+
+            public PointPrintController(bool scaled)
+            {
+                m_Scaled = scaled;
+            }
+
             public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
             {
                 base.OnStartPrint(document, e);
-                document.QueryPageSettings += InPoints;
+                if (!m_Scaled)
+                {
+                    document.QueryPageSettings += InPoints;
+                }
             }
 
             public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
             {
                 Graphics g = base.OnStartPage(document, e);
                 g.PageUnit = GraphicsUnit.Point;
+                if (m_Scaled)
+                {
+                    g.ScaleTransform(0.72f, 0.72f);
+                }
                 return g;
             }
 
@@ -332,15 +350,16 @@ namespace ObdaVik.WinForm
                 centered.LineAlignment = StringAlignment.Center;
                 centered.Trimming = StringTrimming.EllipsisCharacter;
                 centered.FormatFlags = StringFormatFlags.NoWrap;
-                float lineHeight = font.GetHeight(g);
+                // Heights in the page unit, 1/100 inch, on the preview and the printed page alike.
+                float lineHeight = font.GetHeight(100f);
                 float rowHeight = lineHeight + CELL_PADDING;
 
                 // Title and the caller's header.
                 float y = bounds.Top;
                 if (m_HeaderText.Length > 0)
                 {
-                    g.DrawString(m_HeaderText, titleFont, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, titleFont.GetHeight(g)), centered);
-                    y += titleFont.GetHeight(g) + lineHeight;
+                    g.DrawString(m_HeaderText, titleFont, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, titleFont.GetHeight(100f)), centered);
+                    y += titleFont.GetHeight(100f) + lineHeight;
                 }
                 if (OnPrintHeader != null)
                 {
