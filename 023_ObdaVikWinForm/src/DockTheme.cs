@@ -31,8 +31,8 @@ namespace ObdaVik.WinForm
             }
             // 新建的停靠窗格先按 200x100 排一次版，Mono 会把 AutoScroll 窗体滚动，锚定的控件停在滚动后的位置、
             // 之后不再复原(文件信息窗体的列表因此不见)。所以在 Mono 下停靠的窗体不用 AutoScroll。
-            // 不在前面的窗体也随窗格改变大小(打开曲线时文档区变窄)；Mono 的 ListView 隐藏时重排，列表头被压在
-            // 列表区下面，不再显示。所以窗体到前面时把其中的列表重排一次。
+            // 不在前面的窗体也会填充列表、随窗格改变大小(打开曲线时文档区变窄)；Mono 的 ListView 隐藏时重排，
+            // 列表头被压在列表区下面，不再显示。所以窗体到前面时把其中的列表重排一次。
             if (Type.GetType("Mono.Runtime") != null)
             {
                 dockPanel.ContentAdded += (sender, e) =>

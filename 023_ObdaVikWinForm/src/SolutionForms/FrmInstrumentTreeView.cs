@@ -99,15 +99,13 @@ namespace ObdaVik.WinForm.SolutionForms
                         }
                     // The single-file view is reused while it is alive and is recreated only after
                     // it has been disposed.
-                    // It is filled once in front: Mono leaves blank the list headers rebuilt
-                    // while the view is behind another document.
                     if (_SingelFileInfo != null && !_SingelFileInfo.IsDisposed)
                     {
 
+                        _SingelFileInfo.Init(p_Manager.MeterList[p_Manager.SelectIndex].MeterName);
+
                         _SingelFileInfo.Show(m_Main.DockPanelMain, DockState.Document);
                         _SingelFileInfo.Activate();
-
-                        _SingelFileInfo.Init(p_Manager.MeterList[p_Manager.SelectIndex].MeterName);
                     }
                     else
                     {
@@ -129,9 +127,9 @@ namespace ObdaVik.WinForm.SolutionForms
                         if (_FileInfo != null && !_FileInfo.IsDisposed)
                         {
 
-                            _FileInfo.Activate();
-
                             _FileInfo.Init(RectList);
+
+                            _FileInfo.Activate();
                         }
                         else
                         {
@@ -170,9 +168,9 @@ namespace ObdaVik.WinForm.SolutionForms
                         if (_FileInfo != null && !_FileInfo.IsDisposed)
                         {
 
-                            _FileInfo.Activate();
-
                             _FileInfo.Init2(p_Manager.ModProjectMain.ShmPath + p_Manager.MeterList[p_Manager.SelectIndex].ModProjectDB.DBDiscPath + HIS_DB.METER_CONFIG_PATH, (p_Manager.MeterList[p_Manager.SelectIndex]).MeterName);
+
+                            _FileInfo.Activate();
                         }
                         else
                         {
