@@ -414,7 +414,7 @@ namespace Tests
                 object printer = Field<System.Drawing.Printing.PrintPageEventHandler>(preview.Document, "PrintPage").Target;
                 rowsPerPage = Field<int>(printer, "m_RowsPerPage");
                 pages = Field<int>(printer, "m_TotalPages");
-                text = Ui.PrintFromPreview(preview);
+                text = Ui.PrintFromPreview(preview, "-bbox");
             }))
             using (Ui.On<FrmPrintSet>(print =>
             {
@@ -425,12 +425,18 @@ namespace Tests
             {
                 Click(data, "toolStripButton2_Click");
             }
-            // Every record at interval 1, on the printed pages as on the previewed ones.
-            string[] printed = text.Split('\f').Where(p => p.Trim().Length > 0).ToArray();
+            // Every record at interval 1, on the printed pages as on the previewed ones, and every
+            // page drawn as the first: the device line and the page mark where page 1 has them.
+            string[] printed = text.Split(new[] { "<page " }, StringSplitOptions.None).Skip(1).ToArray();
+            Func<int, string, double> top = (p, word) => double.Parse(System.Text.RegularExpressions.Regex.Match(printed[p], "yMin=\"([0-9.]+)\"[^>]*>[^<]*" + word + "</word>").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
             Assert.True(pages > 1);
             Assert.Equal(pages, printed.Length);
             for (int p = 0; p < pages; p++)
+            {
                 Assert.Equal(Math.Min(rowsPerPage, Records - p * rowsPerPage), printed[p].Split(new[] { Time(0).Substring(0, 10) }, StringSplitOptions.None).Length - 1);
+                Assert.InRange(top(p, "Boiler"), top(0, "Boiler") - 1, top(0, "Boiler") + 1);
+                Assert.InRange(top(p, "/"), top(0, "/") - 1, top(0, "/") + 1);
+            }
         }
     }
 }

@@ -167,9 +167,9 @@ namespace Tests
         /// <summary>
         /// Clicks the print button of a print preview as the user does, waits for the PDF that the
         /// printer (the cups-pdf queue that build/test.sh starts, stubs/hosts/printer.sh) writes
-        /// into $OBDAVIK_PDF, closes the preview and returns the PDF's text.
+        /// into $OBDAVIK_PDF, closes the preview and returns the PDF's text (with pdftotext's options).
         /// </summary>
-        public static string PrintFromPreview(PrintPreviewDialog preview)
+        public static string PrintFromPreview(PrintPreviewDialog preview, string options = "")
         {
             string pdf = Environment.GetEnvironmentVariable("OBDAVIK_PDF");
             DateTime sent = DateTime.Now.AddSeconds(-1);
@@ -179,7 +179,7 @@ namespace Tests
             WaitFor(() => printed() != null, 120);
             Pump(1000);
             preview.Close();
-            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + printed().FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", options + " \"" + printed().FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
         }
 
         [System.Runtime.InteropServices.DllImport("libX11.so.6")]

@@ -140,6 +140,7 @@ namespace ObdaVik.WinForm
         /// points is drawn 100/72 times its size and measured in 1/100 inch: the page of a document
         /// drawn with such fonts (the report) is scaled instead to 1/100 inch, the unit of the
         /// preview, and keeps its margin bounds, so that the printed pages are the previewed ones.
+        /// Mono hands every page the same Graphics, with the last page's transform kept.
         /// </summary>
         private class PointPrintController : StandardPrintController
         {
@@ -165,6 +166,7 @@ namespace ObdaVik.WinForm
                 g.PageUnit = GraphicsUnit.Point;
                 if (m_Scaled)
                 {
+                    g.ResetTransform();
                     g.ScaleTransform(0.72f, 0.72f);
                 }
                 return g;
