@@ -406,6 +406,18 @@ namespace Tests
                     Control count = Ui.Field<StatusStrip>(main._Data, "statusStrip1");
                     Assert.True(count.PointToScreen(new Point(0, count.Height)).Y <= main._Data.PointToScreen(new Point(0, main._Data.ClientSize.Height)).Y,
                         "历史数据's record count is below its tab");
+                    // Its headers, times and values read in full after it is scrolled down by the wheel, sent
+                    // behind the curve and shown again, and after 搜索 binds its rows again.
+                    DataGridView grid = main._Data.dataGridView1;
+                    for (int i = 0; i < 12; i++)
+                        typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 9, 40, -120) });
+                    ClickTab(tabs, curve);
+                    ClickTab(tabs, main._Data);
+                    Assert.True(grid.HitTest(9, grid.ColumnHeadersHeight + 1).RowIndex > 0, "the wheel did not scroll 历史数据");
+                    TextsFit(grid);
+                    Ui.On<FrmSerchData>(f => Ui.Click(f, "btnOK_Click"));
+                    Ui.Click(main._Data, "toolSerch_Click");
+                    TextsFit(grid);
                     // 文件信息 and 起始页, laid out narrower behind the curve, draw their list headers when they
                     // come in front from behind 历史数据.
                     foreach (DockContent page in new DockContent[] { files, main._FirstForm })
@@ -439,6 +451,18 @@ namespace Tests
                     main.Hide();
                 }
             }
+        }
+
+        /// <summary>Every column is as wide as its header's text and the text of the table's first shown row.</summary>
+        private static void TextsFit(DataGridView grid)
+        {
+            DataGridViewRow row = grid.Rows[grid.HitTest(9, grid.ColumnHeadersHeight + 1).RowIndex];
+            foreach (DataGridViewColumn column in grid.Columns)
+                foreach (string text in new[] { column.HeaderText, (string)row.Cells[column.Index].FormattedValue })
+                {
+                    int wide = TextRenderer.MeasureText(text, grid.DefaultCellStyle.Font).Width;
+                    Assert.True(column.Width >= wide, "「" + text + "」 is " + wide + " wide in a column of " + column.Width);
+                }
         }
 
         /// <summary>Whether the list's header shows more than one colour on the screen.</summary>

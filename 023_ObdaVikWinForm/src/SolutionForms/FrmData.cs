@@ -97,6 +97,36 @@ namespace ObdaVik.WinForm.SolutionForms
             DSet.Tables.Add(ds.Copy());
             DataGridColumnsText();
             Formating();
+            foreach (DataGridViewColumn column in this.dataGridView1.Columns)
+            {
+                FitDisplayedCells(column);
+            }
+        }
+
+        /// <summary>
+        /// Mono sizes DisplayedCells columns over the rows from the first shown one up to the number of
+        /// shown rows, taken as a row index: scrolled down by a screen, no row is measured, and a layout
+        /// (the window resized behind another tab) leaves a column as wide as its header, the times cut to
+        /// 「20…」. Rows bound again (搜索) and their header texts are not measured at all. Under Mono a
+        /// column is widened here to its header and widest shown cell when its width changes and when
+        /// data is bound.
+        /// </summary>
+        private void FitDisplayedCells(DataGridViewColumn column)
+        {
+            if (Type.GetType("Mono.Runtime") == null) return;
+            int first = Math.Max(this.dataGridView1.HitTest(1, this.dataGridView1.ColumnHeadersHeight + 1).RowIndex, 0);
+            int last = Math.Min(first + this.dataGridView1.DisplayedRowCount(true), this.dataGridView1.Rows.Count);
+            int width = Math.Max(column.Width, column.HeaderCell.ContentBounds.Width);
+            for (int i = first; i < last; i++)
+            {
+                width = Math.Max(width, this.dataGridView1.Rows[i].Cells[column.Index].PreferredSize.Width);
+            }
+            if (width > column.Width) column.Width = width;
+        }
+
+        private void dataGridView1_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            FitDisplayedCells(e.Column);
         }
 
         /// <summary>
@@ -656,6 +686,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.dataGridView1.TabIndex = 6;
             this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             this.dataGridView1.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView1_CellFormatting);
+            this.dataGridView1.ColumnWidthChanged += new DataGridViewColumnEventHandler(this.dataGridView1_ColumnWidthChanged);
             this.dataGridView1.KeyDown += new KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.KeyUp += new KeyEventHandler(this.dataGridView1_KeyUp);
             // 
