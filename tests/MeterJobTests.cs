@@ -137,7 +137,7 @@ namespace Tests
         {
             FrmInstrumentTreeView tree = Meter("M13");
             // The delete is refused while an acquisition program runs on this machine.
-            Assert.True(Wait(() => !Process.GetProcesses().Any(p => p.ProcessName == StartExe.RTexe), 60000));
+            Assert.True(Wait(() => !Process.GetProcesses().Any(StartExe.IsAcquisition), 60000));
             Call(tree, "toolDel_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { Res(typeof(FrmInstrumentTreeView), "MsgDel") }, _messages);
             Assert.False(Directory.Exists(Group() + "\\M13"));
@@ -162,7 +162,7 @@ namespace Tests
         private static void Rename(FrmInstrumentTreeView tree, string label)
         {
             // Renaming is refused while an acquisition program runs on this machine.
-            Assert.True(Wait(() => !Process.GetProcesses().Any(p => p.ProcessName == StartExe.RTexe), 60000));
+            Assert.True(Wait(() => !Process.GetProcesses().Any(StartExe.IsAcquisition), 60000));
             Call(tree, "ToolStripMenuItemReName_Click", null, EventArgs.Empty);
             All(tree.treeViewGuid).OfType<TextBox>().Single(t => t.Visible).Text = label;
             tree.treeViewGuid.SelectedNode.EndEdit(false);
