@@ -407,7 +407,8 @@ namespace Tests
                     Assert.True(count.PointToScreen(new Point(0, count.Height)).Y <= main._Data.PointToScreen(new Point(0, main._Data.ClientSize.Height)).Y,
                         "历史数据's record count is below its tab");
                     // Its headers, times and values read in full after it is scrolled down by the wheel, sent
-                    // behind the curve and shown again, and after 搜索 binds its rows again.
+                    // behind the curve and shown again, and after 搜索 binds its rows again, shown from the top
+                    // with the scroll bar there.
                     DataGridView grid = main._Data.dataGridView1;
                     for (int i = 0; i < 12; i++)
                         typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 9, 40, -120) });
@@ -417,6 +418,9 @@ namespace Tests
                     TextsFit(grid);
                     Ui.On<FrmSerchData>(f => Ui.Click(f, "btnOK_Click"));
                     Ui.Click(main._Data, "toolSerch_Click");
+                    Assert.Equal(0, grid.HitTest(9, grid.ColumnHeadersHeight + 1).RowIndex);
+                    Assert.Equal(0, grid.Controls.OfType<VScrollBar>().Single().Value);
+                    Assert.True(grid.Focused, "the wheel doesn't reach 历史数据 after 搜索");
                     TextsFit(grid);
                     // 文件信息 and 起始页, laid out narrower behind the curve, draw their list headers when they
                     // come in front from behind 历史数据.
@@ -549,6 +553,7 @@ namespace Tests
                             Ui.Click(z, "btnOK_Click");
                         });
                         Ui.Click(data, "toolZkSet_Click");
+                        TextsFit(data.dataGridView1);   // the converted values read in full at once
                         // By hand, the last record (row 0): ch1 73.5 of 200 is 3.675 V, 1000 - 900 x 3.675 / 4 = 173;
                         // ch2 59.9 of 100 is 5.99 V, 2 x 10^1.495 = 62.5. 100 s in (row 499): ch1 149.8 is 7.49 V,
                         // 100 - 99 x 3.49 / 6 = 42.4; ch2 10.0 is 1 V, 10 x 1 = 10.

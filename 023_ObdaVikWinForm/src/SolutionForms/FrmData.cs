@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using UIManage;
 using System.Resources;
 using System.Data;
+using System.Linq;
 using ObdaVik.WinForm.Class;
 using Model.DB.MeterCfg;
 using Model.DB;
@@ -90,6 +91,8 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             this.dataGridView1.DataSource = null;
             this.dataGridView1.DataSource = ds;
+            // Mono shows rows bound again from the top but leaves its scroll bar where it was.
+            if (Type.GetType("Mono.Runtime") != null) this.dataGridView1.Controls.OfType<VScrollBar>().Single().Value = 0;
             this.dataGridView1.Columns[0].HeaderText = m_R.GetString("lblXh");
             toolStripStatusLabel1.Text = m_R.GetString("lblG") + ds.Rows.Count.ToString() + m_R.GetString("lblGS");//据统计共"+ds.Rows.Count.ToString()+"条记录数"
             this.dataGridView1.Columns[0].Visible = true;
@@ -107,9 +110,9 @@ namespace ObdaVik.WinForm.SolutionForms
         /// Mono sizes DisplayedCells columns over the rows from the first shown one up to the number of
         /// shown rows, taken as a row index: scrolled down by a screen, no row is measured, and a layout
         /// (the window resized behind another tab) leaves a column as wide as its header, the times cut to
-        /// 「20…」. Rows bound again (搜索) and their header texts are not measured at all. Under Mono a
-        /// column is widened here to its header and widest shown cell when its width changes and when
-        /// data is bound.
+        /// 「20…」. Rows bound again (搜索), their header texts and values converted by 真空度设置 are not
+        /// measured at all. Under Mono a column is widened here to its header and widest shown cell when
+        /// its width changes, when data is bound and when values are converted.
         /// </summary>
         private void FitDisplayedCells(DataGridViewColumn column)
         {
@@ -285,6 +288,8 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 FrmSerchData frmserch = new FrmSerchData(m_rManage,this);
                 frmserch.ShowDialog();
+                // Mono doesn't give the focus, and with it the wheel, back to the table when the dialog closes.
+                if (Type.GetType("Mono.Runtime") != null) this.dataGridView1.Focus();
             }
             catch 
             {
@@ -364,6 +369,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     this.dataGridView1.Refresh();
+                    foreach (DataGridViewColumn column in this.dataGridView1.Columns)
+                    {
+                        FitDisplayedCells(column);
+                    }
                 }
             }
             catch
