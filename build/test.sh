@@ -26,12 +26,22 @@ RUNNER=bin/testrun/xunit.console.exe
 # and one that is gone opens them on a missing Desktop with a message box that no test answers.
 export XAUTHORITY="${XAUTHORITY:-$HOME/.Xauthority}" HOME="$PWD/bin/testrun/home"
 mkdir -p "$HOME"
-XVFB=""
-[ -z "${DISPLAY:-}" ] && XVFB="xvfb-run -a"
+# Without a display, an Xvfb of the run's own: it takes the first display number free of other
+# servers (-displayfd, which prints it once the server listens) and needs no cookie, so neither a
+# lock-file race nor a changed host name leaves the tests without a display.
+xvfb=""
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb -displayfd 1 -screen 0 1280x1024x24 -nolisten tcp > bin/testrun/display 2> bin/testrun/xvfb.log &
+  xvfb=$!
+  for i in $(seq 100); do grep -q . bin/testrun/display && break; sleep 0.1; done
+  grep -q . bin/testrun/display || { cat bin/testrun/xvfb.log; echo "0 passed, 1 failed"; exit 1; }
+  export DISPLAY=":$(cat bin/testrun/display)"
+fi
 set +e
 # A run that hangs ends after 40 minutes with what it printed.
-$XVFB timeout 2400 mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee bin/testrun/xunit-out.txt
+timeout 2400 mono "$RUNNER" bin/tests/Tests.dll -parallel none 2>&1 | tee bin/testrun/xunit-out.txt
 rc=${PIPESTATUS[0]}
+[ -z "$xvfb" ] || kill "$xvfb"
 # What the printer said, should a run fail.
 [ "$rc" = 0 ] || tail -n 20 "$cups_dir/error_log"
 set -e
