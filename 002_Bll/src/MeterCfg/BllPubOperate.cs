@@ -88,7 +88,7 @@ namespace Bll.MeterCfg
         /// <returns></returns>
         public bool InsertHISDataADO(Recordset rs, object[] objField, BlockData data, uint iHISNum, DataSave dataSave)
         {
-            // Any exception is caught and the method returns true in every case.
+            // Any exception is caught and the method then returns false.
             try
             {
                 dataSave.Id = dataSave.Id + 1;
@@ -112,7 +112,7 @@ namespace Bll.MeterCfg
 
                 rs.AddNew(objField, objValue);
             }
-            catch { }
+            catch { return false; }
             return true;
         }
         /// <summary>
