@@ -69,6 +69,8 @@ namespace Comm.Media
 
                 if (disposing)
                 {
+                    this.Close();
+
                     // Only the explicit Dispose path reaches this call, so a subclass override
                     // that skips the base call keeps finalization active.
                     GC.SuppressFinalize(this);
