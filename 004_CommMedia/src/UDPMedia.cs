@@ -27,7 +27,7 @@ namespace Comm.Media
                 _ip = ip;
                 _port = port;
                 // A failure here is only logged, leaving _udpClient null, so later SendData calls
-                // throw.
+                // try to create it again.
                 _udpClient = new UdpClient(ip,port);
             }
             catch
@@ -66,18 +66,27 @@ namespace Comm.Media
         {
             Syslog.Instance.CommThreadLog(Syslog.LOG_LEVEL.WARNING, "Close :_exit = true");
             _exit = true;
+            if (_udpClient != null)
+            {
+                _udpClient.Close();
+                _udpClient = null;
+            }
 
             return true;
         }
 
         public override bool SendData(byte[] data)
         {
+            if (_udpClient == null)
+            {
+                _udpClient = new UdpClient(_ip, _port);
+            }
             _udpClient.Send(data, data.Length);
             Syslog.Instance.DriverLog(Syslog.LOG_LEVEL.WARNING, "以太网发送数据(UDP:" + _ip + ")：" + Util.ByteArrayToHexString(data));
             // Signals the receive thread that a reply is expected.
             _sendEvt.Set();
 
-            if (_CommThread == null)
+            if (_CommThread == null || !_CommThread.IsAlive)
             {
                 CreateUDPReceiveThread();
             }
@@ -110,16 +119,19 @@ namespace Comm.Media
                     try
                     {
                         // Blocks with no timeout until a datagram arrives; on an exception data
-                        // stays null and is still logged and passed to listeners.
+                        // stays null and is neither logged nor passed to listeners.
                         data = _udpClient.Receive(ref ep);
                     }
                     catch
                     {
                     }
 
-                    Syslog.Instance.DriverLog(Syslog.LOG_LEVEL.WARNING, "以太网接收数据(UDP:" + _ip + ")：" + Util.ByteArrayToHexString(data));
+                    if (data != null)
+                    {
+                        Syslog.Instance.DriverLog(Syslog.LOG_LEVEL.WARNING, "以太网接收数据(UDP:" + _ip + ")：" + Util.ByteArrayToHexString(data));
 
-                    OnReceiveData(this, new ReciveDataEventArgs(data));
+                        OnReceiveData(this, new ReciveDataEventArgs(data));
+                    }
                 }
 
                 // The counter only logs; the thread keeps running until _exit is set.
