@@ -155,6 +155,7 @@ namespace Comm.Media
             {
                 // Sets a 3000 ms timeout for blocking reads on this port.
                 _port.ReadTimeout = 3000;
+                UnRegisterEvent();
                 RegisterEvent();
                 if (!_port.IsOpen)
                 {
