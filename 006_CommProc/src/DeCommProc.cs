@@ -146,9 +146,9 @@ namespace CommProc
                         }
                     }
                     
-                    // timer reaches 0 only when the thread was still alive after both checks;
-                    // timer-- leaves it at -1 when the loop ended because the thread died.
-                    if (timer == 0)
+                    // The thread is aborted only when it is still alive after both checks, and
+                    // not when it stops itself: it then leaves its loop on STOP.
+                    if (_CommThread != null && _CommThread.IsAlive && _CommThread != Thread.CurrentThread)
                     {
                         try
                         {
@@ -367,8 +367,13 @@ namespace CommProc
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Syslog.Instance.CommLog(LOG_LEVEL.ERROR, ex.Message);
+                if (_CommThread == Thread.CurrentThread)
+                {
+                    _CommThread = null;
+                }
             }
         }
 
