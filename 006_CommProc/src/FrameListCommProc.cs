@@ -29,6 +29,8 @@ namespace CommProc
             // Only this constructor subscribes to the medium; with the others the media must be
             // wired up elsewhere.
             _media.ReceiveDataEvent += OnReceiveData;
+            ParseSucceedEvent += OnParseSuccess;
+            ParseFailedEvent += OnParseFail;
         }
 
         public FrameListCommProc(ICommMedia media)
@@ -177,8 +179,9 @@ namespace CommProc
                 _frameList = new List<Frame>();
             }
 
-            // Handlers are added once per added frame, so each one can run several times for a
-            // single parse.
+            // Handlers are removed before being added, so each one runs once per parse.
+            ParseSucceedEvent -= OnParseSuccess;
+            ParseFailedEvent -= OnParseFail;
             ParseSucceedEvent += OnParseSuccess;
             ParseFailedEvent += OnParseFail;
            _frameList.Add(frame);
@@ -200,8 +203,7 @@ namespace CommProc
         public void OnParseSuccess(object sender)
         {
             _frameSendedCount++;
-            // With handlers added once per frame, a list of n frames adds n to the count per
-            // parse, so this equality can match at a point other than the last frame.
+            // The handler is subscribed once, so the count grows by one per parse.
             if (_frameSendedCount == _frameList.Count - 1)
             {
                 Syslog.Instance.CommLog(LOG_LEVEL.NOTICE, "最后一帧解析成功，停止通讯");
