@@ -25,7 +25,8 @@ namespace CommProc
             if (meter.M_MyCom_MeterConfig == null)
             {
                 // Each meter keeps its own command for its meter database after the first save.
-                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                    return false;
                 meter.M_MyCom_MeterConfig = m_MyCom;
             }
             //计算和设置抄表率，然后保存
