@@ -215,7 +215,7 @@ namespace Dal.Base.MeterCfg
         public virtual bool UpdateByHisChl(string sqlConn, Model.DB.MeterCfg.ModMeDataCfgDtl model)
         {
             string sql = "update MeDataCfgDtl set ";
-            sql += "[HisChlNum] = @HisChlNum ,[RlyChlName] = @RlyChlName ,[Tag] = @Tag ,[Decimals] = @Decimals, [AISample] = @AISample ,[Unit] = @Unit ,[ChlRangeL] = @ChlRangeL ,[ChlRangeH] = @ChlRangeH ,[ChlDesc] = @ChlDesc ,[ChlUserInfo] = @ChlUserInfo ,[ChlColor] = @ChlColor ,[ChlDescNO] = @ChlDescNO, [ChlDescOFF] = @ChlDescOFF, [ChlType] = @ChlType, [Check] = @Check  where [HisChlNum]=" + model.HisChlNum.ToString();
+            sql += "[HisChlNum] = @HisChlNum ,[RlyChlName] = @RlyChlName ,[Tag] = @Tag ,[Decimals] = @Decimals, [AISample] = @AISample ,[Unit] = @Unit ,[ChlRangeL] = @ChlRangeL ,[ChlRangeH] = @ChlRangeH ,[ChlDesc] = @ChlDesc ,[ChlUserInfo] = @ChlUserInfo ,[ChlColor] = @ChlColor ,[ChlDescNO] = @ChlDescNO, [ChlDescOFF] = @ChlDescOFF, [ChlType] = @ChlType, [Check] = @Check  where [HisChlNum]=" + model.HisChlNum.ToString() + " and [MeDataCfgId]=" + model.MeDataCfgId.ToString();
             OleDbParameter[] parameters = {
 					new OleDbParameter("@HisChlNum", OleDbType.SmallInt,2),
 					new OleDbParameter("@RlyChlName", OleDbType.VarChar,50),
