@@ -436,6 +436,10 @@ new OleDbParameter("@WhereDesc",OleDbType.VarWChar)};
                     new OleDbParameter("@Desc",OleDbType.VarWChar)};
             Parameter[0].Value = model.Desc ?? "";
             object objId = ExecuteScalar(sqlConn, Sql, DB.ReadAndWrite, Parameter);
+            if (objId == null || objId == System.DBNull.Value)
+            {
+                return 0;
+            }
             return int.Parse(objId.ToString());
         }
 		#endregion
