@@ -80,16 +80,14 @@ CREATE TABLE MeGroupMain (
     ShowYModel SMALLINT
 );
 
--- Channels of a group (DalMeGroupDtl, Group.cs). The insert writes [Decimals] and Group.cs reads
--- it, the update writes [Decimal]: both columns exist. ChlRangeL/H are sent as Integer and read
--- with Int32.Parse.
+-- Channels of a group (DalMeGroupDtl, Group.cs). The insert and the update write [Decimals] and
+-- Group.cs reads it. ChlRangeL/H are sent as Integer and read with Int32.Parse.
 CREATE TABLE MeGroupDtl (
     Id INTEGER PRIMARY KEY AUTOINCREMENT,
     HisChlNum INTEGER,
     RlyChlName VARCHAR(200),
     Tag TEXT,
     Decimals INTEGER,
-    [Decimal] INTEGER,
     AISample INTEGER,
     Unit VARCHAR(200),
     ChlRangeL INTEGER,

@@ -87,7 +87,7 @@ namespace Dal.Base.MeterCfg
      
         public virtual bool UpdateCfg(string sqlConn, ModMeGroupDtl model)
         {
-            string strSql = @"update  MeGroupDtl set [HisChlNum]=@HisChlNum,[RlyChlName]=@RlyChlName,[Tag]=@Tag,[Decimal]=@Decimal,[AISample]=@AISample,[Unit]=@Unit,[ChlRangeL]=@ChlRangeL,[ChlRangeH]=@ChlRangeH,";
+            string strSql = @"update  MeGroupDtl set [HisChlNum]=@HisChlNum,[RlyChlName]=@RlyChlName,[Tag]=@Tag,[Decimals]=@Decimal,[AISample]=@AISample,[Unit]=@Unit,[ChlRangeL]=@ChlRangeL,[ChlRangeH]=@ChlRangeH,";
             strSql += "[ChlDesc]=@ChlDesc,[ChlUserInfo]=@ChlUserInfo,[ChlColor]=@ChlColor,[Check]=@Check,[RecPath]=@RecPath,[TimeSpan]=@TimeSpan,[StrDate]=@StrDate,[FileName]=@FileName,[RecName]=@RecName,[FileId]=@FileId,[MeDataCfgId]=@MeDataCfgId,[GroupMainId]=@GroupMainId where GroupMainId=@GroupMainId and  [FileId]=@FileId and [MeDataCfgId]=@MeDataCfgId";
 
             OleDbParameter[] parameters = {
