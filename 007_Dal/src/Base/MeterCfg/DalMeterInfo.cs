@@ -67,8 +67,14 @@ namespace Dal.Base.MeterCfg
             paras[19].Value = model.CommTypeId;
             paras[20].Value = model.ChNumber;
          
-            object obj = ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, paras);
-            if (obj == null)
+            if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paras) <= 0)
+            {
+                return 0;
+            }
+            OleDbParameter[] idParas = new OleDbParameter[] { new OleDbParameter("@MeterName", OleDbType.VarChar, 100) };
+            idParas[0].Value = model.MeterName;
+            object obj = ExecuteScalar(sqlConn, "select max([Id]) from MeterInfo where [MeterName]=@MeterName", DB.ReadAndWrite, idParas);
+            if (obj == null || obj == System.DBNull.Value)
             {
                 return 0;
             }
