@@ -115,9 +115,9 @@ namespace Dal.Base.MeterCfg
 
                 string sql1 = "SELECT * FROM " + sqlPath + ".MeterInfo where MeterInfo.MeterState=1 or MeterInfo.MeterState=0";
                 DataTable tbl1 = ExecuteDataset(connPath, sql1).Tables[0];
-                if (tbl1 == null)
+                if (tbl1 == null || tbl1.Rows.Count == 0)
                 {
-                    return null;
+                    continue;
                 }
                 string sql2 = "SELECT RecInfo.Name, RecInfo.Desc, StopBitType.StopBitName, BaudRateType.BaudRateName, CommType.CommTypeName, " +
                               "CommPortNoType.CommPortNoName, DataBitsType.DataBitsName, ParityType.ParityName FROM RecInfo, BaudRateType, CommPortNoType, " +
@@ -127,9 +127,9 @@ namespace Dal.Base.MeterCfg
                                            + tbl1.Rows[0]["CommPortNoId"]?.ToString() + ") AND ((DataBitsType.TypeId)=" + tbl1.Rows[0]["DataBitsId"]?.ToString() + ") " +
                                            "AND ((RecInfo.Id)=" + tbl1.Rows[0]["RecInfoId"]?.ToString() + "))";
                 DataTable tbl2 = ExecuteDataset(hisConnPath, sql2).Tables[0];
-                if (tbl2 == null)
+                if (tbl2 == null || tbl2.Rows.Count == 0)
                 {
-                    return null;
+                    continue;
                 }
                 DeviceInfo info = FillContorlInfo(tbl1, tbl2);
                 info.MeterDBPath = proPath + "\\" + dt.Rows[i]["DBName"]?.ToString();
