@@ -33,7 +33,6 @@ namespace Dal.MeterCfg
                 new OleDbParameter("@VacPath", OleDbType.VarChar),
                 
                 new OleDbParameter("@Id", OleDbType.Integer), 
-                new OleDbParameter("@Id", OleDbType.Integer), 
                 new OleDbParameter("@MeDataCfgId", OleDbType.Integer)
             };
 
