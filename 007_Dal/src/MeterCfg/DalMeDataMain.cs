@@ -90,7 +90,7 @@ namespace Dal.MeterCfg
             }
             if (condition != "")
             {
-                sql = sql + " and a.RecordName like '%" + (condition ?? "").Replace("'", "''") + "%'";
+                sql = sql + (state > STATE.ALL ? " and" : " where") + " a.RecordName like '%" + (condition ?? "").Replace("'", "''") + "%'";
             }
 
             return this.ExecuteDataset(sqlConn, sql).Tables[0];
