@@ -234,13 +234,15 @@ namespace Dal.MeterCfg
             if (string.IsNullOrEmpty(tblName)) return color;
             try
             {
-                OleDbConnection sConn = new OleDbConnection(sqlcon);
-                sConn.Open();
-                DataTable theTable = sConn.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, tblName, null });
-
-                foreach (DataRow row in theTable.Rows)
+                using (OleDbConnection sConn = new OleDbConnection(sqlcon))
                 {
-                    color.Add(row["column_name"].ToString());
+                    sConn.Open();
+                    DataTable theTable = sConn.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, tblName, null });
+
+                    foreach (DataRow row in theTable.Rows)
+                    {
+                        color.Add(row["column_name"].ToString());
+                    }
                 }
             }
             catch (Exception)
