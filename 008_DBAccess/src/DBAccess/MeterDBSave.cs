@@ -87,14 +87,14 @@ namespace DBAccess
             }
 
             ModProjectMain modProMain = new ModProjectMain();
-            // On failure only the temporary project folder is deleted, and Directory.Delete
-            // without recursion throws if anything was already copied into it.
+            // On failure only the temporary project folder is deleted, together with anything
+            // already copied into it.
             if (AddProjectTemp(modProMain,ref tempProPath,ref meterPath) != true)
             {
                 //若项目模板创建失败，则自动删除项目文件夹
                 if (Directory.Exists(tempProPath))
                 {
-                    Directory.Delete(tempProPath);
+                    Directory.Delete(tempProPath, true);
                 }
             }
         }
@@ -174,11 +174,11 @@ namespace DBAccess
             {
                 StringBuilder strSQL = new StringBuilder();
                 strSQL.Append("ALTER TABLE [" + saveTblName + "] ADD ");
-                // Each channel column is appended as a real field, and the last one ends with ")"
-                // instead of a comma.
+                // Each channel column is appended as a real field, and the last one has no comma
+                // after it.
                 for (int i = 1; i <= iRepeatNum - 2; i++)
                 {
-                    strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == iRepeatNum - 2 ? ")" : ","));
+                    strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == iRepeatNum - 2 ? "" : ","));
                 }
 
                 try
@@ -189,11 +189,9 @@ namespace DBAccess
                 }
                 catch
                 {
-                    // An ALTER that fails, for example because the columns already exist, also
-                    // sets the global HIS_DB.AddState, which sends every later row down the update
-                    // branch below.
+                    // An ALTER that fails, for example because the columns already exist, only
+                    // marks this meter so that the ALTER is not tried again.
                     meter.AddState = true;
-                    HIS_DB.AddState = true;
                 }
             }
 
@@ -285,7 +283,7 @@ namespace DBAccess
                 strSQL.Append("ALTER TABLE [" + saveTblName + "] ADD ");
                 for (int i = 1; i <= CNum - 2; i++)
                 {
-                    strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == CNum - 2 ? ")" : ","));
+                    strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == CNum - 2 ? "" : ","));
                 }
 
                 try
@@ -296,10 +294,9 @@ namespace DBAccess
                 }
                 catch
                 {
-                    // Unlike InsertHisData, a failed ALTER here leaves meter.AddState false, so
-                    // the first-channel rows below are not added through AddNew.
-                    meter.AddState = false;
-                    HIS_DB.AddState = true;
+                    // As in InsertHisData, a failed ALTER here sets meter.AddState, so the
+                    // first-channel rows below are still added through AddNew.
+                    meter.AddState = true;
                 }
             }
 
@@ -410,7 +407,7 @@ namespace DBAccess
                     strSQL.Append("ALTER TABLE [" + saveTblName + "] ADD ");
                     for (int i = 1; i <= CNum - 2; i++)
                     {
-                        strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == CNum - 2 ? ")" : ","));
+                        strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == CNum - 2 ? "" : ","));
                     }
 
                     try
@@ -422,7 +419,6 @@ namespace DBAccess
                     catch
                     {
                         meter.AddState = false;
-                        HIS_DB.AddState = true;
                     }
                 }
 
@@ -559,7 +555,7 @@ namespace DBAccess
                     strSQL.Append("ALTER TABLE [" + saveTblName + "] ADD ");
                     for (int i = 1; i <= Chls; i++)
                     {
-                        strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == Chls ? ")" : ","));
+                        strSQL.Append("[" + FIELD_CODE.DB + i.ToString() + "] real " + (i == Chls ? "" : ","));
                     }
 
                     // Unlike the history paths, a failing ALTER here goes to the outer catch, and
@@ -668,6 +664,7 @@ namespace DBAccess
             //获取可用的临时项目文件夹路径
             if (GetTempProjectPath(m_AppPara.DefProjectPath, ref tempProPath) != true)
             {
+                tempProPath = String.Empty;
                 return false;
             }
 
@@ -678,6 +675,7 @@ namespace DBAccess
             }
             else
             {
+                tempProPath = String.Empty;
                 return false;
             }
 
@@ -953,13 +951,13 @@ namespace DBAccess
             int meterPathId = 1;
             do                  // do循环表示每次循环都会创建新的计数目录
             {
-                // Names are padded to 4 digits, 0001 to 9999. The loop checks Directory.Exists on
-                // what is a file path.
+                // Names are padded to 4 digits, 0001 to 9999. The loop checks File.Exists on
+                // the database file path.
                 meterDBName = HIS_DB.METER_DB_CODE + meterPathId.ToString().PadLeft(4, '0');
                 meterDBDiscPath = "\\" + meterDBName + FILE_BACK.MDB;
                 meterDBPath = mainMeterPath + meterDBDiscPath;
                 meterPathId++;
-            } while (Directory.Exists(meterDBPath) && meterPathId < 10000);
+            } while (File.Exists(meterDBPath) && meterPathId < 10000);
             if (meterPathId >= 10000)
             {
                 return false;
