@@ -126,6 +126,14 @@ namespace DBAccess
                 // name just stored on the meter, and MeDBInfoId is taken from the later record.
                 if (XMLConfig.Instance.controlerPara.RTCommEnable == (short)1)
                 {
+                    if (XMLConfig.Instance.controlerPara.HISCommEnable == (short)1 && meterList[i].ModReadHis.ReadState == 0)
+                    {
+                        //创建历史库KEY表
+                        InsertDBKey(meterDBPath);
+
+                        //创建历史库仪表数据表单
+                        BllPubOperate.Instance().CreateMeterDBTbl(Model.DB.HIS_DB.GetSqlConn(meterDBPath), 0, meterDBName);
+                    }
                     //寻找未被占用的数据库名，建立新的数据库
                     if (!GetRTMeterDBPath(MainMeterPath, ref meterDBPath, ref meterDBDiscPath, ref meterDBName)) return false;
                     //从临时数据库里拷贝数据库文件为仪表数据库文件
