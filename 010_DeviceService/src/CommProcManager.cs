@@ -93,7 +93,8 @@ namespace DeviceService
                 }
 
                 //给每条记录的第一个设备挂事件
-                ((CommDevice)rrCommProc.route.MeterList[0]).media.ReceiveDataEvent += new ReceiveDataEventHandle(rrCommProc.OnReceiveData);
+                if (rrCommProc.route.MeterList.Count > 0)
+                    ((CommDevice)rrCommProc.route.MeterList[0]).media.ReceiveDataEvent += new ReceiveDataEventHandle(rrCommProc.OnReceiveData);
                 rrCommProc.ParseSucceedEvent += new DeCommProc.ParseResultHandler(OnParseSucceed);
                 _routeCommProcList.Add(rrCommProc);
             }
@@ -175,7 +176,7 @@ namespace DeviceService
                         Convert.ToDateTime("2099/1/1 11:00:00"));
                     break;
                 default:
-                    throw new Exception("无法识别的仪表型号代码：" + meter.viewModMeterInfo.MeterName);
+                    throw new Exception("无法识别的仪表型号代码：" + meter.viewModMeterInfo.RecInfoName);
             }
 
             FrameCommProc frameCommProc = new FrameCommProc(frame, meter.media);
