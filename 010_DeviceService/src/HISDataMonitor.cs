@@ -230,9 +230,9 @@ namespace DeviceService
                             break;
 
                         default:
-                            // An unlisted model throws on the monitor thread; nothing here catches
-                            // it, so the whole pass stops at that meter.
-                            throw new Exception("无法识别的仪表型号代码：" + meter.viewModMeterInfo.MeterName);
+                            // An unlisted model throws on the monitor thread; the monitor loop
+                            // catches it and moves on to the next meter.
+                            throw new Exception("无法识别的仪表型号代码：" + meter.viewModMeterInfo.RecInfoName);
                     }
                 }
                 // start always takes the end of the window just queued, so the windows touch
@@ -320,7 +320,15 @@ namespace DeviceService
                                 continue;
                             }
                             //探测历史数据
-                            DetectHISData(meter);
+                            try
+                            {
+                                DetectHISData(meter);
+                            }
+                            catch (Exception ex)
+                            {
+                                meter.commStatistic.CommDesc = ex.Message;
+                                Syslog.Instance.CommThreadLog(Syslog.LOG_LEVEL.DEBUG, ex.Message);
+                            }
                         }
 
                     }
