@@ -77,11 +77,12 @@ namespace DeviceService
 
         /// <summary>
         /// Routes with several meters step MeterNum through the list, while a single meter is
-        /// served by the for loop below. When no frame is ready the method calls itself again after
+        /// served by the for loop below. When no frame is ready the method tries again after
         /// 100 ms until a frame is sent or StopComm is reached.
         /// </summary>
         protected override void SendNextFrame()
         {// 首先发送历史数据帧
+        retryFrame:
             if (route.MeterList.Count > 1)
             {
                 if (_readHISDataFrameManager.HaveCommFrame() && _procInfo.curFrameType == FRAME_TYPE.HIS_DATA_FRAME)
@@ -135,16 +136,19 @@ namespace DeviceService
                                 frame = _route.MeterList[_route.MeterNum].nextCmdFrame;
                         }
 
-                        // When RTFrameState is set, a due live frame is sent and MeterNum moves
-                        // on, wrapping to 0. For example, with 3 meters the sequence goes 0, 1, 2,
+                        // When RTFrameState is set, a due live frame is sent; otherwise MeterNum
+                        // moves on, wrapping to 0. For example, with 3 meters the sequence goes 0, 1, 2,
                         // 0. The frame may then be sent a second time below.
                         if (HIS_DB.RTFrameState == true)
                         {
                             if (frame != null && DateTime.Now >= frame.ReadTime)
                                 SendFrame(frame, FRAME_TYPE.RT_DATA_FRAME);
-                            _route.MeterNum++;
-                            if (_route.MeterNum == _route.MeterList.Count)
-                                _route.MeterNum = 0;
+                            else
+                            {
+                                _route.MeterNum++;
+                                if (_route.MeterNum == _route.MeterList.Count)
+                                    _route.MeterNum = 0;
+                            }
                         }
 
                         // With no live frame left, the mode switches to history. Reading stops
@@ -162,14 +166,12 @@ namespace DeviceService
                                 }
                                 else
                                 {
-                                    SendNextFrame();
-                                    return;
+                                    goto retryFrame;
                                 }
                             }
                             else
                             {
-                                SendNextFrame();
-                                return;
+                                goto retryFrame;
                             }
                         }
                         if (frame != null && _procInfo.curFrameType == FRAME_TYPE.NORMAL_CMD_FRAME)
