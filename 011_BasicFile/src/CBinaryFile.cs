@@ -27,6 +27,10 @@ namespace BasicFile
                 {
                     // FileMode.Open with FileAccess.Read opens only an existing file and never
                     // writes to it.
+                    if (_fs != null)
+                    {
+                        _fs.Close();
+                    }
                     _fs = new FileStream(FilePath,FileMode.Open,FileAccess.Read);
                 }
             }
@@ -61,6 +65,13 @@ namespace BasicFile
                 _ReadByte =Buf;
 
                 return false;
+            }
+            finally
+            {
+                if (_fs != null)
+                {
+                    _fs.Close();
+                }
             }
 
             return true;
