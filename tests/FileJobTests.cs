@@ -186,6 +186,7 @@ namespace Tests
             Put(b, 16, BitConverter.GetBytes((ushort)64));
             Put(b, 18, BitConverter.GetBytes((ushort)16));
             Put(b, 28, BitConverter.GetBytes((ushort)1));
+            Put(b, 30, BitConverter.GetBytes((ushort)64));   // the index table's address: after the header
             Put(b, 32, time);
             Put(b, 64 + 8, BitConverter.GetBytes((uint)6));
             Put(b, 64 + 12, BitConverter.GetBytes((uint)block));

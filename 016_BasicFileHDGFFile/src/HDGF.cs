@@ -91,6 +91,7 @@ namespace BasicFile.HDGFFile
 
                 uint IndexAddr = _fHeader.IndexTableAddr;
                 uint DataAddr = 0;
+                fs.Seek(IndexAddr, SeekOrigin.Begin);
 
                 //获取数据块头和数据区
                 for (int i = 0; i < _fHeader.DataBlockCount; i++)
@@ -211,7 +212,8 @@ namespace BasicFile.HDGFFile
         //解析数据页的记录内容：单个数据块解析
         public void ParsePage(DataHeader dh, int iConvGroupPages, ADODB.Recordset rs, object[] objField, DataSave dataSave, ref DateTime dataTime)
         {
-            FileStream fs = new FileStream(_ReadPath, FileMode.Open, FileAccess.Read, FileShare.Read);
+            using (FileStream fs = new FileStream(_ReadPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
             uint DataAddr = dh.IndexTableItem.DataBlockAddr + dh.DataAreaIndex;
 
             int gpIterstart = GetMaxSingleGroupPages(dh.LogGroupCount) * iConvGroupPages;
@@ -296,6 +298,7 @@ namespace BasicFile.HDGFFile
                     BllPubOperate.Instance().InsertHDGFDataADO(rs, objField, row, dataSave);
                 }
                 dh.dtRecData.Rows.Clear();
+            }
             }
         }
         public void AddBrakeVlue(DataHeader dh, ADODB.Recordset rs, object[] objField, DataSave dataSave,DateTime lastEndTime)
