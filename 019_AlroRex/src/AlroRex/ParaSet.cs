@@ -105,19 +105,19 @@ namespace AlroRex
                     {
                         cols[0] = ("AI" + meterList[MeterIndex].AIData[i].Chl.ToString());
                         ListViewItem _item = new ListViewItem(cols, 0);
+                        _item.Tag = i;
                         SelectCount++;
                         ChList.Items.Add(_item);
                         if (meterList[MeterIndex].AIData[i].ChlState == true)
                         {
-                            // The row is addressed by AIData index i, which matches the list row
-                            // only while no earlier entry was skipped; a mismatch throws and the
-                            // empty catch leaves the list partly filled.
-                            ChList.Items[i].Checked = true;
+                            // The row is addressed through its own item, whose Tag holds AIData
+                            // index i.
+                            _item.Checked = true;
                             meterList[MeterIndex].AIData[i].ChlState = true;
                         }
                         else 
                         {
-                            ChList.Items[i].Checked = false;
+                            _item.Checked = false;
                             meterList[MeterIndex].AIData[i].ChlState = false;
                         }
                     }
@@ -179,9 +179,8 @@ namespace AlroRex
         private void ChList_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             int Node_Key = Convert.ToInt32(treeView1.SelectedNode.Name);
-            // e.Item.Index is used as the AIData index, assuming rows and AIData entries line up
-            // one to one.
-            meterList[Node_Key].AIData[e.Item.Index].ChlState = (bool)e.Item.Checked;
+            // e.Item.Tag holds the AIData index of the row.
+            meterList[Node_Key].AIData[(int)e.Item.Tag].ChlState = (bool)e.Item.Checked;
 
             // The count spans every meter, so the 16-curve limit applies to the whole meter set,
             // not per meter.
