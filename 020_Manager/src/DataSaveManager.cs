@@ -63,6 +63,12 @@ namespace Manager
         /// </summary>
         public void Exit()
         {
+            // Stops the save loop and waits for its current pass, so no command below is still in use.
+            _exit = true;
+            if (_DataSaveThread != null)
+            {
+                _DataSaveThread.Join();
+            }
             // Finalizes every meter: rewrites the record of a real-time capture, or adds a record
             // for a historical capture, then disposes the meter's command.
             for (int i = 0; i < _meterList.Count; i++)
@@ -84,9 +90,8 @@ namespace Manager
 
                     Model.DB.MeterCfg.ModMeDataMain MeDataMainEnd = new Model.DB.MeterCfg.ModMeDataMain();
 
-                    // The update finds the main row by Id: the newest one, which AddRTRecord added
-                    // (without it, the newest is another file's row).
-                    MeDataMainEnd.Id = Bll.MeterCfg.BllMeDataMain.Instance().GetMaxID(HIS_DB.GetSqlConn(strDbPath));
+                    // The update finds the main row by the Id that AddRTRecord recorded for this meter.
+                    MeDataMainEnd.Id = _rtMainId[_meterList[i]];
                     MeDataMainEnd.RecordName = _meterList[i].controlerInfo.MeterDBName;
                     MeDataMainEnd.MeDataCfgMainId = _meterList[i].controlerInfo.modMeDataCfgMain.Id;
                     Syslog.Instance.DumpLog(Syslog.LOG_LEVEL.INFO, "使用ID：" + MeDataMainEnd.MeDataCfgMainId.ToString());
@@ -119,26 +124,21 @@ namespace Manager
                     
                     MeDataMainEnd.DelTime = string.Empty;
                     MeDataMainEnd.ReadChlNum = (int)_meterList[i].viewModMeterInfo.ChNumber;
-                    if (!Bll.MeterCfg.BllMeDataMain.Instance().Update(HIS_DB.GetSqlConn(strDbPath), MeDataMainEnd))
+                    // A failed main update skips only this meter's detail update; later meters are
+                    // still finalized and disposed.
+                    if (Bll.MeterCfg.BllMeDataMain.Instance().Update(HIS_DB.GetSqlConn(strDbPath), MeDataMainEnd))
                     {
-                        // A failed main update ends Exit at once. Later meters are then not
-                        // finalized or disposed, and _exit stays false.
-                        return;
-                    }
-                    // Links the detail to the newest main row by taking the maximum ID rather than
-                    // the ID of the row just written. This holds only while nothing else inserts
-                    // between the two calls.
-                    meDataDtl.MeDataMainId = Bll.MeterCfg.BllMeDataMain.Instance().GetMaxID(HIS_DB.GetSqlConn(strDbPath));
-                    meDataDtl.FileName = _meterList[i].controlerInfo.MeterDBName;
-                    meDataDtl.HisChanNum = (short)_meterList[i].generalInfo.numAI;
-                    meDataDtl.BeginTime = MeDataMainEnd.AllBeginTime;
-                    meDataDtl.EndTime = MeDataMainEnd.AllEndTime;
-                    meDataDtl.SaveDBInfoId = _meterList[i].MeDBInfoId;
-                    meDataDtl.TableName = _meterList[i].controlerInfo.MeterDBName;
-                    meDataDtl.ADState = (short)STATE.ENABLE;
-                    if (!Bll.MeterCfg.BllMeDataDtl.Instance().Update(HIS_DB.GetSqlConn(strDbPath), meDataDtl))
-                    {
-                        return;
+                        // Links the detail to the same main row.
+                        meDataDtl.MeDataMainId = MeDataMainEnd.Id;
+                        meDataDtl.FileName = _meterList[i].controlerInfo.MeterDBName;
+                        meDataDtl.HisChanNum = (short)_meterList[i].generalInfo.numAI;
+                        meDataDtl.BeginTime = MeDataMainEnd.AllBeginTime;
+                        meDataDtl.EndTime = MeDataMainEnd.AllEndTime;
+                        meDataDtl.SaveDBInfoId = _meterList[i].MeDBInfoId;
+                        meDataDtl.TableName = _meterList[i].controlerInfo.MeterDBName;
+                        meDataDtl.ADState = (short)STATE.ENABLE;
+                        meDataDtl.FileGetTypeId = (short)FILE_GET_TYPE.REAL_COMM;
+                        Bll.MeterCfg.BllMeDataDtl.Instance().Update(HIS_DB.GetSqlConn(strDbPath), meDataDtl);
                     }
                 }
 
@@ -218,7 +218,7 @@ namespace Manager
                 }
             }
 
-            // Setting this flag makes SaveThread leave its loop on its next check.
+            // The flag was already set above, and SaveThread has left its loop.
             _exit = true;
         }
         /// <summary>
@@ -256,9 +256,9 @@ namespace Manager
                 {
                     return false;
                 }
-                // Uses the same newest-ID rule as Exit, so the main insert must stay right before
-                // this call.
+                // Takes the newest ID, so the main insert must stay right before this call.
                 meDataDtl.MeDataMainId = Bll.MeterCfg.BllMeDataMain.Instance().GetMaxID(HIS_DB.GetSqlConn(strDbPath));
+                _rtMainId[meter] = meDataDtl.MeDataMainId;
                 meDataDtl.FileName = meter.controlerInfo.MeterDBName;
                 meDataDtl.HisChanNum = (short)meter.generalInfo.numAI;
                 meDataDtl.BeginTime = meDataMain.AllBeginTime;
@@ -314,7 +314,10 @@ namespace Manager
                                 // Opens a connection per meter on first use and hands the shared
                                 // m_MyCom field over to the meter. The call must stay right before
                                 // that handover, or the meter gets another meter's command.
-                                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                                {
+                                    continue;
+                                }
                                 meter.M_MyCom_MeterConfig = m_MyCom;
                             }
                             
@@ -359,7 +362,7 @@ namespace Manager
             try
             {
                 // Returns false on any failure and keeps no error detail. m_MyCom then still holds
-                // the previous command, which the caller assigns anyway.
+                // the previous command, which the caller then does not assign.
                 m_MyCon = new OleDbConnection(HIS_DB.GetSqlConn(strDbPath) + ";Jet OLEDB:Database Password=" + PassWord.PWordValue + ";Persist Security Info=true");
                 m_MyCon.Open();
                 m_MyCom = new OleDbCommand();
@@ -377,6 +380,8 @@ namespace Manager
         /// by the previous one.
         /// </summary>
         Model.DB.MeterCfg.ModMeDataDtl meDataDtl = new Model.DB.MeterCfg.ModMeDataDtl();
+        // Main row ID of each real-time meter's opening record, kept for Exit.
+        private Dictionary<Meter, int> _rtMainId = new Dictionary<Meter, int>();
         #region ADO
         ADODB.Connection m_Cn = null;
         ADODB.Recordset m_Rs = null;
