@@ -92,8 +92,8 @@ namespace Manager
                             // so every network meter gets its own route even when the IPs match.
                             if (CurCommPort == curRoute.RouteName && CurCommType == 0)
                             {
-                                // Only the first meter in the route is checked before the break. A
-                                // duplicate address on a later meter is not detected.
+                                // Every meter in the route is checked; the new meter is added after
+                                // the last one has been compared.
                                 for (int j = 0; j < curRoute.MeterList.Count; j++)
                                 {
                                     if (((CommDevice)curRoute.MeterList[j]).viewModMeterInfo.RecAddress == CurRecAddress)
@@ -108,12 +108,11 @@ namespace Manager
                                             ErrorIndex = 2;
                                             return false;
                                         }
-                                        else
+                                        else if (j == curRoute.MeterList.Count - 1)
                                         {
                                             curRoute.MeterList.Add(curMeter);
+                                            break;
                                         }
-
-                                        break;
                                     }
                                     else
                                     {
