@@ -374,5 +374,18 @@ namespace Tests
             Assert.Equal(new[] { 50f, 50f }, values.Skip(9));
             Assert.DoesNotContain(DEF_VALUE.BREAK_AREA, values.Take(8));
         }
+
+        [Fact]
+        public void ASampleOfALaterChannelWithoutARowOfChannel0LeavesTheRowsAsTheyAre()
+        {
+            // As the history frames fill it: channel 0 makes the rows, channel 1 fills the rows of
+            // its times. Channel 1's third sample (a record made after channel 0 was read) has no row.
+            HISData his = new HISData(2);
+            string[] times = { "2024-01-01 00:00:00.000", "2024-01-01 00:00:10.000", "2024-01-01 00:00:20.000" };
+            his.SaveHISData(0, times[0], 1);
+            his.SaveHISData(0, times[1], 2);
+            for (int i = 0; i < 3; i++) his.SaveHISData(1, times[i], 10 + i);
+            Assert.Equal(new object[] { "10", "11" }, his.HISDataTable.Rows.Cast<DataRow>().Select(r => r["Chan2"]));
+        }
     }
 }

@@ -101,7 +101,8 @@ namespace Model.Meter // 设备实体类
         /// <summary>
         /// Walks rows from lastIndex; an exact match leaves dataState false and returns that row. A
         /// row later than dtTime returns lastIndex with dataState true, so the caller skips the
-        /// value. With no match the index wraps to 0.
+        /// value. With no match the walk starts again from row 0, as for a new channel; with no
+        /// match there either it returns 0 with dataState true.
         /// </summary>
         private int GetRowIndex(string dtTime, int lastIndex)
         {
@@ -127,7 +128,8 @@ namespace Model.Meter // 设备实体类
             }
             if (i == _HISDataTable.Rows.Count)
             {
-                i = 0;
+                dataState = true;
+                i = lastIndex > 0 ? GetRowIndex(dtTime, 0) : 0;
             }
             return i;
         }
@@ -163,8 +165,8 @@ namespace Model.Meter // 设备实体类
                 }
 
                 _lastRowIndex = GetRowIndex(dtTime, _lastRowIndex);
-                // dataState false means either an exact match or no match with the index wrapped
-                // to 0; in the latter case the value is written to row 0.
+                // dataState false means an exact match; a later row or no match sets it true
+                // and the value is skipped.
                 if (!dataState)
                 {
                     if (_lastRowIndex < _HISDataTable.Rows.Count)
