@@ -274,7 +274,7 @@ namespace ObdaVik.WinForm
                         // The extension keeps its leading dot. SHM is compared in lower case and
                         // HDA and HIS in upper case, so each constant must be written in that case
                         // to ever match.
-                        ext = CaseFiles[i].Substring(CaseFiles[i].LastIndexOf("."));
+                        ext = Path.GetExtension(CaseFiles[i]);
                         if (ext.ToLower().Equals(FILE_BACK.SHM))
                         {
                             e.Effect = DragDropEffects.None;
