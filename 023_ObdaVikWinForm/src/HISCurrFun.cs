@@ -284,9 +284,8 @@ namespace ObdaVik.WinForm
         /// <returns></returns>
         public static bool CheckIsNumber(string Input)
         {
-            // Alternation binds loosely: any string starting with 0 matches, as does any ending in
-            // a digit run with a nonzero digit.
-            Regex r = new Regex(@"^0|[0-9]*[1-9][0-9]*$");
+            // The whole string must be 0 or a digit run containing a nonzero digit.
+            Regex r = new Regex(@"^(0|[0-9]*[1-9][0-9]*)$");
 
             if (r.IsMatch(Input))
             {
