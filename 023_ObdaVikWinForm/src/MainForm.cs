@@ -713,9 +713,9 @@ namespace ObdaVik.WinForm
                 }
                 return;
             }
-            // The extension is taken from the last dot onward, for example "C:\\a\\b.HDA" gives
-            // ".HDA". A path with no dot makes LastIndexOf return -1 and Substring throws.
-            string hdaORhis = XcfFileName.Substring(XcfFileName.LastIndexOf("."));
+            // The extension keeps its dot, for example "C:\\a\\b.HDA" gives ".HDA"; a name
+            // with no dot gives an empty one.
+            string hdaORhis = Path.GetExtension(XcfFileName);
             if (_FirstForm == null)
             {
                 _FirstForm = new FirstForm(this);
@@ -752,6 +752,8 @@ namespace ObdaVik.WinForm
                         frmDrop1.TopMost = true;
                         IsDoubleClikFile = false;
                         frmDrop1.rdbJoin.Checked = true;
+                        _FirstForm.m_form1 = frmDrop1;
+                        frmDrop1.Show();
                     }
                     else
                     {
