@@ -238,7 +238,16 @@ namespace ObdaVik.WinForm
                     // checked later by Util.IsIPSect.
                     schPara.StartIP = startIpAddress.Text;
                     schPara.EndIP = endIpAddress.Text;
-                    schPara.PortNO = int.Parse(tbPortNO.Text);
+                    try
+                    {
+                        schPara.PortNO = int.Parse(tbPortNO.Text);
+                    }
+                    catch
+                    {
+                        MessageBox.Show(m_Rm.GetString("MsgPortNOError"), m_Rm.GetString("MsgAbout"),
+                            MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return false;
+                    }
                     break;
                 default:
                     MessageBox.Show(m_Rm.GetString("MsgCommTypeError"), m_Rm.GetString("MsgAbout"),
