@@ -127,17 +127,17 @@ namespace ObdaVik.WinForm
 
                         _MeGroupDataMain.IntervalTime = this.mulInfo.IntervalTime;
                         _MeGroupDataMain.IntervalTimeTypeId = this.mulInfo.IntervalTimeTypeId;
-                        // Each curve is stored in its own project database, which may differ from
-                        // the header database.
-                        BllMeGroupDataMain.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + ((ModMeDataMain)mul.MeDataMain).ProPath + HIS_DB.PROJECT_CONFIG_PATH, _MeGroupDataMain);
-                        int iResultDtl = BllMeGroupDataMain.Instance().GetMaxID(HIS_DB.ACCESS_DB_DEFCONN + ((ModMeDataMain)mul.MeDataMain).ProPath + HIS_DB.PROJECT_CONFIG_PATH);
+                        // Each curve is stored in the header database; its own project path is
+                        // kept in ProPath.
+                        BllMeGroupDataMain.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + ((ModMeDataMain)m_Compare[0].MeDataMain).ProPath + HIS_DB.PROJECT_CONFIG_PATH, _MeGroupDataMain);
+                        int iResultDtl = BllMeGroupDataMain.Instance().GetMaxID(HIS_DB.ACCESS_DB_DEFCONN + ((ModMeDataMain)m_Compare[0].MeDataMain).ProPath + HIS_DB.PROJECT_CONFIG_PATH);
                         // Each curve detail is linked to both the group header and this record
                         // entry.
                         for (int k = 0; k < mul.RectInfoList.Count; k++)
                         {
                             mul.RectInfoList[k].GroupMainId = iResult;
                             mul.RectInfoList[k].MeGroupDataMainID = iResultDtl;
-                            BllMeGroupDtl.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + ((ModMeDataMain)mul.MeDataMain).ProPath + HIS_DB.PROJECT_CONFIG_PATH, mul.RectInfoList[k]);
+                            BllMeGroupDtl.Instance().Add(HIS_DB.ACCESS_DB_DEFCONN + ((ModMeDataMain)m_Compare[0].MeDataMain).ProPath + HIS_DB.PROJECT_CONFIG_PATH, mul.RectInfoList[k]);
                         }
 
                     }
