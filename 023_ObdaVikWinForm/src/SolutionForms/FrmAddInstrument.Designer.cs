@@ -66,7 +66,7 @@ namespace ObdaVik.WinForm.SolutionForms
             if (!System.IO.File.Exists(txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH))
             {
                 MessageBox.Show(txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH + m_R.GetString("MsgNoExist"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                IsOverLapName = true;
+                IsOverLapName = false;
                 return;
             }
             if (Bll.ProjectCfg.BllProjectDB.Instance().GetRecName(HIS_DB.ACCESS_DB_DEFCONN + txtshmPath.Text + HIS_DB.PROJECT_CONFIG_PATH, this.txtDbName.Text))
