@@ -223,6 +223,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 //处理历史数据文件
                 DealwithHISFile(ProPath, MeterPath);
             }
+            else
+            {
+                b_Running = false;
+            }
             tbFile.Text = m_FileLocation;
 
         }
@@ -316,8 +320,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         if (!AddMeterIntoTemp(meterConfigDBPath, meterInfo))
                         {
-                            // Config-step failures return without clearing b_Running. Those
+                            // Config-step failures clear b_Running and return. Those
                             // helpers have already shown a message box.
+                            b_Running = false;
                             return;
                         }
                     }
@@ -326,6 +331,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     Model.DB.MeterCfg.ModMeDBInfo modMeDBInfo = new Model.DB.MeterCfg.ModMeDBInfo();
                     if (!AddMeterDBInfo(meterPath, modMeDBInfo))
                     {
+                        b_Running = false;
                         return;
                     }
 
@@ -333,6 +339,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     Model.DB.MeterCfg.ModMeDataCfgMain meDataCfgMain = new Model.DB.MeterCfg.ModMeDataCfgMain();
                     if (!AddMeDataCfg(meterConfigDBPath, theHIS, meDataCfgMain))
                     {
+                        b_Running = false;
                         return;
                     }
 
@@ -340,6 +347,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     Model.DB.MeterCfg.ModMeDataDtl meDataDtl = new Model.DB.MeterCfg.ModMeDataDtl();
                     if (!AddMeData(meterConfigDBPath, theHIS, modMeDBInfo, meDataCfgMain, meDataDtl))
                     {
+                        b_Running = false;
                         return;
                     }
 
@@ -350,6 +358,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         MessageBox.Show(m_Rm.GetString("MsgSaveTblCreateError"),
                             m_Rm.GetString("MsgAbout"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        b_Running = false;
                         return;
                     }
 
@@ -368,6 +377,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     //初始化数据库连接和参数配置
                     if (!InitDbConnAndPara(modMeDBInfo.DBAbsPath, theHIS.FileHeader.ChlNum))
                     {
+                        b_Running = false;
                         return;
                     }
                     //设置小数位数
@@ -695,7 +705,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
                 CloseADODB();
             }
-            catch { }
+            catch
+            {
+                e.Result = false;
+            }
         }
 
         /// <summary>
@@ -738,7 +751,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
                 CloseADODB();
             }
-            catch { }
+            catch
+            {
+                e.Result = false;
+            }
         }
 
         #endregion
@@ -1956,6 +1972,11 @@ namespace ObdaVik.WinForm.SolutionForms
             else if (e.Cancelled == true)
             {
                 base.Dispose();
+            }
+            else if (false.Equals(e.Result))
+            {
+                lbFailedFiles.Items.Add(m_FileLocation);
+                b_Running = false;
             }
         }
 
