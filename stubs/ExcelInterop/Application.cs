@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel is a host that can't be had here), written
 // from its only caller, 023_ObdaVikWinForm/src/SolutionForms/FrmExcel.cs: new Application(),
-// Application, Workbooks.Add(true), Visible, ActiveWorkbook.SaveAs(12 arguments), Cells[r, c] =
-// value, DisplayAlerts, AlertBeforeOverwriting, Save(path) and Quit(). The workbook lives in memory
+// Application, Workbooks.Add(true), Visible, ActiveWorkbook.SaveAs(12 arguments) and Save(),
+// Cells[r, c] = value, DisplayAlerts, AlertBeforeOverwriting and Quit(). The workbook lives in memory
 // as an NPOI HSSFWorkbook and is written as a real .xls file (BIFF8, which Excel 97 and later
 // open) by SaveAs, Save and Quit. No window is ever shown, so Visible is only stored.
 namespace Microsoft.Office.Interop.Excel
@@ -72,22 +72,11 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public bool DisplayAlerts { get; set; }
 
-        /// <summary>Stored only: Save overwrites an existing file without asking.</summary>
+        /// <summary>Stored only: SaveAs overwrites an existing file without asking.</summary>
         public bool AlertBeforeOverwriting { get; set; }
 
         /// <summary>
-        /// Writes the active workbook to Filename (a path) as .xls, replacing an existing file.
-        /// </summary>
-        public void Save(object Filename)
-        {
-            if (ActiveWorkbook != null)
-            {
-                ActiveWorkbook.WriteTo(System.Convert.ToString(Filename));
-            }
-        }
-
-        /// <summary>
-        /// Ends the session. A workbook that has a file name (from SaveAs or Save) and was changed
+        /// Ends the session. A workbook that has a file name (from SaveAs) and was changed
         /// since is written to that file first when DisplayAlerts is on: Excel would ask whether to
         /// save, and the stand-in answers yes. With DisplayAlerts off, Excel closes without saving,
         /// and so does the stand-in.

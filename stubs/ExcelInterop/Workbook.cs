@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel is a host that can't be had here): a workbook
 // with one sheet, kept as an NPOI HSSFWorkbook and written as a real .xls file. FrmExcel calls only
-// SaveAs(12 arguments) on it; the rest is what Application needs.
+// SaveAs(12 arguments) and Save() on it; the rest is what Application needs.
 using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -44,6 +44,12 @@ namespace Microsoft.Office.Interop.Excel
             object Local)
         {
             WriteTo(System.Convert.ToString(Filename));
+        }
+
+        /// <summary>Writes the workbook again to the file that SaveAs gave it.</summary>
+        public void Save()
+        {
+            WriteTo(FullName);
         }
 
         internal void WriteTo(string path)

@@ -181,6 +181,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     Application.DoEvents();
                     progressBar1.Value = iRowNow - 1;
                 }
+                xlApp.ActiveWorkbook.Save();
                 if (progressBar1.Value == progressBar1.Maximum)
                 {
                     if (MessageBox.Show(m_R.GetString("MsgComplet"), m_R.GetString("MsgTip"),
@@ -557,8 +558,11 @@ namespace ObdaVik.WinForm.SolutionForms
 
                 MessageBox.Show(m_R.GetString("MsgFail"),
                     m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                sw.Flush();
-                sw.Close();
+                if (sw != null && sw.BaseStream != null)
+                {
+                    sw.Flush();
+                    sw.Close();
+                }
                 GC.Collect();
                 btnExcel.Enabled = true;
                 Close();
@@ -630,7 +634,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 excelApp.DisplayAlerts = false; //关闭提示信息
                 excelApp.AlertBeforeOverwriting = false;
 
-                excelApp.Save(path);
+                excelApp.ActiveWorkbook.SaveAs(path,
+                    Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                    Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange,
+                    Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
                 //退出
                 excelApp.Quit();
@@ -866,6 +873,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (MessageBox.Show(m_R.GetString("MsgClose"),
                         m_R.GetString("MsgTip"), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                 {
+                    e.Cancel = true;
                     return;
                 }
                 IsBreak = true;
