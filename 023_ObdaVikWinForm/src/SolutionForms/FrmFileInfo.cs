@@ -140,16 +140,14 @@ namespace ObdaVik.WinForm.SolutionForms
             if (this.CurrrentCfgIndex > -1)
             {
                 this.InitCfg(this.CurrrentCfgIndex);
-                // Text is set to index + 1. This selects the right item only when the combo
-                // entries are channel numbers 1..n in list order. Otherwise the combo can show a
-                // different channel from the boxes.
-                this.cmbChlInfo.Text = (this.CurrrentCfgIndex + 1).ToString();
+                // The combo position matches the listCfg index, so the item is selected by index.
+                this.cmbChlInfo.SelectedIndex = this.CurrrentCfgIndex;
             }
             else
             {
                 this.CurrrentCfgIndex = this.listCfg.Count - 1;
                 this.InitCfg(this.CurrrentCfgIndex);
-                this.cmbChlInfo.Text = (this.CurrrentCfgIndex + 1).ToString();
+                this.cmbChlInfo.SelectedIndex = this.CurrrentCfgIndex;
             }
         }
 
@@ -164,13 +162,13 @@ namespace ObdaVik.WinForm.SolutionForms
             if (this.CurrrentCfgIndex < this.listCfg.Count)
             {
                 this.InitCfg(this.CurrrentCfgIndex);
-                this.cmbChlInfo.Text = (this.CurrrentCfgIndex + 1).ToString();
+                this.cmbChlInfo.SelectedIndex = this.CurrrentCfgIndex;
             }
             else
             {
                 this.CurrrentCfgIndex = 0;
                 this.InitCfg(this.CurrrentCfgIndex);
-                this.cmbChlInfo.Text = (this.CurrrentCfgIndex + 1).ToString();
+                this.cmbChlInfo.SelectedIndex = this.CurrrentCfgIndex;
             }
         }
 
@@ -218,11 +216,12 @@ namespace ObdaVik.WinForm.SolutionForms
         }
 
         /// <summary>
-        /// Loads the selected channel without saving the one being left, unlike the Last and Next
-        /// buttons. Edits made before choosing from the combo are dropped.
+        /// Saves the channel being left, like the Last and Next buttons, then loads the selected
+        /// channel.
         /// </summary>
         private void cmbChlInfo_SelectedIndexChanged(object sender, EventArgs e)
         {
+            this.SetCfg(this.CurrrentCfgIndex);
             this.InitCfg(this.cmbChlInfo.SelectedIndex);
             this.CurrrentCfgIndex = this.cmbChlInfo.SelectedIndex;
         }
