@@ -273,6 +273,10 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 m_TblMeterInfo = GetDataTable(m_Tep.CurrentRect);
             }
+            else
+            {
+                m_TblMeterInfo = null;
+            }
             this.txtFile.Text = m_Tep.CurrentText;
             if (m_Tep.CurrentRect != "")
             {
@@ -908,9 +912,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 // ImageKey holds the record Id. The record is marked DELETE through UpdateState
                 // rather than being removed from the database.
                 int fileId = int.Parse(FileListView.SelectedItems[0].ImageKey.ToString());
-                // The path uses the location text box and the row's meter column, and the row is
+                // The path uses the project path and the row's meter column, and the row is
                 // removed only when the update succeeds.
-                if (BllMeDataMain.Instance().UpdateState(HIS_DB.ACCESS_DB_DEFCONN + this.txtProLocation.Text + "\\"
+                if (BllMeDataMain.Instance().UpdateState(HIS_DB.ACCESS_DB_DEFCONN + this.m_ProPath + "\\"
                                                     + FileListView.SelectedItems[0].SubItems[3].Text + HIS_DB.METER_CONFIG_PATH
                                                     , fileId, STATE.DELETE))
                 {
