@@ -43,9 +43,21 @@ namespace ObdaVik.WinForm.SolutionForms
             // The group name is the last segment of the path, so "C:\P\Plant1" gives "Plant1". A
             // path without a backslash gives LastIndexOf -1, and the whole string is used.
             tbProName.Text = mpMain.ShmPath.Substring(mpMain.ShmPath.LastIndexOf("\\") + 1);
-            // This list is built from the same table as the ListView, so its entries line up by
+            // This list is built from the same rows that the ListView lists, so its entries line up by
             // position with the listed meters.
-            list = BllReadHis.Instance().ListReadInfo(HIS_DB.ACCESS_DB_DEFCONN + tbProPath.Text, dRec);
+            DataTable dShown = dRec;
+            if (dRec != null)
+            {
+                dShown = dRec.Clone();
+                foreach (DataRow dr in dRec.Rows)
+                {
+                    if (File.Exists(tbProPath.Text + "\\" + dr["DBName"].ToString() + HIS_DB.METER_CONFIG_PATH))
+                    {
+                        dShown.ImportRow(dr);
+                    }
+                }
+            }
+            list = BllReadHis.Instance().ListReadInfo(HIS_DB.ACCESS_DB_DEFCONN + tbProPath.Text, dShown);
 
             QueryConditionListHead();
             InitList(dRec);
@@ -161,9 +173,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     // project path.
                     AINum.Text = BllMeterInfo.Instance().GetAINum(HIS_DB.ACCESS_DB_DEFCONN + tbProPath.Text + "\\" + RecList.SelectedItems[0].SubItems[0].Text + HIS_DB.METER_CONFIG_PATH, tbRecName.Text).ToString();
 
-                    // FocusedItem is used for the index here. btSet_Click sets Focused on the
+                    // The selected item is used for the index here. btSet_Click sets Focused on the
                     // selected item so that the focused and selected items agree.
-                    list[RecList.FocusedItem.Index].RecID = (int)RecList.SelectedItems[0].Tag;
+                    list[RecList.SelectedItems[0].Index].RecID = (int)RecList.SelectedItems[0].Tag;
                 }
                 catch { }
             }
@@ -464,8 +476,8 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
                 else
                 {
-                    // Focusing the selected item keeps RecList_Click, which indexes by
-                    // FocusedItem, aligned with this item.
+                    // Focusing the selected item keeps the focused item aligned with this
+                    // item.
                     RecList.SelectedItems[0].Focused = true;
                     list[RecList.SelectedItems[0].Index].Percent = 0;
                     list[RecList.SelectedItems[0].Index].CurrentChl = 0;
