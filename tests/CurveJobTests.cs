@@ -256,6 +256,11 @@ namespace Tests
                 find.UPQuery();
                 find.UPQuery();
                 Assert.Equal(Records - 1 - 105, find.CurrentRow);
+                // Down again for a whole value: ch1 = 5 at j = 65, not the 5 inside 45 (j = 105) on the way.
+                Field<ComboBox>(find, "cmbChl").SelectedIndex = 0;
+                Field<TextBox>(find, "txt").Text = "5";
+                find.DownQuery();
+                Assert.Equal(Records - 1 - 65, find.CurrentRow);
             }
         }
 

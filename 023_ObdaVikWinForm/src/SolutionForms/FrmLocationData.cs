@@ -101,10 +101,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 {
                     fv = float.Parse(s);
                     // The typed number is parsed to float and printed again, so "05" becomes "5".
-                    // Its text is used as a regular expression, and the match is a substring
-                    // match, so "5" also matches "15" or "2.5", and the dot in "2.5" matches any
-                    // character.
-                    r = new System.Text.RegularExpressions.Regex(fv.ToString());
+                    // Its text is escaped and anchored, so only a cell whose whole text equals it
+                    // matches.
+                    r = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(fv.ToString()) + "$");
                 }
                 else
                 {
@@ -125,7 +124,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 for (int i = Rows; i < row; i++)
                 {
                     // Value.ToString() runs before the DBNull check, so an empty cell must still
-                    // yield an object. A DBNull cell counts as a match whatever was typed.
+                    // yield an object. A DBNull cell never counts as a match.
                     System.Text.RegularExpressions.Match m = r.Match(_frmData.dataGridView1.Rows[i].Cells[j].Value.ToString());
                     if (_frmData.dataGridView1.Rows[i].Cells[j].Value == DBNull.Value)
                     {
@@ -135,7 +134,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         isNull = false;
                     }
-                    if (m.Success | isNull)
+                    if (m.Success && !isNull)
                     {
                         // The next downward search continues one row below this match instead of
                         // finding the same row again.
@@ -174,7 +173,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 else if (s != "--")
                 {
                     fv = float.Parse(s);
-                    r = new System.Text.RegularExpressions.Regex(fv.ToString());
+                    r = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(fv.ToString()) + "$");
                 }
                 else
                 {
@@ -201,7 +200,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         isNull = false; 
                     }
-                    if (m.Success | isNull)
+                    if (m.Success && !isNull)
                     {
                         // The next upward search continues one row above. After a match on row 0
                         // this is -1, which the loop reads as nothing left above.
