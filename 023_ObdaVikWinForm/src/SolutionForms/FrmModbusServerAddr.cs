@@ -205,9 +205,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         string strFileName1;
                         strFileName1 = saveFileDialog1.FileName;
-                        // The writer is opened in append mode, so exporting again to an existing
-                        // file adds to its end instead of replacing it.
-                        sw = new StreamWriter(strFileName1, true, System.Text.Encoding.UTF8);
+                        // The writer is opened in overwrite mode, so exporting again to an existing
+                        // file replaces its content.
+                        sw = new StreamWriter(strFileName1, false, System.Text.Encoding.UTF8);
                         sw.WriteLine(fileContent);
                         sw.Flush();
                         sw.Close();
@@ -267,9 +267,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (i == RowIndex)
                     continue;
                 DataRow dr = m_RectList.Rows[i];
-                // Index 0 ("NULL") is compared like any other slot, so two records cannot both be
+                // Index 0 ("NULL") is never reported as a duplicate, so several records may be
                 // left at "NULL" through this dialog.
-                if(AddressID==(int)dr["ModbusSTAdrressID"])
+                if(AddressID!=0 && AddressID==(int)dr["ModbusSTAdrressID"])
                     return i;
             }
             return -1;
