@@ -158,14 +158,14 @@ namespace ObdaVik.WinForm.SolutionForms
 
 		/// <summary>
 		/// Any value outside 1 to 100, or text that does not parse, is replaced with 10 after a
-		/// message. Parsing as double means a value such as 5.5 passes this check but then fails
-		/// int.Parse in btnOk_Click.
+		/// message. Parsing as int means a value such as 5.5 is also replaced, so btnOk_Click
+		/// can parse it.
 		/// </summary>
 		private void tbYSingleRecord_Leave(object sender, EventArgs e)
 		{
 			try
 			{
-				double YGrid = double.Parse(tbYSingleRecord.Text.Trim());
+				int YGrid = int.Parse(tbYSingleRecord.Text.Trim());
 				if (YGrid < 1 || YGrid > 100)
 				{
 					MessageBox.Show(
