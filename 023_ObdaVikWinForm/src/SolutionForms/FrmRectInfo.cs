@@ -602,7 +602,10 @@ namespace ObdaVik.WinForm.SolutionForms
             catch {
                 // Any failure while reading the selection or loading the picture, such as a null
                 // SelectedValue, falls back to NULL.png.
-                this.cmbRecVertion.Items.Clear();
+                if (this.cmbRecVertion.DataSource == null)
+                {
+                    this.cmbRecVertion.Items.Clear();
+                }
                 Bitmap bitmap = new Bitmap(Image.FromFile(HIS_DB.GetDevImgPath("NULL.png")), this.picDevImg.Width, this.picDevImg.Height);
                 picDevImg.Image = bitmap;
             }
