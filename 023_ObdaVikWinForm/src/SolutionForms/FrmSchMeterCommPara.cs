@@ -645,7 +645,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     searchMeter.CommPortNo = m_SchPara.ComNO;
                     searchMeter.CommTypeId = 0;
                     m_searchMeterList.Add(searchMeter);
-                    UpdateForm(m_searchMeterList);
+                    this.Invoke(new MethodInvoker(() => UpdateForm(m_searchMeterList)));
                 }
                 else 	//以太网通讯
                 {
@@ -662,7 +662,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         searchMeter.CommType = m_Rm.GetString("Eth");
                         searchMeter.CommTypeId = 1;
                         m_searchMeterList.Add(searchMeter);
-                        UpdateForm(m_searchMeterList);
+                        this.Invoke(new MethodInvoker(() => UpdateForm(m_searchMeterList)));
                     }
                 }
                 Syslog.Instance.AppLog(Syslog.LOG_LEVEL.NORMAL, m_Rm.GetString("MsgRead"));
@@ -987,12 +987,12 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 do
                 {
-                    if (threadList[i].ThreadState == System.Threading.ThreadState.Stopped)
+                    if (!threadList[i].IsAlive)
                         break;
                     else
                         continue;
                 }
-                while (threadList[i].ThreadState != System.Threading.ThreadState.Stopped);
+                while (threadList[i].IsAlive);
 
                 try
                 {
@@ -1081,7 +1081,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 // read, so the value read is the thread's final one.
                 do
                 {
-                    if (createThreadList[index].ThreadState == System.Threading.ThreadState.Stopped)
+                    if (!createThreadList[index].IsAlive)
                     {
                         if (createPingThread[index].IsConnect)
                         {
@@ -1095,7 +1095,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         continue;
                     }
                 }
-                while (createThreadList[index].ThreadState != System.Threading.ThreadState.Stopped);
+                while (createThreadList[index].IsAlive);
             }
         }
 
