@@ -38,11 +38,11 @@ namespace Protocol.Rbus
             int subCmd = data[pos++];
             int Addr = BitConverter.ToInt16(data, pos);
             pos += 2;
-            _controler.generalConfig.IP = BitConverter.ToString(data, pos); pos += 4;
+            _controler.generalConfig.IP = BitConverter.ToString(data, pos, 4); pos += 4;
             switch (_controler.generalInfo.codeFormDesc)
             {
                 case "GBK＋ASCII":
-                    _controler.generalConfig.meterDesc = Encoding.UTF8.GetString(data, pos, 10); pos += 10; break;
+                    _controler.generalConfig.meterDesc = Encoding.GetEncoding("GBK").GetString(data, pos, 10); pos += 10; break;
                 case "ASCII":
                     _controler.generalConfig.meterDesc = Encoding.ASCII.GetString(data, pos, 10); pos += 10; break;
                 case "UNICODE":
