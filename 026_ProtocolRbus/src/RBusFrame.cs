@@ -220,7 +220,7 @@ namespace Protocol.Rbus
 
         protected byte[] GetByte(byte[] data, int index)
         {
-            string rawData = System.Text.Encoding.Default.GetString(data);
+            string rawData = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(data);
 
             rawData = rawData.Substring(index, 3);
 
