@@ -184,7 +184,7 @@ namespace Protocol.Rbus
                 float value;   
                 DateTime dtNull = dt;
                 string lastTime = string.Empty;
-                if (dtNull.ToString("yyyy-MM-dd HH:mm:ss.fff") != Convert.ToDateTime(_controler.NewLastTime).ToString("yyyy-MM-dd HH:mm:ss.fff") && _controler.NewLastTime != null)
+                if (!string.IsNullOrEmpty(_controler.NewLastTime) && dtNull.ToString("yyyy-MM-dd HH:mm:ss.fff") != Convert.ToDateTime(_controler.NewLastTime).ToString("yyyy-MM-dd HH:mm:ss.fff"))
                 {
                     hisData.SaveHISData(nChl, _controler.NewLastTime, DEF_VALUE.BREAK_AREA);
                 }
