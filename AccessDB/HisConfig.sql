@@ -8,7 +8,7 @@
 -- LanguageId: 0 = English (en-US), 1 = Chinese.
 
 ------------------------------------------------------------------------------------------------
--- Schema (columns from the Dal SQL in 007_Dal and the models in 021_ModelDB/ModViewInfo.cs)
+-- Schema (columns from the Dal SQL in src/Dal and the models in src/Model/DB/ModViewInfo.cs)
 ------------------------------------------------------------------------------------------------
 
 CREATE TABLE Language (
@@ -255,7 +255,7 @@ CREATE TABLE ProjectMain (
     SelectState INTEGER
 );
 
--- Code tables of the RBus frames (026_ProtocolRbus). They are read with SELECT *, searched with
+-- Code tables of the RBus frames (src/Protocol/Rbus). They are read with SELECT *, searched with
 -- DataTable.Select("<Code>=" + n), and column 3 holds the value used.
 -- Recording interval of ReadHISFrame16 / ReadHISContinueFrame18: Seconds (column 3).
 CREATE TABLE TimeInfo (
@@ -350,7 +350,7 @@ INSERT INTO FileGetType (LanguageId, TypeId, FileGet) VALUES
     (0, 0, 'File import'), (0, 1, 'History read'), (0, 2, 'Real-time read'),
     (1, 0, '文件导入'), (1, 1, '历史数据'), (1, 2, '实时数据');
 
--- enum TIME_TYPE (001_Assistant/RBusData.cs).
+-- enum TIME_TYPE (src/Assistant/RBusData.cs).
 INSERT INTO TimeType (LanguageId, TypeId, TimeCode, TimeName) VALUES
     (0, 0, 'MILLI_SECOND', 'Millisecond'), (0, 1, 'SECOND', 'Second'), (0, 2, 'MINUTE', 'Minute'),
     (0, 3, 'HOUR', 'Hour'), (0, 4, 'DAY', 'Day'), (0, 5, 'MONTH', 'Month'), (0, 6, 'YEAR', 'Year'),
@@ -525,7 +525,7 @@ INSERT INTO MulYConfig (Id, GridColor, BackColor, XGrid, ShowGrid, YGrid) VALUES
 WITH RECURSIVE n(c) AS (SELECT 0 UNION ALL SELECT c + 1 FROM n WHERE c < 255)
 INSERT INTO TimeInfo (TimeCode, TimeName, Seconds) SELECT c, c || ' s', c FROM n;
 
--- Fixed units 0-89 as HISFile (017_BasicFileHISFile/HIS.cs, GetFixUnit) decodes them; other codes
+-- Fixed units 0-89 as HISFile (src/BasicFile/HISFile/HIS.cs, GetFixUnit) decodes them; other codes
 -- give an empty unit there, and here too.
 INSERT INTO UnitCode (UnitCode, Decimals, Unit) VALUES
     (0, 0, 'm³/h'),
@@ -621,7 +621,7 @@ INSERT INTO UnitCode (UnitCode, Decimals, Unit) VALUES
 WITH RECURSIVE n(c) AS (SELECT 90 UNION ALL SELECT c + 1 FROM n WHERE c < 255)
 INSERT INTO UnitCode (UnitCode, Decimals, Unit) SELECT c, 0, '' FROM n;
 
--- 3000-series unit characters as HDAFile.GetOld3000Unit (015_BasicFileHDAFile) decodes them.
+-- 3000-series unit characters as HDAFile.GetOld3000Unit (src/BasicFile/HDAFile) decodes them.
 INSERT INTO C3000UnitCode (UnitCode, Decimals, Unit) VALUES
     (127, 0, '³'),
     (128, 0, '²'),
@@ -631,7 +631,7 @@ INSERT INTO C3000UnitCode (UnitCode, Decimals, Unit) VALUES
     (132, 0, 'Ω'),
     (133, 0, '。');
 
--- R5000 unit characters as HISFile.GetR5000Unit (017_BasicFileHISFile) decodes them.
+-- R5000 unit characters as HISFile.GetR5000Unit (src/BasicFile/HISFile) decodes them.
 INSERT INTO R5000UnitCode (UnitCode, Decimals, Unit) VALUES
     (168, 0, 'm³'),
     (169, 0, '㎡'),

@@ -1,7 +1,7 @@
 -- ProjectConfig template: schema and lookup rows of the template database that the build turns
 -- into <app>/AccessDB/ProjectConfig.mdb (a SQLite file read through the OleDb stand-in).
 -- The program copies it to <project>\ProjectConfig.mdb for every project, and UpdateDatabase
--- (028_UpdateDatabase/Updatebase.cs) adds to older projects the tables and columns found here.
+-- (src/UpdateDatabase/Updatebase.cs) adds to older projects the tables and columns found here.
 -- Declared types map to Jet types: INTEGER = Long, SMALLINT = Integer, VARCHAR(n) = Text(n),
 -- TEXT = Memo, DATETIME = Date/Time (stored as text 'yyyy-MM-dd HH:mm:ss'), DOUBLE = Double,
 -- REAL = Single, BIT = Yes/No.

@@ -15,7 +15,7 @@ cp bin/*.xml bin/testrun/
 mkdir -p bin/testrun/ExcelTable
 cp -r bin/DevImg bin/testrun/
 # The program's own config, which the settings and language menus rewrite in place.
-cp 023_ObdaVikWinForm/src/app.config bin/testrun/ObdaVik.EXE.config
+cp src/ObdaVik/WinForm/app.config bin/testrun/ObdaVik.EXE.config
 # Fresh template databases: the program uses AccessDB/HisConfig.mdb in place, so tests that want
 # the untouched templates copy them from bin/testrun/Templates.
 mkdir -p bin/testrun/Templates

@@ -2,8 +2,7 @@
 // managed class behind the COM-style interface (new ADODB.Connection() creates a ConnectionClass
 // through [CoClass]). It opens its connection string with the OleDb stand-in, i.e. the Access
 // file as a SQLite database (same path handling, Jet password ignored). _ADO and the two enums
-// the program uses are here too; the other ADODB interfaces stay in 002_Bll, 008_DBAccess and
-// 023_ObdaVikWinForm.
+// the program uses are here too; the other ADODB interfaces stay in src/ADODB.
 using System;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;

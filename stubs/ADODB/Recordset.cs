@@ -1,6 +1,6 @@
 // Stand-in for Jet/OleDb in this project: ADO (COM) is absent here, so ADODB.Recordset is a
 // managed class behind the COM-style interface (new ADODB.Recordset() creates a RecordsetClass
-// through [CoClass]; the members come from _Recordset in 008_DBAccess). It supports what the
+// through [CoClass]; the members come from _Recordset in src/ADODB). It supports what the
 // program does: Open("select * from <table>", connection, ...) keeps the table's row ids as a
 // keyset; AddNew(fields, values) inserts and saves the row at once and makes it current;
 // Move(n, start) positions; Update(field, value) writes one field of the current row;

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel is a host that can't be had here), written
-// from its only caller, 023_ObdaVikWinForm/src/SolutionForms/FrmExcel.cs: new Application(),
+// from its only caller, src/ObdaVik/WinForm/SolutionForms/FrmExcel.cs: new Application(),
 // Application, Workbooks.Add(true), Visible, ActiveWorkbook.SaveAs(12 arguments) and Save(),
 // Cells[r, c] = value, DisplayAlerts, AlertBeforeOverwriting and Quit(). The workbook lives in memory
 // as an NPOI HSSFWorkbook and is written as a real .xls file (BIFF8, which Excel 97 and later

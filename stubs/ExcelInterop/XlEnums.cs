@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel is a host that can't be had here), written
-// from its only caller, 023_ObdaVikWinForm/src/SolutionForms/FrmExcel.cs (DataSetToExcel and
+// from its only caller, src/ObdaVik/WinForm/SolutionForms/FrmExcel.cs (DataSetToExcel and
 // printAll). These are the two enum members it names, with Excel's own values.
 namespace Microsoft.Office.Interop.Excel
 {

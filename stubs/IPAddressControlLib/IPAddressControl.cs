@@ -1,5 +1,5 @@
 // Stand-in for IPAddressControlLib.IPAddressControl (an outside WinForms control that is not served
-// here), written from its users in 023_ObdaVikWinForm: QueryPraSetting, FrmSchMeterCommPara and
+// here), written from its users in src/ObdaVik/WinForm: QueryPraSetting, FrmSchMeterCommPara and
 // FrmRectInfo. Their designers set BackColor, Location, MinimumSize, Name, ReadOnly, Size and
 // TabIndex; the forms set Enabled and read and write Text as a dotted IPv4 address "a.b.c.d"
 // (checked afterwards by Util.IsIPSect). All of these are TextBox members, so the stand-in is a

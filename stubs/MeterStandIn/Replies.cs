@@ -1,6 +1,6 @@
 // A stand-in for the recorders (a device), for running and testing the program here; not a rebuilt device.
 // Answers one request frame: RBus (addr | func | len16LE | payload | crc0 crc1) and the Modbus-RTU type
-// probe. Reply layouts follow the program's parsers (026_ProtocolRbus, 025_Protocol); offsets in the
+// probe. Reply layouts follow the program's parsers (src/Protocol/Rbus, src/Protocol/Modbus); offsets in the
 // comments are from the frame start, as the parsers index them.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the NModbus library in this project (NModbus is not served here), written from its
-// callers in 027_Transform: only DataStoreFactory.CreateDataStore(coils, registers),
+// callers in src/Transform: only DataStoreFactory.CreateDataStore(coils, registers),
 // DataStore.HoldingRegisters and ModbusDataCollection<T>.UpdateItem(address, value).
 // Indexing as in NModbus: a collection holds an unused item at index 0, so register k of the list
 // handed to CreateDataStore (k = 0, 1, ...) sits at index k + 1. 027 numbers its items from 1

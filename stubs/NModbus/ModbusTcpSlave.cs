@@ -1,5 +1,5 @@
 // Stand-in for the NModbus library in this project (NModbus is not served here), written from its
-// callers in 027_Transform: only ModbusTcpSlave.CreateTcp(unitId, listener), ModbusSlave.DataStore,
+// callers in src/Transform: only ModbusTcpSlave.CreateTcp(unitId, listener), ModbusSlave.DataStore,
 // Listen(), Dispose() and Transport.Dispose().
 // A Modbus TCP slave: MBAP header (transaction id, protocol 0, length, unit id) then the PDU.
 // Function 03 (read holding registers) is answered from DataStore.HoldingRegisters; a count
