@@ -32,9 +32,9 @@ using static Tests.JobUi;
 namespace Tests
 {
     /// <summary>
-    /// The acquisition program's two jobs (issue 6) through its managers, as 019's Program.Main joins
-    /// them, against the meter stand-in on a free UDP port: real-time collection (jobs.md 20) and
-    /// history collection (jobs.md 19) of a group of two meters, with the settings files of the mode
+    /// The acquisition program's two jobs through its managers, as its Program.Main joins them,
+    /// against the meter stand-in on a free UDP port: real-time collection and history collection
+    /// of a group of two meters, with the settings files of the mode
     /// (RTConfig.xml, HisConfig.xml); and the break marker of a gap in a meter's history. The
     /// stand-in's meter 1 is an R1000 on 127.0.0.1, its meter 2 an AR7000 on 127.0.0.2, both of 4
     /// channels (TI -50..150, PI 0..1.6, FI 0..500, LI 0..100) with a 10 s history.

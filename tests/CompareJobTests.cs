@@ -135,7 +135,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Jobs 38 to 40 (multi-file mode, comparing files of two meters, display groups) and the
+    /// Multi-file mode, comparing files of two meters, display groups, and the
     /// assignment of vacuum tables to channels, on the files of <see cref="ImportedFiles"/>.
     /// </summary>
     public class CompareJobTests : IClassFixture<ImportedFiles>

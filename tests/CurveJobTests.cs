@@ -22,7 +22,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// History curves and the data table (jobs 25 and 31-37), under Xvfb, on one meter file as
+    /// History curves and the data table, under Xvfb, on one meter file as
     /// the import leaves it (MeterConfig rows and a MeterDB data table) with 120 records of two
     /// channels, 1 s apart from 2024-03-05 06:00:00: ch1 = j % 60, ch2 = 100 - j % 60. The views
     /// are opened as FrmSingleFileInfoMange.btnView_Click opens them; message boxes are answered

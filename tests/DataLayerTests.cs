@@ -142,8 +142,8 @@ namespace Tests
         public void DataTableCreatedAndFilledThroughAdodbIsReadBack()
         {
             // As FrmDropFiles: CreateMeterDBTbl, an ADODB Recordset on the table, and one
-            // InsertHISDataADO per sample. No built program method makes the Recordset (023 is
-            // not in the build), so it is made and opened by reflection.
+            // InsertHISDataADO per sample. Outside the import forms no program method makes the
+            // Recordset, so it is made and opened by reflection.
             string conn = HIS_DB.GetSqlConn(Copy("MeterDB", _dir, HIS_DB.METER_DB_CODE + "0001.mdb"));
             string tbl = HIS_DB.TABLE_HEAD_CODE + "20240305060708";
             var bll = BllPubOperate.Instance();

@@ -46,7 +46,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Importing recorder files (jobs 21-23) and managing a meter's files (jobs 24, 26-30) in the
+    /// Importing recorder files and managing a meter's files in the
     /// window program's forms, on HIS, HDA and HDGF files made here, in meters of the default group.
     /// </summary>
     public class FileJobTests : IClassFixture<MainWindow>
@@ -106,7 +106,7 @@ namespace Tests
             OnDialog("MessageBoxForm", f => f.DialogResult = answer);
         }
 
-        // ---- recorder files (layouts in the survey, device.md §4) ----
+        // ---- recorder files ----
 
         private static void Put(byte[] b, int at, byte[] v)
         {
@@ -257,7 +257,7 @@ namespace Tests
             return BllMeDataMain.Instance().GetFileCfg(Conn(meter + HIS_DB.METER_CONFIG_PATH), Convert.ToInt32(file["MeDataCfgMainId"]), 8).Rows.Cast<DataRow>().Select(r => r["ChlDesc"]);
         }
 
-        /// <summary>Job 21's wizard in join mode, the group and meter chosen as FrmDropForms2 hands them on; 转存.</summary>
+        /// <summary>The import wizard in join mode, the group and meter chosen as FrmDropForms2 hands them on; 转存.</summary>
         private FrmDropForm1 Import(string file, string meter)
         {
             var drop = new FrmDropForm1(file, file.Substring(file.LastIndexOf(".")), _main);
@@ -287,7 +287,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job21_OneHisFileIsImportedIntoTheChosenMeterThroughAdodb()
+        public void OneHisFileIsImportedIntoTheChosenMeterThroughAdodb()
         {
             string meter = AddMeter("J21");
             // The path as Mono's file dialog gives it, with '/'.
@@ -322,7 +322,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job22_AnHdgfFileIsViewedInATemporaryGroupThatTheWindowOpens()
+        public void AnHdgfFileIsViewedInATemporaryGroupThatTheWindowOpens()
         {
             try
             {
@@ -355,7 +355,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2And22_AStartWithAFileOpensItsTemporaryGroupWithItsData()
+        public void AStartWithAFileOpensItsTemporaryGroupWithItsData()
         {
             MainForm.XcfFilePath = His("A.HIS").Replace('\\', '/');  // mono ObdaVik.exe <file>
             OnDialog("FrmDropForm1", f =>
@@ -385,7 +385,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job23_AFolderIsImportedAndTheFileThatIsNoRecorderFileIsListedAsFailed()
+        public void AFolderIsImportedAndTheFileThatIsNoRecorderFileIsListedAsFailed()
         {
             string meter = AddMeter("J23");
             string note = Write("NOTE.HIS", Encoding.ASCII.GetBytes("a note, not a recorder file\n"));
@@ -403,7 +403,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job24_TheMetersFilesAreListedSearchedAndTheirChannelsSelected()
+        public void TheMetersFilesAreListedSearchedAndTheirChannelsSelected()
         {
             string meter = AddMeter("J24");
             Import(His("A.HIS"), meter).Dispose();
@@ -440,7 +440,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job27And29_AFileIsDeletedRestoredAndPurged()
+        public void AFileIsDeletedRestoredAndPurged()
         {
             string meter = AddMeter("J27");
             Import(His("A.HIS"), meter).Dispose();
@@ -476,7 +476,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job28_AFileIsRenamedAndAChannelsUserTextEdited()
+        public void AFileIsRenamedAndAChannelsUserTextEdited()
         {
             string meter = AddMeter("J28");
             Import(His("A.HIS"), meter).Dispose();
@@ -508,7 +508,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job30_AnUnfinishedRealTimeFileIsRecoveredWithItsLastSampleTime()
+        public void AnUnfinishedRealTimeFileIsRecoveredWithItsLastSampleTime()
         {
             string meter = AddMeter("J30");
             Import(His("A.HIS"), meter).Dispose();
@@ -538,7 +538,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job26_ASavedQueryConditionIsReopenedFromTheTree()
+        public void ASavedQueryConditionIsReopenedFromTheTree()
         {
             string meter = AddMeter("J26");
             Import(His("A.HIS"), meter).Dispose();

@@ -23,15 +23,15 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Meter groups as a user runs them (issue 7, jobs 2-9) through the window program's forms and
-    /// handlers under Xvfb. Job 1 is WindowProgramTests; job 10 ends in explorer.exe, which only
+    /// Meter groups as a user runs them through the window program's forms and handlers under Xvfb.
+    /// The start is WindowProgramTests; opening a folder in Explorer ends in explorer.exe, which only
     /// Windows has. Groups are made in a temp folder and named with '/' paths, as Mono's dialogs
     /// and drops give them.
     /// </summary>
     public class GroupJobTests : JobUi
     {
         [Fact]
-        public void Job2_SecondStartHandsItsShmToTheRunningWindow()
+        public void SecondStartHandsItsShmToTheRunningWindow()
         {
             Main();
             string shm = MakeGroup("G2");
@@ -40,7 +40,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_StartPageTakesADroppedShmAndADroppedFolder()
+        public void StartPageTakesADroppedShmAndADroppedFolder()
         {
             FirstForm start = Main()._FirstForm;
             string one = MakeGroup("G3a"), two = MakeGroup("G3b");
@@ -53,7 +53,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job4_NewGroupRefusesASpaceThenIsMadeListedAndOpened()
+        public void NewGroupRefusesASpaceThenIsMadeListedAndOpened()
         {
             MainForm main = Main();
             // FrmNewProject copies its template from the AppDomain's base folder: the exe's folder
@@ -74,7 +74,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_LoadingAnOlderGroupByItsShmUpgradesItsDatabases()
+        public void LoadingAnOlderGroupByItsShmUpgradesItsDatabases()
         {
             MainForm main = Main();
             string shm = MakeGroup("G5", "M5"), dir = Path.GetDirectoryName(shm);
@@ -89,7 +89,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_AGroupListedUnderAPathBuiltWithBackslashesIsRefusedByItsSlashPath()
+        public void AGroupListedUnderAPathBuiltWithBackslashesIsRefusedByItsSlashPath()
         {
             MainForm main = Main();
             string shm = MakeGroup("G5b");
@@ -101,7 +101,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_OpeningAGroupShowsItsMetersAndMarksABrokenOneSo()
+        public void OpeningAGroupShowsItsMetersAndMarksABrokenOneSo()
         {
             FirstForm start = Main()._FirstForm;
             string good = MakeGroup("G6", "M6"), broken = MakeGroup("G6x", "M6x");
@@ -116,7 +116,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7and8_GroupIsBackedUpAndRestoredIntoAnotherFolder()
+        public void GroupIsBackedUpAndRestoredIntoAnotherFolder()
         {
             FirstForm start = Main()._FirstForm;
             string shm = MakeGroup("G7", "M7");
@@ -134,7 +134,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_GroupIsDeletedFromTheListAloneOrFromTheDiskToo()
+        public void GroupIsDeletedFromTheListAloneOrFromTheDiskToo()
         {
             MainForm main = Main();
             string kept = Path.GetDirectoryName(MakeGroup("G9a")), gone = Path.GetDirectoryName(MakeGroup("G9b"));

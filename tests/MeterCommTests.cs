@@ -26,7 +26,7 @@ using static Tests.JobUi;
 namespace Tests
 {
     /// <summary>
-    /// Talking to meters (issue 4): the program's meter classes, frames, engines and savers against
+    /// Talking to meters: the program's meter classes, frames, engines and savers against
     /// the meter stand-in (stubs/MeterStandIn), started here on a free UDP port with meter 1, an
     /// R1000, on 127.0.0.1 and meter 2, an AR7000, on 127.0.0.2, of 4 channels (TI -50..150 .1, PI 0..1.6 .001, FI 0..500 .1,
     /// LI 0..100 .01), a 10 s history interval and 8 samples per history reply.

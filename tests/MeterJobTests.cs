@@ -13,14 +13,14 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Meters as a user runs them (issue 7, jobs 11-14), in the default group that the window
+    /// Meters as a user runs them, in the default group that the window
     /// program opens at start, through the navigation tree's handlers and the meter dialogs
     /// (FrmAddInstrument, FrmRectInfo), answered as JobUi describes.
     /// </summary>
     public class MeterJobTests : JobUi
     {
         [Fact]
-        public void Job11_NewMeterRefusesABadNameThenKeepsItsModelAndEthernetSettings()
+        public void NewMeterRefusesABadNameThenKeepsItsModelAndEthernetSettings()
         {
             FrmInstrumentTreeView tree = Tree();
             string model = null;
@@ -51,7 +51,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_NewMeterFromTheImportWizardIsSavedOnceAndClosesBothDialogs()
+        public void NewMeterFromTheImportWizardIsSavedOnceAndClosesBothDialogs()
         {
             // 导入文件 → 配置仪表组 (the wizard, modal) → 新建仪表 → 下一步 → 仪表组态信息, with the wizard
             // the active window, as after the user's last click on it: 取消 and 上一步 go back to
@@ -116,7 +116,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job12_MeterConfigurationIsShownAndAChangeStored()
+        public void MeterConfigurationIsShownAndAChangeStored()
         {
             FrmInstrumentTreeView tree = Meter("M12");
             string shown = null;
@@ -133,7 +133,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job13_MeterIsDeletedWithItsFolderAndRow()
+        public void MeterIsDeletedWithItsFolderAndRow()
         {
             FrmInstrumentTreeView tree = Meter("M13");
             // The delete is refused while an acquisition program runs on this machine.
@@ -146,7 +146,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job14_MeterRenameRefusesABadNameThenRenamesFolderAndRecords()
+        public void MeterRenameRefusesABadNameThenRenamesFolderAndRecords()
         {
             FrmInstrumentTreeView tree = Meter("M14");
             Rename(tree, "9x");

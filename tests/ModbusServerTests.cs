@@ -10,8 +10,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The Modbus TCP server of the RT program (027 Transformer over the NModbus stand-in), with the
-    /// register map that 019's Program.Main builds: 64 floats per project DB, DB slot id at register
+    /// The Modbus TCP server of the RT program (Transform's Transformer over the NModbus stand-in),
+    /// with the register map that the acquisition program's Program.Main builds: 64 floats per project DB, DB slot id at register
     /// 1024 (id - 1) + 1, read at protocol address 1024 (id - 1), high word first.
     /// </summary>
     public class ModbusServerTests : IDisposable

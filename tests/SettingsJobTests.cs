@@ -210,7 +210,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Jobs 41 to 46 and the vacuum tables: parameter settings, language, user manual, About,
+    /// Parameter settings, language, user manual, About,
     /// navigation bar and start page, exit, and the vacuum files list, run through the handlers of
     /// the window program in the runner's program folder (bin/testrun, where build/test.sh puts
     /// ObdaVik.EXE.config and an empty ExcelTable folder).

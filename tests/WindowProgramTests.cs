@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The start of the window program (job 1) under Xvfb, in the runner's program folder whose
+    /// The start of the window program under Xvfb, in the runner's program folder whose
     /// HisConfig.mdb is fresh: the main window makes the default meter group and opens it in the tree.
     /// </summary>
     public class WindowProgramTests : IDisposable

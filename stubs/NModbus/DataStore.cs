@@ -2,7 +2,7 @@
 // callers in src/Transform: only DataStoreFactory.CreateDataStore(coils, registers),
 // DataStore.HoldingRegisters and ModbusDataCollection<T>.UpdateItem(address, value).
 // Indexing as in NModbus: a collection holds an unused item at index 0, so register k of the list
-// handed to CreateDataStore (k = 0, 1, ...) sits at index k + 1. 027 numbers its items from 1
+// handed to CreateDataStore (k = 0, 1, ...) sits at index k + 1. Transform numbers its items from 1
 // (DecimalItem.ModbusAddr, first item at 1) and writes them with UpdateItem(ModbusAddr, ...), so
 // the start image and the updates agree. A read at protocol address A returns index A + 1, i.e.
 // the item at ModbusAddr M is read at address M - 1 (register M, reference 4xxxx = 40000 + M).
@@ -64,7 +64,7 @@ namespace Modbus.Data
     public static class DataStoreFactory
     {
         /// <summary>A store whose holding registers are <paramref name="registers"/> from index 1 on.
-        /// The coils are accepted as 027 passes them and not served (function 01 is not answered).</summary>
+        /// The coils are accepted as Transform passes them and not served (function 01 is not answered).</summary>
         public static DataStore CreateDataStore(IList<bool> coils, IList<ushort> registers)
         {
             return new DataStore(registers);
