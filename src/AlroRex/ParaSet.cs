@@ -180,7 +180,7 @@ namespace AlroRex
         {
             int Node_Key = Convert.ToInt32(treeView1.SelectedNode.Name);
             // e.Item.Tag holds the AIData index of the row.
-            meterList[Node_Key].AIData[(int)e.Item.Tag].ChlState = (bool)e.Item.Checked;
+            meterList[Node_Key].AIData[(int)e.Item.Tag].ChlState = e.Item.Checked;
 
             // The count spans every meter, so the 16-curve limit applies to the whole meter set,
             // not per meter.

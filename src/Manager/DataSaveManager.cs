@@ -217,9 +217,6 @@ namespace Manager
                     _meterList[i].M_MyCom_MeterConfig.Dispose();
                 }
             }
-
-            // The flag was already set above, and SaveThread has left its loop.
-            _exit = true;
         }
         /// <summary>
         /// Adds the opening main and detail rows for a real-time capture, both marked not enabled
