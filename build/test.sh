@@ -29,12 +29,20 @@ mkdir -p "$HOME"
 # Without a display, an Xvfb of the run's own: it takes the first display number free of other
 # servers (-displayfd, which prints it once the server listens) and needs no cookie, so neither a
 # lock-file race nor a changed host name leaves the tests without a display.
+# A server that names its display but does not answer there (seen on fresh machines) is stopped,
+# with what it and xdpyinfo said, and another one started, up to three times.
 xvfb=""
 if [ -z "${DISPLAY:-}" ]; then
-  Xvfb -displayfd 1 -screen 0 1280x1024x24 -nolisten tcp > bin/testrun/display 2> bin/testrun/xvfb.log &
-  xvfb=$!
-  for i in $(seq 100); do grep -q . bin/testrun/display && break; sleep 0.1; done
-  grep -q . bin/testrun/display || { cat bin/testrun/xvfb.log; echo "0 passed, 1 failed"; exit 1; }
+  for try in 1 2 3; do
+    Xvfb -displayfd 1 -screen 0 1280x1024x24 -nolisten tcp > bin/testrun/display 2> bin/testrun/xvfb.log &
+    xvfb=$!
+    for i in $(seq 100); do grep -q . bin/testrun/display && break; sleep 0.1; done
+    grep -q . bin/testrun/display && xdpyinfo -display ":$(cat bin/testrun/display)" > /dev/null 2> bin/testrun/xdpyinfo.log && break
+    cat bin/testrun/xvfb.log bin/testrun/xdpyinfo.log 2> /dev/null || true
+    kill "$xvfb" 2> /dev/null || true
+    xvfb=""
+  done
+  [ -n "$xvfb" ] || { echo "0 passed, 1 failed"; exit 1; }
   export DISPLAY=":$(cat bin/testrun/display)"
 fi
 set +e
