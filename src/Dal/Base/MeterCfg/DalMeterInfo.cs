@@ -71,17 +71,8 @@ namespace Dal.Base.MeterCfg
             {
                 return 0;
             }
-            OleDbParameter[] idParas = new OleDbParameter[] { new OleDbParameter("@MeterName", OleDbType.VarChar, 100) };
-            idParas[0].Value = model.MeterName;
-            object obj = ExecuteScalar(sqlConn, "select max([Id]) from MeterInfo where [MeterName]=@MeterName", DB.ReadAndWrite, idParas);
-            if (obj == null || obj == System.DBNull.Value)
-            {
-                return 0;
-            }
-            else
-            {
-                return int.Parse(obj.ToString());
-            }
+            // The row just inserted has the highest id.
+            return Instance().GetMaxID(sqlConn);
         }
 
         /// <summary>
