@@ -13,9 +13,9 @@ namespace Bll.Base.HisCfg
 		public BllYAxisUnit()
 		{
 		}
-		public static Bll.HisCfg.BllTimeType Instance()
+		public static Bll.HisCfg.BllYAxisUnit Instance()
 		{
-			return new Bll.HisCfg.BllTimeType();
+			return new Bll.HisCfg.BllYAxisUnit();
 		}
 		#region  MethodEx
 		public DataTable GetSelectList(string sqlConn, int top, string col, string where, string orderby)
