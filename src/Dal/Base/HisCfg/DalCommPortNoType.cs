@@ -36,7 +36,7 @@ namespace Dal.Base.HisCfg
 			strSql.Append("insert into CommPortNoType (");
             strSql.Append( " [LanguageId],[TypeId],[CommPortNoName])"); 
 			strSql.Append( "values (");
-            strSql.Append("@LanguageId,@TypeId,@CommPortNoName)");
+            strSql.Append("@LanguageId,@TypeId,@CommPortNoName);select SCOPE_IDENTITY() as InsertId");
             OleDbParameter[] cmdParameters = new OleDbParameter[3];
 			cmdParameters[0] = new OleDbParameter("@LanguageId", OleDbType.Integer,4);
 			cmdParameters[1] = new OleDbParameter("@TypeId", OleDbType.Integer,4);
