@@ -22,8 +22,10 @@ namespace Manager
 
 		public void Clear()
 		{
-			// Runs without the lock that AddFrame and GetNextFrame take.
-			_frameList.Clear();
+			lock (_frameList)
+			{
+				_frameList.Clear();
+			}
 		}
 
 		/// <summary>
