@@ -366,9 +366,9 @@ namespace ObdaVik.WinForm
                 //如果路径存在则去判断其主程名，既仪表组名称是否一样，如果一样则提示，不能创建同名的仪表组，请你聚到文件路径，查看
                 else
                 {
-                    // Duplicates are looked up by the key and path pair in the database, not by
-                    // the files on disk.
-                    if (BllProjectMain.Instance().getCountByShmKeyAndShmPath(HIS_DB.GetHisSqlConn(),modProMain.ShmKey,FilePath)>0)
+                    // Duplicates are looked up in the database by the path and the key of the
+                    // descriptor file already in the folder.
+                    if (BllProjectMain.Instance().getCountByShmKeyAndShmPath(HIS_DB.GetHisSqlConn(),Convert.ToString(FirstForm.GetXmlNodeValue(SHM, SHM_XML_NODE.SHM_KEY)),FilePath)>0)
                     {
                         System.Windows.Forms.MessageBox.Show(SHM + m_Rm.GetString("MsgIsExist"), m_Rm.GetString("MsgAbout"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                         return false;//该路径下已经存在的以工程名为文件标志的文件，请你选择另外一个路径！
