@@ -483,7 +483,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         Application.DoEvents();
                         // IsBreak is set by the close handlers. DoEvents above lets that click run
                         // in the middle of the loop. On a break, the partly written file is closed
-                        // and deleted.
+                        // and deleted, and the export ends there.
                         if (IsBreak)
                         {
                             sw.Flush();
@@ -492,7 +492,7 @@ namespace ObdaVik.WinForm.SolutionForms
                             {
                                 File.Delete(FileName);
                             }
-                            break;
+                            return;
                         }
                         for (int j = 0; j < ds.Columns.Count; j++)
                         {
@@ -504,7 +504,7 @@ namespace ObdaVik.WinForm.SolutionForms
                                 {
                                     File.Delete(FileName);
                                 }
-                                break;
+                                return;
                             }
                             // Empty cells and the BREAK marker value both print as "--", so gaps
                             // in the record do not show as numbers.
