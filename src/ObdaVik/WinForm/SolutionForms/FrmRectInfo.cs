@@ -84,10 +84,10 @@ namespace ObdaVik.WinForm.SolutionForms
             GetDataBits();
             GetStopBits();
             // The communication group starts hidden, which matches the designer default of "no
-            // communication" being checked. CalFrmSize then measures the form in that collapsed
-            // state.
-            this.EnableGroup(false);
+            // communication" being checked. CalFrmSize measures the form before that, while the
+            // group still takes its place above the button panel.
             CalFrmSize();
+            this.EnableGroup(false);
             
         }
 
@@ -105,9 +105,10 @@ namespace ObdaVik.WinForm.SolutionForms
         public int InitHeigh = 0;
         public void CalFrmSize() {
             FrmHeight = this.Height;
-            // Collapses the form so its bottom sits 10 pixels below the top of the button panel's
-            // parent, which hides the communication group. The full designer height is kept in
-            // FrmHeight, and the radio handlers switch between the two heights.
+            // Collapses the form by the button panel's offset in its parent, less 10 pixels: with
+            // the communication group laid out above the panel, that offset is the group's place.
+            // The full designer height is kept in FrmHeight, and the radio handlers switch between
+            // the two heights.
             this.Height = this.Height - btnAdvance.Parent.Location.Y + 10;
 
             this.InitHeigh = this.Height;
