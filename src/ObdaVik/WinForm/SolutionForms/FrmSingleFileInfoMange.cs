@@ -168,12 +168,12 @@ namespace ObdaVik.WinForm.SolutionForms
         }
 
         /// <summary>
-        /// Applies a query condition to the open window and runs the search again. A comma in the
-        /// meter text means a list of names.
+        /// Applies a query condition to the open window and runs the search again. A space in the
+        /// meter text means a list of names, as in the constructor above.
         /// </summary>
         public void WriteQuery(ModQueryCondition m_Tep)
         {
-            if (m_Tep.CurrentRect.Contains(","))
+            if (m_Tep.CurrentRect.Contains(" "))
             {
                 rList = GetDataTable(m_Tep.CurrentRect);
             }
@@ -209,13 +209,13 @@ namespace ObdaVik.WinForm.SolutionForms
         }
 
         /// <summary>
-        /// Builds a one-column "DBName" table from comma-separated text. The last split element is
-        /// always dropped, so the text is expected to end with a comma: "A,B," gives rows A and B,
-        /// and "A,B" gives only A.
+        /// Builds a one-column "DBName" table from text separated by commas or spaces, as GetRectList
+        /// joins the names. The last split element is always dropped, so the text is expected to
+        /// end with a separator: "A B " gives rows A and B, and "A,B" gives only A.
         /// </summary>
         public System.Data.DataTable GetDataTable(string RectStr)
         {
-            string[] rect = RectStr.Split(new char[] { ',' });
+            string[] rect = RectStr.Split(new char[] { ',', ' ' });
             System.Data.DataTable dt = new System.Data.DataTable();
             dt.Columns.Add("DBName", typeof(string));
             for (int i = 0; i < rect.Length - 1; i++)
