@@ -36,9 +36,9 @@ namespace Protocol.Modbus
             _dataSend[_indexSend++] = 0x01;//file count
             _dataSend[_indexSend++] = 0x20;
             _dataSend[_indexSend++] = 0x00;
-            // AppendCRC sets the frame type to serial even though a TCP header was written, so
-            // Check takes the CRC path on the reply.
-            AppendCRC(_dataSend, _indexSend);
+            // PacketTCPLength overwrites the length of 6 that the header set, and marks the frame
+            // as TCP, so no CRC is added.
+            PacketTCPLength(_dataSend, _indexSend);
         }
 
         /// <summary>
