@@ -9,7 +9,7 @@ namespace Protocol.Rbus
             : base(meter)
 		{
             int index = 0;
-            this._dataSend = new byte[6];
+            this._dataSend = new byte[8];
             this._dataSend[index++] = (byte)meter.viewModMeterInfo.RecAddress;
             this._dataSend[index++] = 0x22;
 
@@ -17,6 +17,8 @@ namespace Protocol.Rbus
             this._dataSend[index++] = 0x00;
             this._dataSend[index++] = (byte)meter.controlerInfo.AICount;
             this._dataSend[index++] =(byte) 0;
+
+            AppendCRC(this._dataSend, index);
         }
     }
 }
