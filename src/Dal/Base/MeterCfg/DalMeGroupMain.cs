@@ -117,6 +117,16 @@ namespace Dal.Base.MeterCfg
                     new OleDbParameter("@IntervalMult",OleDbType.Integer,4),
                     new OleDbParameter("@ShowYModel",OleDbType.SmallInt,2)                  
             };
+            // The model carries no data row, times or span type: those columns stay empty, as Add
+            // leaves them.
+            paraArray[0].Value = model.GroupName;
+            paraArray[1].Value = DBNull.Value;
+            paraArray[2].Value = DBNull.Value;
+            paraArray[3].Value = DBNull.Value;
+            paraArray[4].Value = model.SpanTime;
+            paraArray[5].Value = DBNull.Value;
+            paraArray[6].Value = model.IntervalMult;
+            paraArray[7].Value = model.ShowYModel;
 
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paraArray) > 0)
             {
@@ -148,6 +158,15 @@ namespace Dal.Base.MeterCfg
                     new OleDbParameter("@Id",OleDbType.Integer,4)
                                  
             };
+            paraArray[0].Value = model.GroupName;
+            paraArray[1].Value = DBNull.Value;
+            paraArray[2].Value = DBNull.Value;
+            paraArray[3].Value = DBNull.Value;
+            paraArray[4].Value = model.SpanTime;
+            paraArray[5].Value = DBNull.Value;
+            paraArray[6].Value = model.IntervalMult;
+            paraArray[7].Value = model.ShowYModel;
+            paraArray[8].Value = model.Id;
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paraArray) > 0)
             {
                 return true;
