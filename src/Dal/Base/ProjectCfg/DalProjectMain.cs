@@ -223,7 +223,7 @@ namespace Dal.Base.ProjectCfg
 			{
 				orderby=" order by "+orderby;
 			}
-            string strSql = string.Format("select  {0} from ProjectMain {1} {2}", col, where, orderby);
+            string strSql = string.Format("select {3} {0} from ProjectMain {1} {2}", col, where, orderby, strTop);
             DataTable dt = this.ExecuteDataset(sqlConn, strSql).Tables[0];
 			return dt;
 		}
