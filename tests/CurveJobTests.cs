@@ -270,11 +270,12 @@ namespace Tests
             SingleRectManage manager = Viewed(0, Records - 1);
             string folder = Path.Combine(_dir, "out");
             Directory.CreateDirectory(folder);
+            DataTable rows;
             using (FrmExcel excel = new FrmExcel(manager))
             {
                 // As btnExcel_Click prepares it: every 2nd record, columns renamed, then split by
                 // the page limit into numbered files in the chosen folder; the dialog then closes.
-                DataTable rows = BllPubOperate.Instance().GetSelectList(HIS_DB.ACCESS_DB_DEFCONN + _meter + "\\MeterDB0001.mdb", 0, " ID,Time, Data1, Data2", "[ID] MOD 2=0", "Id desc", "TblT");
+                rows = BllPubOperate.Instance().GetSelectList(HIS_DB.ACCESS_DB_DEFCONN + _meter + "\\MeterDB0001.mdb", 0, " ID,Time, Data1, Data2", "[ID] MOD 2=0", "Id desc", "TblT");
                 rows.Columns[0].ColumnName = "序号";
                 rows.Columns[1].ColumnName = "时间";
                 typeof(FrmExcel).GetField("EXCEL_PAGE_MAX", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 40L);
@@ -289,6 +290,18 @@ namespace Tests
             Assert.Equal(new[] { 41, 21 }, new[] { page1.Length, page2.Length });
             Assert.Equal(" 120\t " + Time(119) + ".000\t 59\t 41\t", page1[1]);
             Assert.Equal(" 2\t " + Time(1) + ".000\t 1\t 99\t", page2[20]);
+
+            // Closed while it writes, and the user confirms (the close handlers set IsBreak): the
+            // file begun is deleted, and neither a failure nor the end of the export is reported.
+            _messages.Clear();
+            string stopped = Path.Combine(_dir, "stopped.xls");
+            using (FrmExcel excel = new FrmExcel(manager))
+            {
+                typeof(FrmExcel).GetField("IsBreak", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(excel, true);
+                excel.WriteExcel(rows, stopped, 1);
+            }
+            Assert.False(File.Exists(stopped));
+            Assert.Empty(_messages);
         }
 
         [Fact]

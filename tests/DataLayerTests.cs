@@ -71,10 +71,35 @@ namespace Tests
             Assert.NotEqual(ids[0], ids[1]);
             Assert.Equal(ids[1], bll.GetProId(his, "KP1", _dir + "\\P1"));
             Assert.Equal(new[] { "P0", "P1" }, bll.getListByStateBigThanNotEnable(his).Select(p => p.ProName));
+            Assert.Equal("P0", Assert.Single(bll.GetSelectList(his, 1, "", "", "Id").Rows.Cast<DataRow>())["ProName"]);
 
             // A deleted project (State -1) leaves the list; the other one stays.
             Assert.True(bll.UpdateStateById(his, ids[0], STATE.DELETE));
             Assert.Equal(new[] { ids[1] }, bll.getListByStateBigThanNotEnable(his).Select(p => p.Id));
+        }
+
+        [Fact]
+        public void SerialPortAddedAsAtStartGivesItsNewRowsId()
+        {
+            // As MainForm.InitComputerDef: a port not yet listed gets the next TypeId and is added.
+            string his = HIS_DB.GetSqlConn(Copy("HisConfig", _dir));
+            var bll = Bll.HisCfg.BllCommPortNoType.Instance();
+            var port = new Model.DB.HisCfg.ModCommPortNoType { LanguageId = 0, CommPortNoName = "/dev/ttyS9" };
+            port.TypeId = bll.GetMaxComTypeId(his) + 1;
+            int id = bll.Add(his, port);
+            Assert.Equal(port.TypeId, Convert.ToInt32(bll.GetSelectList(his, 0, "", "Id=" + id, "").Rows[0]["TypeId"]));
+        }
+
+        [Fact]
+        public void GroupHeaderAddedThenUpdatedHoldsTheModelsValues()
+        {
+            string conn = HIS_DB.ACCESS_DB_DEFCONN + Copy("ProjectConfig", _dir);
+            var bll = BllMeGroupMain.Instance();
+            Assert.True(bll.AddNoReturn(conn, new ModMeGroupMain { GroupName = "G1", SpanTime = 60, IntervalMult = 2, ShowYModel = 1 }));
+            int id = bll.GetMaxID(conn);
+            Assert.True(bll.Update(conn, new ModMeGroupMain { Id = id, GroupName = "G1b", SpanTime = 30, IntervalMult = 4, ShowYModel = 0 }));
+            DataRow row = Assert.Single(bll.GetSelectList(conn, 0, "", "", "").Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "G1b", 30, 4, 0 }, new[] { row["GroupName"], Convert.ToInt32(row["SpanTime"]), Convert.ToInt32(row["IntervalMult"]), Convert.ToInt32(row["ShowYModel"]) });
         }
 
         [Fact]

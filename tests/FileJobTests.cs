@@ -567,6 +567,32 @@ namespace Tests
             Assert.Equal("B.HDA", tree._SingelFileInfo.FileListView.Items.Cast<ListViewItem>().Single().Text);
             tree._SingelFileInfo.Dispose();
             view.Dispose();
+
+            // A view of two meters, saved with their names joined by spaces, searches both again.
+            AddMeter("J26b");
+            var names = new DataTable();
+            names.Columns.Add("DBName");
+            names.Rows.Add("J26");
+            names.Rows.Add("J26b");
+            view = new FrmSingleFileInfoMange(_main, _group, names);
+            view.Show(_main.DockPanelMain, DockState.Document);
+            OnDialog("FrmSaveQueryCondition", f =>
+            {
+                ((TextBox)Field(f, "txtSaveName")).Text = "J26 meters";
+                AnswerMessageBox(DialogResult.OK);
+                Click(f, "btnOK_Click");
+            });
+            Click(view, "btnSave_Click");
+            using (var conditions = new Querycondition(_main, _group, _group + HIS_DB.PROJECT_CONFIG_PATH))
+            {
+                conditions.Show();
+                var list = (ListView)Field(conditions, "listQuery");
+                Select(list, list.Items.Cast<ListViewItem>().Single(i => i.Text == "J26 meters").Index);
+                Click(conditions, "btnOpen_Click");
+            }
+            Assert.Equal(new[] { "A.HIS", "B.HDA" }, tree._SingelFileInfo.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            tree._SingelFileInfo.Dispose();
+            view.Dispose();
         }
     }
 }

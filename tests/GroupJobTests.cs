@@ -71,6 +71,15 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(_dir, "G4", "G4.shm")) && File.Exists(Path.Combine(_dir, "G4", "ProjectConfig.mdb")));
             Assert.True(Listed(_dir + "\\G4"));
             Assert.Equal("G4", main._FirstForm.m_instru.treeViewGuid.Nodes[0].Text);
+
+            // The same group again, in the folder that now holds it: refused as a duplicate.
+            form = new FrmNewProject(main);
+            form.Show();
+            Ctl<TextBox>(form, "tbProjectLocation").Text = _dir;
+            Ctl<TextBox>(form, "tbProjectName").Text = "G4";
+            Call(form, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(_dir + "\\G4\\G4.shm" + Res(typeof(FrmNewProject), "MsgIsExist"), _messages.Last());
+            form.Dispose();
         }
 
         [Fact]

@@ -167,11 +167,22 @@ namespace Tests
                 Assert.True(Send(new AIConfigReadFrame22(meter, ch)), Log());
                 AssertLimits(meter, ch);
             }
+            // The all-channel request goes out with its CRC, so the meter answers it.
+            Assert.True(Send(new NormConfigReadFrame24(meter)), Log());
             string config = Path.Combine(_dir, "M1", "MeterConfig.mdb");
             Assert.Equal(1, Query(config, "select * from MeDataCfgMain").Rows.Count);
             DataTable dtl = Query(config, "select * from MeDataCfgDtl order by HisChlNum");
             Assert.Equal(new[] { "TI101", "PI102", "FI103", "LI104" }, dtl.Rows.Cast<DataRow>().Select(r => r["Tag"].ToString()));
             Assert.Equal("MPa", dtl.Rows[1]["Unit"].ToString());
+        }
+
+        [Fact]
+        public void ModbusFileReadIsATcpFrameThatTakesATcpReply()
+        {
+            var read = new Protocol.Modbus.ReadFileFrame43_04(NewMeter("AR7000", 2, 4));
+            // The MBAP length counts the 16 bytes after it; a reply over TCP comes without a CRC.
+            Assert.Equal(new[] { 22, 16 }, new[] { (int)read.lenSend, (int)read.dataSend[5] });
+            Assert.True(read.Parse(read.dataSend.Take(22).ToArray(), 22));
         }
 
         [Theory]
