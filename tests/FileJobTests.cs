@@ -546,22 +546,8 @@ namespace Tests
             FrmSingleFileInfoMange view = FileView("J26");
             view.txtFile.Text = "B";
             Click(view, "btnSerch_Click");
-            OnDialog("FrmSaveQueryCondition", f =>
-            {
-                ((TextBox)Field(f, "txtSaveName")).Text = "J26 files";
-                AnswerMessageBox(DialogResult.OK);
-                Click(f, "btnOK_Click");
-            });
-            Click(view, "btnSave_Click");
-
             var tree = _main._FirstForm.m_instru;
-            using (var conditions = new Querycondition(_main, _group, _group + HIS_DB.PROJECT_CONFIG_PATH))
-            {
-                conditions.Show();
-                var list = (ListView)Field(conditions, "listQuery");
-                Select(list, list.Items.Cast<ListViewItem>().Single(i => i.Text == "J26 files").Index);
-                Click(conditions, "btnOpen_Click");
-            }
+            SaveThenOpen(view, "J26 files");
             Assert.NotSame(view, tree._SingelFileInfo);
             Assert.Equal("B", tree._SingelFileInfo.txtFile.Text);
             Assert.Equal("B.HDA", tree._SingelFileInfo.FileListView.Items.Cast<ListViewItem>().Single().Text);
@@ -576,9 +562,18 @@ namespace Tests
             names.Rows.Add("J26b");
             view = new FrmSingleFileInfoMange(_main, _group, names);
             view.Show(_main.DockPanelMain, DockState.Document);
+            SaveThenOpen(view, "J26 meters");
+            Assert.Equal(new[] { "A.HIS", "B.HDA" }, tree._SingelFileInfo.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            tree._SingelFileInfo.Dispose();
+            view.Dispose();
+        }
+
+        /// <summary>The view's query saved under name (保存), then opened from the group's list of conditions.</summary>
+        private void SaveThenOpen(FrmSingleFileInfoMange view, string name)
+        {
             OnDialog("FrmSaveQueryCondition", f =>
             {
-                ((TextBox)Field(f, "txtSaveName")).Text = "J26 meters";
+                ((TextBox)Field(f, "txtSaveName")).Text = name;
                 AnswerMessageBox(DialogResult.OK);
                 Click(f, "btnOK_Click");
             });
@@ -587,12 +582,9 @@ namespace Tests
             {
                 conditions.Show();
                 var list = (ListView)Field(conditions, "listQuery");
-                Select(list, list.Items.Cast<ListViewItem>().Single(i => i.Text == "J26 meters").Index);
+                Select(list, list.Items.Cast<ListViewItem>().Single(i => i.Text == name).Index);
                 Click(conditions, "btnOpen_Click");
             }
-            Assert.Equal(new[] { "A.HIS", "B.HDA" }, tree._SingelFileInfo.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
-            tree._SingelFileInfo.Dispose();
-            view.Dispose();
         }
     }
 }

@@ -24,15 +24,16 @@ namespace Tests
         {
             FrmInstrumentTreeView tree = Tree();
             string model = null;
-            int[] heights = null;
+            int collapsed = 0, below = -1, full = 0;
             _onShow[typeof(FrmRectInfo)] = f =>             // after 下一步: the series' first model, Ethernet
             {
                 model = ((FrmRectInfo)f).cmbRecVertion.Text;
                 // No communication at first: the form is shorter, its buttons still inside it.
                 Control buttons = Ctl<Button>(f, "btnOK").Parent;
-                heights = new[] { f.Height, f.ClientSize.Height - f.RectangleToClient(buttons.RectangleToScreen(buttons.ClientRectangle)).Bottom };
+                collapsed = f.Height;
+                below = f.ClientSize.Height - f.RectangleToClient(buttons.RectangleToScreen(buttons.ClientRectangle)).Bottom;
                 Ctl<RadioButton>(f, "rdoNet").Checked = true;
-                heights = new[] { heights[0], heights[1], f.Height };
+                full = f.Height;
                 Ctl<TextBox>(f, "ipAddress").Text = "127.0.0.1";
                 Ctl<TextBox>(f, "txtRbus").Text = "33071";
                 Call(f, "btnOK_Click", null, EventArgs.Empty);
@@ -50,7 +51,7 @@ namespace Tests
 
             DataRow meter = Query(Group() + "\\M11" + HIS_DB.METER_CONFIG_PATH, "select * from MeterInfo").Rows.Cast<DataRow>().Single();
             Assert.False(string.IsNullOrEmpty(model), "the model list is empty");
-            Assert.True(heights[0] < heights[2] && heights[1] >= 0, "heights " + string.Join(", ", heights));
+            Assert.True(collapsed < full && below >= 0, "heights " + collapsed + ", " + below + ", " + full);
             Assert.Equal(new object[] { (int)Model(model), "127.0.0.1", "33071", 1 },
                 new[] { meter["RecInfoId"], meter["IPAddress"], meter["RBusPort"], meter["CommTypeId"] });
             Assert.Contains(All(tree.treeViewGuid.Nodes), n => n.Text == "M11");
