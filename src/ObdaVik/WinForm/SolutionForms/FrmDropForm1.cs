@@ -507,12 +507,14 @@ namespace ObdaVik.WinForm.SolutionForms
                     Application.DoEvents();
                 }
 
-                // The connection is closed only after a normal end or a cancel. If an exception is
-                // thrown inside the loop, the empty catch skips this close.
+                // The connection is closed after a normal end or a cancel. An exception closes it
+                // too and is passed on to RunWorkerCompleted, which shows it.
                 CloseADODB();
             }
             catch//插入历史数据失败
             {
+                CloseADODB();
+                throw;
             }
         }
 
@@ -560,6 +562,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             catch
             {
+                CloseADODB();
+                throw;
             }
 
         }
@@ -1987,8 +1991,10 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 MessageBox.Show(e.Error.Message, m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Disposing on error or cancel also runs the FormClosed path only if Close is
-                // raised. Here the form is disposed directly.
+                // raised. Here the form is disposed directly, and the main window that Load
+                // disabled is enabled again, as 取消 does.
                 this.Dispose();
+                m_Main.Enabled = true;
             }
             else if ( e.Cancelled == true )
             {
