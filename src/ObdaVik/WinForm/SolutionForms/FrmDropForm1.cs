@@ -166,7 +166,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 // Temporary mode builds a fresh project and meter folder for this run. Join mode
                 // uses ProPath and MeterPath, which are set on this form from outside before Next
                 // is pressed.
-                InitProjectTemp( ref tempProPath , ref meterPath );
+                if ( !InitProjectTemp( ref tempProPath , ref meterPath ) )
+                {
+                    return;
+                }
                 //检测文件类型并调用相应的方法
                 DealwithFile( tempProPath , meterPath );
             }
@@ -1656,7 +1659,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <summary>
         /// 初始化临时查看工程和临时查看仪表
         /// </summary>
-        protected void InitProjectTemp( ref string tempProPath , ref string meterPath )
+        protected bool InitProjectTemp( ref string tempProPath , ref string meterPath )
         {
             //若不存在临时查看工程存放目录，则创建之（永久保存）
             if ( !Directory.Exists( m_AppPara.DefProjectTempPath ) )
@@ -1667,13 +1670,15 @@ namespace ObdaVik.WinForm.SolutionForms
             //添加临时工程
             if ( !AddProjectTemp( modProMain , ref tempProPath , ref meterPath ) )
             {
-                // On failure only the project folder is removed. Callers still receive whatever
-                // paths were filled in before the failure.
+                // On failure the project folder that this run created is removed with what was
+                // written into it, and the file is not converted.
                 if ( Directory.Exists( tempProPath ) )
                 {
-                    Directory.Delete( tempProPath );
+                    Directory.Delete( tempProPath , true );
                 }
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -1738,6 +1743,8 @@ namespace ObdaVik.WinForm.SolutionForms
             if ( !HISCurrFun.GetTempProjectPath( m_AppPara.DefProjectTempPath , ref tempProPath ) )
             {
                 MessageBox.Show( m_Rm.GetString( "MsgProPathError" ) , m_Rm.GetString( "MsgAbout" ) , MessageBoxButtons.OK , MessageBoxIcon.Error );
+                // The path names a folder that was there before, which is not this run's to remove.
+                tempProPath = string.Empty;
                 return false;
             }
 
@@ -1749,6 +1756,7 @@ namespace ObdaVik.WinForm.SolutionForms
             else
             {
                 MessageBox.Show( m_Rm.GetString( "MsgProPathError" ) , m_Rm.GetString( "MsgAbout" ) , MessageBoxButtons.OK , MessageBoxIcon.Error );
+                tempProPath = string.Empty;
                 return false;
             }
 
