@@ -2060,6 +2060,19 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
+                // The worker is stopped and waited for before its records are deleted and the form
+                // is disposed: a HIS or HDA copy stops at its next record, an HDGF copy runs to its end.
+                if ( backgroundWorker1.IsBusy == true )
+                {
+                    backgroundWorker1.CancelAsync();
+                }
+                // The form is disposed below, not by RunWorkerCompleted inside the wait, where
+                // Mono would not end a modal wizard's ShowDialog.
+                backgroundWorker1.RunWorkerCompleted -= backgroundWorker1_RunWorkerCompleted;
+                while ( backgroundWorker1.IsBusy )
+                {
+                    Application.DoEvents();
+                }
                 //临时数据处理
                 if ( rdbJoin.Checked == true )
                 {
@@ -2086,12 +2099,6 @@ namespace ObdaVik.WinForm.SolutionForms
                 m_TheHDA = null;
                 m_TheHDGF = null;
                 m_CountData = 0;
-                // Cancel is requested on the worker, but the method does not wait. The worker sees
-                // CancellationPending at its next record or page check.
-                if ( backgroundWorker1.IsBusy == true )
-                {
-                    backgroundWorker1.CancelAsync();
-                }
 
                 Dispose( true );
                 GC.Collect();
