@@ -106,6 +106,33 @@ namespace Tests
             OnDialog("MessageBoxForm", f => f.DialogResult = answer);
         }
 
+        /// <summary>The texts of the message boxes that act shows, each given answer.</summary>
+        private static List<string> Messages(DialogResult answer, Action act)
+        {
+            var shown = new List<Form>();
+            var texts = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.Visible && !shown.Contains(x)).ToList())
+                {
+                    shown.Add(f);
+                    texts.Add((string)Field(f, "msgbox_text"));
+                    f.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return texts;
+        }
+
         // ---- recorder files ----
 
         private static void Put(byte[] b, int at, byte[] v)
@@ -113,23 +140,24 @@ namespace Tests
             Array.Copy(v, 0, b, at, v.Length);
         }
 
-        /// <summary>HIS: 3 channels of 10 unsigned samples, 1 s apart from 2024-03-05 06:07:08, ranges 0-100/200/300.</summary>
-        private string His(string name)
+        /// <summary>HIS: 3 channels of 10 (or count) unsigned samples, 1 s apart from 2024-03-05 06:07:08, ranges 0-100/200/300.</summary>
+        private string His(string name, int count = 10)
         {
-            byte[] b = new byte[512 + 3 * 512];
+            int stride = (2 * count + 511) / 512 * 512;
+            byte[] b = new byte[512 + 3 * stride];
             b[0] = 3;
             Put(b, 2, BitConverter.GetBytes((ushort)(32 + 28 * 3)));
             Put(b, 4, new byte[] { 24, 3, 5, 6, 7, 8 });
             Put(b, 10, BitConverter.GetBytes((uint)256));
-            Put(b, 14, BitConverter.GetBytes((uint)10));
+            Put(b, 14, BitConverter.GetBytes((uint)count));
             for (int c = 0; c < 3; c++)
             {
                 Put(b, 32 + 28 * c, Encoding.ASCII.GetBytes("TAG" + c));
                 Put(b, 32 + 28 * c + 8, Encoding.ASCII.GetBytes("kPa"));
                 Put(b, 32 + 28 * c + 16, BitConverter.GetBytes(100f * (c + 1)));
-                for (int j = 0; j < 10; j++)
+                for (int j = 0; j < count; j++)
                 {
-                    Put(b, 512 + c * 512 + 2 * j, BitConverter.GetBytes((ushort)(65535 * j / 9)));
+                    Put(b, 512 + c * stride + 2 * j, BitConverter.GetBytes((ushort)(65535 * (j % 10) / 9)));
                 }
             }
             return Write(name, b);
@@ -140,8 +168,8 @@ namespace Tests
             return new byte[] { 0xE8, 0x07, 6, 3, 8, 7, 0, (byte)second };
         }
 
-        /// <summary>HDA: 2 channels, one block of 6 samples at 1 s ending 2024-03-06 07:08:05, ranges 0-10/20.</summary>
-        private string Hda(string name)
+        /// <summary>HDA: 2 channels, one block of 6 samples at 1 s ending 2024-03-06 07:08:05, ranges 0-10/20; the first channel's decimals.</summary>
+        private string Hda(string name, byte decimals = 0)
         {
             byte[] b = new byte[64 + 128 + 16 + 2 * 12];
             Put(b, 0, Encoding.ASCII.GetBytes("HDAT"));
@@ -165,6 +193,7 @@ namespace Tests
                     Put(b, 208 + 12 * c + 2 * j, BitConverter.GetBytes((ushort)(13107 * j)));
                 }
             }
+            b[64 + 10] = decimals;
             Put(b, 192, HdaTime(5));
             Put(b, 200, BitConverter.GetBytes((uint)6));
             b[204] = 1;
@@ -351,6 +380,51 @@ namespace Tests
                 ((Bll.Base.ProjectCfg.BllProjectMain)BllProjectMain.Instance()).DeleteTempro(HIS_DB.GetHisSqlConn(), STATE.TEMP_PR0);
                 _main._FirstForm.GetListViewData();
                 _main._FirstForm.OpenPro2();
+            }
+        }
+
+        [Fact]
+        public void AnImportThatCannotBeDoneIsReportedAndACancelledOneStopsFirst()
+        {
+            // A record that can't be stored (a channel of 100 decimals) is reported; the wizard goes and the window is usable.
+            var drop = new FrmDropForm1(Hda("C.HDA", 100), ".HDA", _main);
+            drop.Show();
+            Assert.Single(Messages(DialogResult.OK, () =>
+            {
+                Click(drop, "btnNext_Click");
+                Pump(() => drop.IsDisposed, 20);
+            }));
+            Assert.True(drop.IsDisposed && _main.Enabled);
+
+            // 取消 during a long copy: the copy has stopped when the wizard has gone.
+            drop = new FrmDropForm1(His("L.HIS", 20000), ".HIS", _main);
+            drop.rdbTemp.Checked = false;
+            drop.ProPath = _group;
+            drop.MeterPath = AddMeter("J28");
+            Click(drop, "btnNext_Click");
+            var progress = (ProgressBar)Field(drop, "progressBar1");
+            Pump(() => progress.Value > 0, 20);
+            Messages(DialogResult.Yes, () => Click(drop, "btncancels_Click"));
+            Assert.False(((System.ComponentModel.BackgroundWorker)Field(drop, "backgroundWorker1")).IsBusy);
+            Assert.True(progress.Value < 20000);
+
+            // A temporary group that can't be made (no meter template): its folder goes and the file is not read.
+            string template = Application.StartupPath + "/AccessDB/MeterConfig.mdb";
+            string temp = new AppPara().DefProjectTempPath.Replace('\\', '/');
+            int folders = Directory.GetDirectories(temp).Length;
+            File.Move(template, template + ".away");
+            try
+            {
+                using (drop = new FrmDropForm1(His("A.HIS"), ".HIS", _main))
+                {
+                    Assert.Single(Messages(DialogResult.OK, () => Click(drop, "btnNext_Click")));
+                }
+                Assert.Equal(folders, Directory.GetDirectories(temp).Length);
+            }
+            finally
+            {
+                File.Move(template + ".away", template);
+                ((Bll.Base.ProjectCfg.BllProjectMain)BllProjectMain.Instance()).DeleteTempro(HIS_DB.GetHisSqlConn(), STATE.TEMP_PR0);
             }
         }
 
