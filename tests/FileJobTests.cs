@@ -106,33 +106,6 @@ namespace Tests
             OnDialog("MessageBoxForm", f => f.DialogResult = answer);
         }
 
-        /// <summary>The texts of the message boxes that act shows, each given answer.</summary>
-        private static List<string> Messages(DialogResult answer, Action act)
-        {
-            var shown = new List<Form>();
-            var texts = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.Visible && !shown.Contains(x)).ToList())
-                {
-                    shown.Add(f);
-                    texts.Add((string)Field(f, "msgbox_text"));
-                    f.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                timer.Stop();
-            }
-            return texts;
-        }
-
         // ---- recorder files ----
 
         private static void Put(byte[] b, int at, byte[] v)
@@ -389,11 +362,13 @@ namespace Tests
             // A record that can't be stored (a channel of 100 decimals) is reported; the wizard goes and the window is usable.
             var drop = new FrmDropForm1(Hda("C.HDA", 100), ".HDA", _main);
             drop.Show();
-            Assert.Single(Messages(DialogResult.OK, () =>
+            var said = new List<string>();
+            using (Ui.Boxes(DialogResult.OK, said))
             {
                 Click(drop, "btnNext_Click");
                 Pump(() => drop.IsDisposed, 20);
-            }));
+            }
+            Assert.Single(said);
             Assert.True(drop.IsDisposed && _main.Enabled);
 
             // 取消 during a long copy: the copy has stopped when the wizard has gone.
@@ -404,7 +379,10 @@ namespace Tests
             Click(drop, "btnNext_Click");
             var progress = (ProgressBar)Field(drop, "progressBar1");
             Pump(() => progress.Value > 0, 20);
-            Messages(DialogResult.Yes, () => Click(drop, "btncancels_Click"));
+            using (Ui.Boxes(DialogResult.Yes, new List<string>()))
+            {
+                Click(drop, "btncancels_Click");
+            }
             Assert.False(((System.ComponentModel.BackgroundWorker)Field(drop, "backgroundWorker1")).IsBusy);
             Assert.True(progress.Value < 20000);
 
@@ -415,10 +393,13 @@ namespace Tests
             File.Move(template, template + ".away");
             try
             {
+                said.Clear();
+                using (Ui.Boxes(DialogResult.OK, said))
                 using (drop = new FrmDropForm1(His("A.HIS"), ".HIS", _main))
                 {
-                    Assert.Single(Messages(DialogResult.OK, () => Click(drop, "btnNext_Click")));
+                    Click(drop, "btnNext_Click");
                 }
+                Assert.Single(said);
                 Assert.Equal(folders, Directory.GetDirectories(temp).Length);
             }
             finally
